@@ -1,0 +1,32 @@
+using VelnoRo.Model;
+using System.Collections.Generic;
+using System.Data.SQLite;
+
+namespace VelnoRo.LocalDB
+{
+    public interface IProcessWhitelistService
+    {
+        /// <summary>
+        /// 获取白名单列表
+        /// </summary>
+        /// <param name="sqliteHelper"></param>
+        /// <param name="conn"></param>
+        /// <returns></returns>
+        List<ProcessWhitelist> GetList(SQLiteHelper sqliteHelper, System.Data.SQLite.SQLiteConnection conn);
+
+        /// <summary>
+        /// 批量插入
+        /// </summary>
+        /// <param name="sqliteHelper"></param>
+        /// <param name="conn"></param>
+        /// <param name="lsRecord"></param>
+        int BatchInsert(SQLiteHelper sqliteHelper, System.Data.SQLite.SQLiteConnection conn, List<ProcessWhitelist> lsRecord);
+
+        /// <summary>
+        /// 清空
+        /// </summary>
+        /// <param name="sqliteHelper"></param>
+        /// <param name="conn"></param>
+        void Clear(SQLiteHelper sqliteHelper, SQLiteConnection conn);
+    }
+}

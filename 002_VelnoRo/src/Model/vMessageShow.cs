@@ -1,0 +1,9 @@
+using System;
+
+namespace VelnoRo.Model
+{
+    public class vMessageShow
+    {
+        public Guid? MsgID { get; set; }
+    }
+}
