@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
-using VelnoRo.SchoolService;
 using System.Data.SQLite;
 
 namespace VelnoRo.LocalDB

@@ -1,4 +1,4 @@
-namespace BelreLix
+namespace VelnoRo.Model
 {
     /// <summary>
     /// 实体类 TerminalInfo 
@@ -44,5 +44,9 @@ namespace BelreLix
         /// 终端机房类型(0录播教室、1多媒体机房)
         /// </summary>
         public int RoomType { get; set; }
+        /// <summary>
+        /// 学校编码
+        /// </summary>
+        public string SchoolCode { get; set; }
     }
 }

@@ -1,4 +1,4 @@
-namespace BelreLix
+namespace VelnoRo.Model
 {
     /// <summary>
     /// 实体类 cc_instruction

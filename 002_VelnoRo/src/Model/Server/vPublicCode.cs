@@ -1,0 +1,10 @@
+using System;
+
+namespace VelnoRo.Model.Server
+{
+    public class vPublicCode
+    {
+        public Guid? id { get; set; }
+        public string name { get; set; }
+    }
+}
