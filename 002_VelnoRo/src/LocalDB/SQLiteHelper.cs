@@ -98,6 +98,39 @@ namespace VelnoRo.LocalDB
             });
         }
 
+        /// <summary>
+        /// 带参数的查询，结果在 Tables[0]
+        /// </summary>
+        public DataSet ExecDataSet(SQLiteConnection conn, string sql, params SQLiteParameter[] parameters)
+        {
+            return Run(conn, null, sql, 0, c =>
+            {
+                DataSet ds = new DataSet();
+                using (SQLiteCommand cmd = new SQLiteCommand(sql, c))
+                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd))
+                {
+                    cmd.Parameters.AddRange(parameters);
+                    adapter.Fill(ds);
+                }
+                return ds;
+            });
+        }
+
+        /// <summary>
+        /// 带参数执行语句，返回受影响行数
+        /// </summary>
+        public int ExecuteSql(SQLiteConnection conn, string sql, params SQLiteParameter[] parameters)
+        {
+            return Run(conn, null, sql, 0, c =>
+            {
+                using (SQLiteCommand cmd = new SQLiteCommand(sql, c))
+                {
+                    cmd.Parameters.AddRange(parameters);
+                    return cmd.ExecuteNonQuery();
+                }
+            });
+        }
+
         public int ExecuteSql(SQLiteConnection conn, string sql)
         {
             return ExecuteSql(conn, null, sql, 0);
