@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -19,6 +20,7 @@ namespace SchoolServer
         private readonly HttpListener listener = new HttpListener();
         private readonly object fileLock = new object();
         private Thread thread;
+        private static readonly Encoding Utf8 = new UTF8Encoding(false);
 
         public int Port { get; private set; }
         public string BaseUrl { get { return "http://127.0.0.1:" + Port; } }
@@ -86,10 +88,18 @@ namespace SchoolServer
 
         // ---- files ----
 
-        /// <summary>school.json with {base} replaced by this server's address.</summary>
+        /// <summary>
+        /// school.json with {base} replaced by this server's address, and {term-start}/{term-end} by a
+        /// 30-week term that started on the Monday eight weeks ago (so the timetable applies today);
+        /// {term-start+N} is N days after its start.
+        /// </summary>
         public JObject LoadData()
         {
-            string text = File.ReadAllText(DataFile, Encoding.UTF8).Replace("{base}", BaseUrl);
+            DateTime start = DateTime.Today.AddDays(-56 - ((int)DateTime.Today.DayOfWeek + 6) % 7);
+            string text = File.ReadAllText(DataFile, Encoding.UTF8).Replace("{base}", BaseUrl)
+                .Replace("{term-end}", start.AddDays(30 * 7 - 1).ToString("yyyy-MM-dd"));
+            text = Regex.Replace(text, @"\{term-start([+-]\d+)?\}", m =>
+                start.AddDays(m.Groups[1].Success ? int.Parse(m.Groups[1].Value) : 0).ToString("yyyy-MM-dd"));
             return JObject.Parse(text);
         }
 
@@ -102,7 +112,7 @@ namespace SchoolServer
                 foreach (string key in new[] { "terminals", "tokens", "registrations", "repairs", "instructions" })
                     if (state[key] == null) state[key] = key == "tokens" || key == "registrations" ? (JToken)new JObject() : new JArray();
                 T result = change(state);
-                if (save) File.WriteAllText(StateFile, state.ToString(Formatting.Indented), Encoding.UTF8);
+                if (save) File.WriteAllText(StateFile, state.ToString(Formatting.Indented), Utf8);
                 return result;
             }
         }
@@ -113,14 +123,14 @@ namespace SchoolServer
             if (body != null && body.Length > 4000)
                 body = body.Substring(0, 4000) + "... (" + body.Length + " chars in all)";
             lock (fileLock)
-                File.AppendAllText(LogFile, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + what + "\n    " + body + "\n", Encoding.UTF8);
+                File.AppendAllText(LogFile, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + what + "\n    " + body + "\n", Utf8);
         }
 
         /// <summary>Queued instructions: one JSON object a line, {"Instruction":1,"Remark":"...","TerminalID":""}.</summary>
         public void Enqueue(JObject item)
         {
             lock (fileLock)
-                File.AppendAllText(QueueFile, item.ToString(Formatting.None) + "\n", Encoding.UTF8);
+                File.AppendAllText(QueueFile, item.ToString(Formatting.None) + "\n", Utf8);
         }
 
         /// <summary>Takes the first queued instruction meant for this terminal (or for any), or null.</summary>
@@ -140,7 +150,7 @@ namespace SchoolServer
                     if (target.Length == 0 || target == "*" || string.Equals(target, terminalID, StringComparison.OrdinalIgnoreCase))
                     {
                         lines.RemoveAt(i);
-                        File.WriteAllLines(QueueFile, lines.ToArray(), Encoding.UTF8);
+                        File.WriteAllLines(QueueFile, lines.ToArray(), Utf8);
                         return item;
                     }
                 }
