@@ -7,7 +7,6 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using Newtonsoft.Json.Linq;
@@ -143,7 +142,7 @@ namespace SchoolServer
                 foreach (int d in dayIndex)
                 {
                     var here = rows.Where(r => (int)r["WeekIndex"] == d && (int)r["CourseIndex"] == idx);
-                    sb.AppendFormat("<td>{0}</td>", string.Join("<br>", here.Select(r => H((string)r["CourseName"]) + "<br><small>" + H((string)r["Name"]) + " " + H((string)r["ClassRoomName"]) + "</small>")));
+                    sb.AppendFormat("<td>{0}</td>", string.Join("<br>", here.Select(r => H((string)r["CourseName"]) + "<br><small>" + H((string)r["ClassName"]) + " " + H((string)r["Name"]) + " " + H((string)r["ClassRoomName"]) + "</small>")));
                 }
                 sb.Append("</tr>");
             }
@@ -152,7 +151,10 @@ namespace SchoolServer
             return Reply.Text(sb.ToString(), "text/html; charset=utf-8");
         }
 
-        private static string H(string s) { return WebUtility.HtmlEncode(s ?? ""); }
+        private static string H(string s)
+        {
+            return (s ?? "").Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
+        }
 
         /// <summary>/speedtest/download?bytes=N (or ckSize=N megabytes): N bytes to download.</summary>
         public static Reply SpeedTest(Request req)

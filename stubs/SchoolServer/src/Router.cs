@@ -33,7 +33,8 @@ namespace SchoolServer
 
         public static Reply List(System.Collections.Generic.IEnumerable<JToken> rows)
         {
-            var a = new JArray(rows);
+            var a = new JArray();
+            foreach (JToken row in rows) a.Add(row);
             return Ok(a, a.Count);
         }
 
