@@ -139,7 +139,7 @@ namespace SchoolServer
                 case "courserecord/batchaddrecordsasync_new":
                 case "courserecord/batchaddrecordsasync_cur2":
                     {
-                        srv.Log("POST /api/" + call, req.Body);
+                        srv.Log(req.Method + " " + req.Path, req.Body);
                         JArray items = FirstArray(req.Json());
                         return List(items.Select(i => new JObject { ["ID"] = S(i, "ID").Length > 0 ? S(i, "ID") : S(i, "id"), ["Message"] = "saved" }));
                     }
@@ -204,7 +204,7 @@ namespace SchoolServer
         {
             string body = req.Values.Count > 0 && req.Body.Length == 0 ? string.Join("&", req.Values.Select(kv => kv.Key + "=" + kv.Value)) : req.Body;
             if (call.Contains("formdata")) body = "multipart, " + req.RawBody.Length + " bytes: " + body;
-            req.Server.Log(req.Method + " /api/" + call, body);
+            req.Server.Log(req.Method + " " + req.Path, body);
             JToken json = null;
             try { json = JToken.Parse(req.Body); } catch (Exception) { }
             int n = json is JArray ? ((JArray)json).Count : json is JObject ? Math.Max(FirstArray((JObject)json).Count, 1) : 1;
