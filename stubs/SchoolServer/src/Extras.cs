@@ -26,7 +26,7 @@ namespace SchoolServer
                 string expected = PacketToken(req);
                 bool tokenOk = Same(expected, req["Token"]);
                 srv.Log("POST /RestApi/Packet/AsyncSave (token " + (tokenOk ? "ok" : "WRONG, expected " + expected) + ")",
-                    string.Join("&", req.Values.Select(kv => kv.Key + "=" + kv.Value)));
+                    req.FormText());
                 if (!tokenOk)
                     return Reply.Json(new JObject { ["success"] = false, ["error"] = "packet token does not match", ["result"] = new JArray() });
                 var result = new JArray();

@@ -202,7 +202,7 @@ namespace SchoolServer
 
         private static Reply Upload(Request req, string call)
         {
-            string body = req.Values.Count > 0 && req.Body.Length == 0 ? string.Join("&", req.Values.Select(kv => kv.Key + "=" + kv.Value)) : req.Body;
+            string body = req.IsForm || req.Body.Length == 0 ? req.FormText() : req.Body;
             if (call.Contains("formdata")) body = "multipart, " + req.RawBody.Length + " bytes: " + body;
             req.Server.Log(req.Method + " " + req.Path, body);
             JToken json = null;

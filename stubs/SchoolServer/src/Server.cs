@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -63,18 +64,17 @@ namespace SchoolServer
 
         private void Handle(HttpListenerContext ctx)
         {
-            var req = new Request(this, ctx.Request);
             Reply reply;
             try
             {
-                reply = Router.Route(req);
+                reply = Router.Route(new Request(this, ctx.Request));
             }
             catch (Exception ex)
             {
-                Console.Error.WriteLine(req.Method + " " + req.Path + ": " + ex);
+                Console.Error.WriteLine(ctx.Request.Url + ": " + ex);
                 reply = Reply.Json(Router.Envelope(false, "stand-in error: " + ex.Message, null, null), 500);
             }
-            Console.WriteLine(DateTime.Now.ToString("HH:mm:ss") + " " + req.Method + " " + ctx.Request.Url.PathAndQuery + " -> " + reply.Status);
+            Console.WriteLine(DateTime.Now.ToString("HH:mm:ss") + " " + ctx.Request.HttpMethod + " " + ctx.Request.Url.PathAndQuery + " -> " + reply.Status);
             try
             {
                 ctx.Response.StatusCode = reply.Status;
@@ -166,6 +166,7 @@ namespace SchoolServer
         public string Method;
         public string Path;
         public string Body = "";
+        public bool IsForm;
         public byte[] RawBody = new byte[0];
         public string Authorization;
         public string RemoteIP;
@@ -188,8 +189,8 @@ namespace SchoolServer
                 }
                 Body = Encoding.UTF8.GetString(RawBody);
                 string type = r.ContentType ?? "";
-                if (type.StartsWith("application/x-www-form-urlencoded", StringComparison.OrdinalIgnoreCase))
-                    ParseForm(Body);
+                IsForm = type.StartsWith("application/x-www-form-urlencoded", StringComparison.OrdinalIgnoreCase);
+                if (IsForm) ParseForm(Body);
             }
         }
 
@@ -209,6 +210,12 @@ namespace SchoolServer
         public string this[string key]
         {
             get { string v; return Values.TryGetValue(key, out v) ? v : ""; }
+        }
+
+        /// <summary>Form and query values as readable key=value text (for the log).</summary>
+        public string FormText()
+        {
+            return string.Join("&", Values.Select(kv => kv.Key + "=" + kv.Value));
         }
 
         /// <summary>The body as a JSON object, or an empty object when it is not JSON.</summary>
