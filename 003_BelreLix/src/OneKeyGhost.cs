@@ -16,6 +16,9 @@ using System.Threading;
 using System.Management;
 using System.IO;
 using jallevik.MiniTool;
+using VelnoRo;
+using VelnoRo.LocalDB;
+using VelnoRo.Model;
 
 namespace BelreLix
 {
@@ -571,6 +574,7 @@ namespace BelreLix
                             // DeviceID is the drive letter with its colon, such as "C:", the same
                             // form CheckFilePath builds from the image path.
                             hardDiskPartition.PartitionName = mo["DeviceID"].ToString();
+                            hardDiskPartition.IsPrimary = string.Equals(hardDiskPartition.PartitionName, Environment.GetEnvironmentVariable("SystemDrive"), StringComparison.OrdinalIgnoreCase);
                             resultList.Add(hardDiskPartition);
                         }
                     }

@@ -13,6 +13,10 @@ using System.Linq;
 using System.Management;
 using System.IO;
 using System.Text;
+using jallevik.MiniTool;
+using VelnoRo;
+using VelnoRo.LocalDB;
+using VelnoRo.Model;
 
 namespace BelreLix
 {
@@ -950,6 +954,7 @@ namespace BelreLix
                             // append paths to it and compare it with the prefix taken from a file
                             // path.
                             diskInfo.PartitionName = obj["DeviceID"].ToString(); //获取分区或逻辑卷
+                            diskInfo.IsPrimary = string.Equals(diskInfo.PartitionName, Environment.GetEnvironmentVariable("SystemDrive"), StringComparison.OrdinalIgnoreCase);
                             diskPDataList.Add(diskInfo);
                         }
                     }
