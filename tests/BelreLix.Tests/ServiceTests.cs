@@ -1,0 +1,79 @@
+using System;
+using System.Data;
+using System.IO;
+using BelreLix;
+using VelnoRo;
+using VelnoRo.LocalDB;
+using Xunit;
+
+namespace BelreLix.Tests
+{
+    /// <summary>
+    /// Each test gets its own data folder (IniFile.FileName points at a config.ini there) and runs
+    /// the service's own LoadData, stopped at once, so the timer does not run beside the test.
+    /// </summary>
+    public class ServiceTests
+    {
+        private static SQLiteHelper FreshDatabase()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "belrelix-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            IniFile.FileName = Path.Combine(dir, "config.ini");
+            IniFile.WriteIniData("APPLICATION", "location", Path.Combine(dir, "data"));
+            SYSAFENService service = new SYSAFENService();
+            service.LoadData();
+            service.Stop();
+            return new SQLiteHelper();
+        }
+
+        private static DataRow RunOne(int type)
+        {
+            SQLiteHelper sh = FreshDatabase();
+            sh.ExecuteSql(null, "insert into cc_instruction(instruction_id,instruction_type,instruction_args,is_exec,result_status,result_message,create_date,modify_date,category) values('t',@type,'',0,0,'','','',0)",
+                new System.Data.SQLite.SQLiteParameter("@type", type));
+            new SYSAFENService().ExecInstructions(null);
+            return sh.ExecDataSet(null, "select * from cc_instruction").Tables[0].Rows[0];
+        }
+
+        [Fact]
+        public void LoadDataCreatesTheSchemaOnAFreshDatabase()
+        {
+            SQLiteHelper sh = FreshDatabase();
+            Assert.True(File.Exists(sh.GetDBFileName().Replace('\\', Path.DirectorySeparatorChar)));
+            string sql = sh.ExecDataSet(null, "select sql from sqlite_master where name='cc_instruction'").Tables[0].Rows[0][0].ToString();
+            Assert.Contains("[category]", sql);
+            Assert.Equal(1, sh.ExecValue(null, "select count(*) from sqlite_master where type='table' and name='cc_terminal_info'"));
+            Assert.Equal(1, sh.ExecValue(null, "select count(*) from cc_param_set where param_name='SQLUpdateDate'"));
+        }
+
+        [Theory]
+        [InlineData(3, "OneKeyGhost.exe")]
+        [InlineData(4, "OneKeyGhost.exe")]
+        [InlineData(6, "禁用USB存储失败")]
+        [InlineData(7, "启用USB存储失败")]
+        [InlineData(18, "SetDynamicTimeZoneInformation")]
+        public void EachServiceTypeEndsExecutedWithItsResult(int type, string message)
+        {
+            DataRow row = RunOne(type);
+            Assert.Equal("1", row["is_exec"].ToString());
+            Assert.Equal("2", row["result_status"].ToString());
+            Assert.Contains(message, row["result_message"].ToString());
+        }
+
+        [Fact]
+        public void ATypeWithNoCodeIsMarkedExecutedWithAFailure()
+        {
+            DataRow row = RunOne(5);
+            Assert.Equal("1", row["is_exec"].ToString());
+            Assert.Equal("2", row["result_status"].ToString());
+            Assert.Equal("服务没有执行该指令的代码，指令类型：5", row["result_message"].ToString());
+        }
+
+        [Fact]
+        public void ClientInstructionsAreLeftPending()
+        {
+            DataRow row = RunOne(1);
+            Assert.Equal("0", row["is_exec"].ToString());
+        }
+    }
+}
