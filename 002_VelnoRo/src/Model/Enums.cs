@@ -43,6 +43,10 @@ namespace VelnoRo.Model
         STARTUP_BOOT,
         STARTUP_UPGRADE,
         STARTUP_RESTORE,
+        SQLCMD,
+        STANDALONE,
+        NAVICAT,
+        UDisk,
     }
 
     /// <summary>

@@ -9,6 +9,10 @@ namespace VelnoRo.ServerDB.Services
     public class CcClientInfoService : ICcClientInfoService
     {
         private MainHttpClient _MainClient;
+        public CcClientInfoService() : this(null)
+        {
+        }
+
         public CcClientInfoService(MainHttpClient mainClient)
         {
             if (mainClient == null)

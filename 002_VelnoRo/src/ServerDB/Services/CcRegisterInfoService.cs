@@ -9,6 +9,10 @@ namespace VelnoRo.ServerDB.Services
     public class CcRegisterInfoService : ICcRegisterInfoService
     {
         private MainHttpClient _MainClient;
+        public CcRegisterInfoService() : this(null)
+        {
+        }
+
         public CcRegisterInfoService(MainHttpClient mainClient)
         {
             if (mainClient == null)

@@ -12,6 +12,10 @@ namespace VelnoRo.ServerDB.Services
     public class RepairAppService : IRepairAppService
     {
         private MainHttpClient _MainClient;
+        public RepairAppService() : this(null)
+        {
+        }
+
         public RepairAppService ( MainHttpClient mainClient )
         {
             if (mainClient == null)
