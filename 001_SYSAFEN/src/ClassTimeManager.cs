@@ -145,15 +145,15 @@ namespace SYSAFEN
                 // in the future and its MinValue end is already past. A future start yields
                 // ClassBefore when CourseIndex is 0 and ClassNext when it is positive.
                 if (indexInfo.StartDate <= useDateTime && indexInfo.EndDate >= useDateTime)
-                    return ClassNodeStatus.ClassIng;
+                    return ClassNodeStatus.上课;
                 else if (indexInfo.StartDate > useDateTime && indexInfo.CourseIndex == 0)
-                    return ClassNodeStatus.ClassBefore;
+                    return ClassNodeStatus.课前;
                 else if (indexInfo.StartDate > useDateTime && indexInfo.CourseIndex > 0)
-                    return ClassNodeStatus.ClassNext;
-                return ClassNodeStatus.ClassAfter;
+                    return ClassNodeStatus.课间休息;
+                return ClassNodeStatus.下课;
             }
             // A null argument gets the same result as no lesson: ClassAfter.
-            return ClassNodeStatus.ClassAfter;
+            return ClassNodeStatus.下课;
         }
     }
 }

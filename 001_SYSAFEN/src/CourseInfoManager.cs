@@ -60,7 +60,7 @@ namespace SYSAFEN
                 else
                 {
                     //教室类型为多班教室
-                    if (CurrentTerminalInfo.RoomType == RoomTypeEnum.MutipleRoom)
+                    if (CurrentTerminalInfo.RoomType == RoomTypeEnum.MultiFunctionRoom)
                     {
                         // Server reachability is checked first, so an offline terminal skips the
                         // remote query entirely.

@@ -184,23 +184,23 @@ namespace SYSAFEN
             {
                 // Waiting for the first lesson or in a break, with that lesson not yet started:
                 // nothing to report.
-                if (_classStatus == VelnoRo.Model.ClassNodeStatus.Wait && beforeClassTime.StartDate > dtCurrent)
+                if (_classStatus == VelnoRo.Model.ClassNodeStatus.课前 && beforeClassTime.StartDate > dtCurrent)
                 {
                     return;
                 }
 
-                if (_classStatus == VelnoRo.Model.ClassNodeStatus.Interval && beforeClassTime.StartDate > dtCurrent)
+                if (_classStatus == VelnoRo.Model.ClassNodeStatus.课间休息 && beforeClassTime.StartDate > dtCurrent)
                 {
                     return;
                 }
 
                 // Over lasts until the date changes.
-                if (_classStatus == VelnoRo.Model.ClassNodeStatus.Over && DateConvert.ShortDate(beforeClassTime.StartDate) == DateConvert.ShortDate(dtCurrent))
+                if (_classStatus == VelnoRo.Model.ClassNodeStatus.下课 && DateConvert.ShortDate(beforeClassTime.StartDate) == DateConvert.ShortDate(dtCurrent))
                 {
                     return;
                 }
 
-                if (_classStatus == VelnoRo.Model.ClassNodeStatus.Normal && beforeClassTime.StartDate <= dtCurrent && beforeClassTime.EndDate >= dtCurrent)
+                if (_classStatus == VelnoRo.Model.ClassNodeStatus.上课 && beforeClassTime.StartDate <= dtCurrent && beforeClassTime.EndDate >= dtCurrent)
                 {
                     //正常上课中
 
@@ -210,11 +210,11 @@ namespace SYSAFEN
                 // A lesson that was waited for has begun, so the state switches to Normal and
                 // InClassChanged fires with no ClassOverChanged before it. For example, at 07:30
                 // lesson 1 (08:00–08:45) was stored as Wait, and the 08:00 tick lands here.
-                if (_classStatus == VelnoRo.Model.ClassNodeStatus.Wait || _classStatus == VelnoRo.Model.ClassNodeStatus.Interval)
+                if (_classStatus == VelnoRo.Model.ClassNodeStatus.课前 || _classStatus == VelnoRo.Model.ClassNodeStatus.课间休息)
                 {
                     if (beforeClassTime.StartDate <= dtCurrent && beforeClassTime.EndDate >= dtCurrent)
                     {
-                        _classStatus = VelnoRo.Model.ClassNodeStatus.Normal;
+                        _classStatus = VelnoRo.Model.ClassNodeStatus.上课;
 
                         e = new CourseChangeEventArgs();
                         e.CourseIndex = beforeClassTime.CourseIndex;
@@ -250,7 +250,7 @@ namespace SYSAFEN
                 //此时下课
                 e = new CourseChangeEventArgs();
                 e.CourseIndex = beforeClassTime.CourseIndex;
-                e.ClassStatus = VelnoRo.Model.ClassNodeStatus.Over;
+                e.ClassStatus = VelnoRo.Model.ClassNodeStatus.下课;
                 if (ClassOverChanged != null)
                 {
                     ClassOverChanged.Invoke(e);
@@ -268,7 +268,7 @@ namespace SYSAFEN
                 if (_classTime.Category == 0)
                 {
                     //进行上课中
-                    _classStatus = VelnoRo.Model.ClassNodeStatus.Normal;
+                    _classStatus = VelnoRo.Model.ClassNodeStatus.上课;
                     e = new CourseChangeEventArgs();
                     e.CourseIndex = _classTime.CourseIndex;
                     e.ClassStatus = _classStatus;
@@ -280,7 +280,7 @@ namespace SYSAFEN
                 else if (_classTime.CourseIndex == 1)
                 {
                     //等待第一节课上课
-                    _classStatus = VelnoRo.Model.ClassNodeStatus.Wait;
+                    _classStatus = VelnoRo.Model.ClassNodeStatus.课前;
                     e = new CourseChangeEventArgs();
                     e.CourseIndex = _classTime.CourseIndex;
                     e.ClassStatus = _classStatus;
@@ -292,7 +292,7 @@ namespace SYSAFEN
                 else
                 {
                     //进行课间休息
-                    _classStatus = VelnoRo.Model.ClassNodeStatus.Interval;
+                    _classStatus = VelnoRo.Model.ClassNodeStatus.课间休息;
                     e = new CourseChangeEventArgs();
                     e.CourseIndex = _classTime.CourseIndex;
                     e.ClassStatus = _classStatus;
@@ -312,7 +312,7 @@ namespace SYSAFEN
                     // ticks stay silent.
                     e = new CourseChangeEventArgs();
                     e.CourseIndex = 0;
-                    e.ClassStatus = VelnoRo.Model.ClassNodeStatus.Over;
+                    e.ClassStatus = VelnoRo.Model.ClassNodeStatus.下课;
                     if (ClassOverChanged != null)
                     {
                         ClassOverChanged.Invoke(e);

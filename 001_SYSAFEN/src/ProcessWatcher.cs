@@ -17,10 +17,6 @@ using VelnoRo.Model;
 using VelnoRo.LocalDB;
 using System.Data.SQLite;
 using System.Data;
-using VelnoRo.Utils;
-using ICSharpCode.SharpZipLib.Checksums;
-using VelnoRo.Helper;
-using VelnoRo.SchoolBusiness;
 namespace SYSAFEN
 {
     /// <summary>

@@ -30,12 +30,12 @@ namespace SYSAFEN
 
                 // 开机自动启动参数
                 case "-autostart":
-                    CommonAttribute.StartupType = VelnoRo.Model.STARTUP_TYPE_ENUM.AUTOSTART;
+                    CommonAttribute.StartupType = VelnoRo.Model.STARTUP_TYPE_ENUM.STARTUP_BOOT;
                     break;
 
                 //重启启动
                 case "start":
-                    CommonAttribute.StartupType = VelnoRo.Model.STARTUP_TYPE_ENUM.AUTORESTART;
+                    CommonAttribute.StartupType = VelnoRo.Model.STARTUP_TYPE_ENUM.STARTUP_RESTORE;
                     // Besides recording the restart startup type, this path alone calls
                     // UpgradeManager.UpgradeCompleted.
                     new UpgradeManager().UpgradeCompleted();

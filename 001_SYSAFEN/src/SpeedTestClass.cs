@@ -7,10 +7,8 @@
  */
 using SYSAFEN;
 using VelnoRo;
-using VelnoRo.Cryptography;
 using VelnoRo.LocalDB;
 using VelnoRo.Model;
-using VelnoRo.Schedule;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,6 +4,7 @@
  * Set calls read it. The Set calls return false on failure.
  */
 using System.Runtime.InteropServices;
+using BelreLix;
 
 namespace SYSAFEN
 {

@@ -1362,13 +1362,13 @@ namespace SYSAFEN.Forms
             // when the stored school name equals SelSchool.FullName exactly.
             if (CurrentTerminalInfo.TerminalInfoExtend != null && CurrentTerminalInfo.TerminalInfoExtend.SchoolName.Equals(SelSchool.FullName))
             {
-                if (!string.IsNullOrEmpty(CurrentTerminalInfo.TerminalInfoExtend.ClassName) && CurrentTerminalInfo.RoomType == RoomTypeEnum.Classroom)
+                if (!string.IsNullOrEmpty(CurrentTerminalInfo.TerminalInfoExtend.ClassName) && CurrentTerminalInfo.RoomType == RoomTypeEnum.ClassRoom)
                 {
                     SelClass = CurrentTerminalInfo.TerminalInfoExtend.ClassName;
                     SelRoomID = CurrentTerminalInfo.ClassRoomID;
                     index = 0;
                 }
-                else if (!string.IsNullOrEmpty(CurrentTerminalInfo.ClassRoomID) && CurrentTerminalInfo.RoomType == RoomTypeEnum.ClassroomOfFunction)
+                else if (!string.IsNullOrEmpty(CurrentTerminalInfo.ClassRoomID) && CurrentTerminalInfo.RoomType == RoomTypeEnum.MultiFunctionRoom)
                 {
                     SelRoomID = CurrentTerminalInfo.ClassRoomID;
                     index = 1;
@@ -1379,7 +1379,7 @@ namespace SYSAFEN.Forms
                     // Only a TeacherOfClass binding clears the "用于课堂教学" checkbox: it sets Tag "0"
                     // and the image for the unchecked state. Any other teacher type keeps the
                     // design-time Tag "1", which GetSaveInfo turns into TeacherOfNotebock.
-                    if (CurrentTerminalInfo.RoomType == RoomTypeEnum.TeacherOfClass)
+                    if (CurrentTerminalInfo.RoomType == RoomTypeEnum.TeachingAndOffice)
                     {
                         lpnlTeach.DUIControls[0].BackgroundImage = global::SYSAFEN.Properties.Resources.n_b28;
                         lpnlTeach.Tag = "0";
@@ -2367,7 +2367,7 @@ namespace SYSAFEN.Forms
                 // returns, if any, into the DTO before saving locally.
                 dto.ClassRoomID = "";
                 dto.EmployeeID = "";
-                dto.RoomType = RoomTypeEnum.Classroom;
+                dto.RoomType = RoomTypeEnum.ClassRoom;
             }
             else if (ltabControl.SelectedIndex == 1)
             {
@@ -2377,7 +2377,7 @@ namespace SYSAFEN.Forms
                 dto.ClassName = "";
                 dto.ClassRoomID = selRoom.id;
                 dto.EmployeeID = "";
-                dto.RoomType = RoomTypeEnum.ClassroomOfFunction;
+                dto.RoomType = RoomTypeEnum.MultiFunctionRoom;
             }
             else
             {
@@ -2391,11 +2391,11 @@ namespace SYSAFEN.Forms
                 // Any other value, including the default "1", gives TeacherOfNotebock.
                 if (lpnlTeach.Tag != null && lpnlTeach.Tag.ToString() == "0")
                 {
-                    dto.RoomType = RoomTypeEnum.TeacherOfClass;
+                    dto.RoomType = RoomTypeEnum.TeachingAndOffice;
                 }
                 else
                 {
-                    dto.RoomType = RoomTypeEnum.TeacherOfNotebock;
+                    dto.RoomType = RoomTypeEnum.Office;
                 }
             }
             return dto;
@@ -2766,7 +2766,7 @@ namespace SYSAFEN.Forms
                 }
                 // The category alone decides the computer type: 1 means Notebook, everything else
                 // Classroom. The finer distinction is carried by RoomType.
-                ComputerTypeEnum comType = dto.Categroy == 1 ? ComputerTypeEnum.Notebook : ComputerTypeEnum.Classroom;
+                ComputerTypeEnum comType = dto.Categroy == 1 ? ComputerTypeEnum.Move : ComputerTypeEnum.Fixed;
                 CurrentTerminalInfo.SetTerminalInfo(Result.Data.terminalID, dto.SchoolID, comType, dto.ClassRoomID, dto.EmployeeID, dto.Mac, dto.SchoolCode, dto.RoomType);
                 SaveParam();
                 // Invoke blocks until the UI thread has shown success and closed the form with OK.

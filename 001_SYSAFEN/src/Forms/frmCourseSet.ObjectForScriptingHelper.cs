@@ -58,7 +58,7 @@ namespace SYSAFEN.Forms
                 // they are, and only a log entry records the event.
                 if (extend != null)
                 {
-                    if (CurrentTerminalInfo.RoomType == RoomTypeEnum.MutiRoom)
+                    if (CurrentTerminalInfo.RoomType == RoomTypeEnum.MultiFunctionRoom)
                     {
                         //多媒体教室
                         dtClassCourse = multipurposeService.GetMutiRoomClassCourse(schoolId, extend.AnnualID, CurrentTerminalInfo.ClassRoomID);

@@ -217,14 +217,14 @@ namespace SYSAFEN.Forms
 					}
 					// The relax marker is appended after any teacher and course text, not instead
 					// of it.
-					if (CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus == ClassNodeStatus.Relax)
+					if (CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus == ClassNodeStatus.课间休息)
 					{
 						sbTitle.Append("休息中");
 					}
 				}
 				else
 				{
-					if (CurrentTerminalInfo.Categroy == ComputerTypeEnum.Teacher && !string.IsNullOrEmpty(CurrentTerminalInfo.TerminalInfoExtend.EmployeeName))
+					if (CurrentTerminalInfo.Categroy == ComputerTypeEnum.Move && !string.IsNullOrEmpty(CurrentTerminalInfo.TerminalInfoExtend.EmployeeName))
 					{
 						sbTitle.Append(CurrentTerminalInfo.TerminalInfoExtend.EmployeeName);
 					}
@@ -548,7 +548,7 @@ namespace SYSAFEN.Forms
 		{
 			//已经超过允许调课时间
 			if (string.IsNullOrEmpty(CurrentTerminalInfo.AttendClassInfo.CourseRecordID) 
-				&& CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus != ClassNodeStatus.Relax)
+				&& CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus != ClassNodeStatus.课间休息)
 			{
 				// With no course record ID outside a rest period, the lesson data is treated as
 				// expired and nothing is changed.

@@ -18,9 +18,6 @@ using System.Drawing.Text;
 using LayeredSkin;
 using LayeredSkin.Forms;
 using LayeredSkin.DirectUI;
-using LayeredSkin.Tools;
-using SYSAFEN.LanTD;
-using SYSAFEN.LanTD.Views;
 using VelnoRo;
 using VelnoRo.ServerDB;
 using VelnoRo.ServerDB.IServices;
@@ -28,7 +25,6 @@ using VelnoRo.ServerDB.Services;
 using System.Management;
 using VelnoRo.Model;
 using SYSAFEN.Business;
-using SYSAFEN.ManageLib;
 using System.Net.Sockets;
 
 namespace SYSAFEN.Forms

@@ -15,7 +15,6 @@ using VelnoRo.Model;
 using VelnoRo.ServerDB.IServices;
 using VelnoRo.ServerDB.Services;
 using LayeredSkin.DirectUI;
-using LayeredSkin.GDI;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
@@ -92,8 +91,8 @@ namespace SYSAFEN.Forms
             System.Threading.ThreadPool.QueueUserWorkItem(BindRoom);
             // Category 1 means a teacher's own device and 0 a classroom; e.g. a teacher terminal
             // with employee ID g sends "1,g".
-            int type = CurrentTerminalInfo.Categroy == ComputerTypeEnum.Teacher?1:0;
-            string storageID = CurrentTerminalInfo.Categroy == ComputerTypeEnum.Teacher ? CurrentTerminalInfo.EmployeeID : CurrentTerminalInfo.ClassRoomID;
+            int type = CurrentTerminalInfo.Categroy == ComputerTypeEnum.Move?1:0;
+            string storageID = CurrentTerminalInfo.Categroy == ComputerTypeEnum.Move ? CurrentTerminalInfo.EmployeeID : CurrentTerminalInfo.ClassRoomID;
             // QueueUserWorkItem passes a single object, so category and ID are joined with a comma
             // and GetRepairType splits them again.
             System.Threading.ThreadPool.QueueUserWorkItem(GetRepairType, type.ToString() + "," + storageID);
@@ -228,7 +227,7 @@ namespace SYSAFEN.Forms
             try
             {
                 ClassCourseService classService = new ClassCourseService();
-                if (CurrentTerminalInfo.Categroy == ComputerTypeEnum.Teacher) //教师机报修
+                if (CurrentTerminalInfo.Categroy == ComputerTypeEnum.Move) //教师机报修
                 {
                     teacherID = CurrentTerminalInfo.EmployeeID;
                     retClassList = classService.GetClassRoomList(sqlHelper, conn);
@@ -556,7 +555,7 @@ namespace SYSAFEN.Forms
                 // A teacher terminal records its own employee; otherwise the teacher now in class,
                 // if there is one; otherwise null.
                 Guid? employeeID = null;
-                if (CurrentTerminalInfo.Categroy == ComputerTypeEnum.Teacher)
+                if (CurrentTerminalInfo.Categroy == ComputerTypeEnum.Move)
                     employeeID = Guid.Parse(CurrentTerminalInfo.EmployeeID);
                 else if (CurrentTerminalInfo.AttendClassInfo != null && !string.IsNullOrWhiteSpace(CurrentTerminalInfo.AttendClassInfo.EmployeeID))
                     employeeID = Guid.Parse(CurrentTerminalInfo.AttendClassInfo.EmployeeID);

@@ -227,7 +227,7 @@ namespace SYSAFEN.Forms
                     }
                     // In Rest status "休息中" is appended right after the lesson part, with no extra
                     // space.
-                    if (CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus == ClassNodeStatus.Rest)
+                    if (CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus == ClassNodeStatus.课间休息)
                     {
                         result.Append("休息中");
                     }
@@ -237,7 +237,7 @@ namespace SYSAFEN.Forms
                     // On a Teacher category terminal the terminal's own employee name leads the
                     // rest text. Otherwise the title is the class or room name, or nothing,
                     // followed by " 休息中".
-                    if (CurrentTerminalInfo.Categroy == ComputerTypeEnum.Teacher && !string.IsNullOrEmpty(CurrentTerminalInfo.TerminalInfoExtend.EmployeeName))
+                    if (CurrentTerminalInfo.Categroy == ComputerTypeEnum.Move && !string.IsNullOrEmpty(CurrentTerminalInfo.TerminalInfoExtend.EmployeeName))
                     {
                         result.Append(CurrentTerminalInfo.TerminalInfoExtend.EmployeeName);
                     }
@@ -333,7 +333,7 @@ namespace SYSAFEN.Forms
             // The preselected teacher is the current lesson's teacher. A Teacher category terminal
             // with no lesson teacher falls back to its own EmployeeID.
             string value = CurrentTerminalInfo.AttendClassInfo.EmployeeID;
-            if (string.IsNullOrEmpty(value) && CurrentTerminalInfo.Categroy == ComputerTypeEnum.Teacher)
+            if (string.IsNullOrEmpty(value) && CurrentTerminalInfo.Categroy == ComputerTypeEnum.Move)
             {
                 value = CurrentTerminalInfo.EmployeeID;
             }
@@ -424,7 +424,7 @@ namespace SYSAFEN.Forms
             List<Employee> returnValue = new List<Employee>();
             string empID = CurrentTerminalInfo.AttendClassInfo.EmployeeID;
             //防止没课找不到老师
-            if (string.IsNullOrEmpty(empID) && CurrentTerminalInfo.Categroy == ComputerTypeEnum.Teacher)
+            if (string.IsNullOrEmpty(empID) && CurrentTerminalInfo.Categroy == ComputerTypeEnum.Move)
             {
                 // Same fallback as in BindTeacherView, so the preselected teacher and the first
                 // entry of this list agree.
@@ -812,7 +812,7 @@ namespace SYSAFEN.Forms
             // the class is in Rest status.
             string value = CurrentTerminalInfo.AttendClassInfo.CourseRecordID;
             //课间休息(没有上课记录)
-            if (string.IsNullOrEmpty(value) && CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus != ClassNodeStatus.Rest)
+            if (string.IsNullOrEmpty(value) && CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus != ClassNodeStatus.课间休息)
             {
                 Tools.StandardWarningMessage("上课信息已过期，请重新打开！", "提示");
                 return;

@@ -19,7 +19,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
-using SYSAFEN.Forms.Controls;
 using SYSAFEN.Properties;
 using LayeredSkin;
 using LayeredSkin.Controls;
@@ -600,7 +599,7 @@ namespace SYSAFEN.Forms
 
             // For a terminal already of this room type, the teaching toggle starts at "0", which
             // GetSaveInfo maps back to the same room type.
-            if (CurrentTerminalInfo.RoomType == RoomTypeEnum.备课机)  //备课机
+            if (CurrentTerminalInfo.RoomType == RoomTypeEnum.TeachingAndOffice)  //备课机
             {
                 lpnlTeach.DUIControls[0].BackgroundImage = Resources.n_b28;
                 lpnlTeach.Tag = "0";
@@ -910,14 +909,14 @@ namespace SYSAFEN.Forms
                 //任课老师
                 if (lpnlTeach.Tag != null && lpnlTeach.Tag.ToString() == "0")  //绑定备课机
                 {
-                    info.RoomType = RoomTypeEnum.备课机;
+                    info.RoomType = RoomTypeEnum.TeachingAndOffice;
                 }
                 else
                 {
-                    info.RoomType = RoomTypeEnum.文件传递机;  //文件传递机
+                    info.RoomType = RoomTypeEnum.Office;  //文件传递机
                 }
 
-                info.Categroy = ComputerTypeEnum.教师;
+                info.Categroy = ComputerTypeEnum.Move;
                 info.EmployeeID = this.btnSave.Tag.ToString();
                 info.ClassRoomID = "";
             }
@@ -927,15 +926,15 @@ namespace SYSAFEN.Forms
                 if (GetInfoByID(this.btnSave.Tag.ToString(), 0).Type == 1)  //教室类型
                 {
                     // Type 1 from the server's room list maps to 小教室, and any other value to 大教室.
-                    info.RoomType = RoomTypeEnum.小教室;  //小教室
+                    info.RoomType = RoomTypeEnum.MultiFunctionRoom;  //小教室
                 }
                 else
                 {
-                    info.RoomType = RoomTypeEnum.大教室;
+                    info.RoomType = RoomTypeEnum.ClassRoom;
                 }
 
                 // Room binding clears the employee ID, mirroring the teacher branch.
-                info.Categroy = ComputerTypeEnum.教室;
+                info.Categroy = ComputerTypeEnum.Fixed;
                 info.ClassRoomID = this.btnSave.Tag.ToString();
                 info.EmployeeID = "";
             }
@@ -1028,8 +1027,8 @@ namespace SYSAFEN.Forms
                     // binding changes. For example, moving from room R1 to R2 triggers it, and so
                     // does switching from a room to any teacher, because SelEmployeeID is then
                     // empty.
-                    if ((installInfo.Categroy == ComputerTypeEnum.教师 && SelEmployeeID != installInfo.EmployeeID) ||
-                        (installInfo.Categroy != ComputerTypeEnum.教师 && SelRoomID != installInfo.ClassRoomID))
+                    if ((installInfo.Categroy == ComputerTypeEnum.Move && SelEmployeeID != installInfo.EmployeeID) ||
+                        (installInfo.Categroy != ComputerTypeEnum.Move && SelRoomID != installInfo.ClassRoomID))
                     {
                         CourseRecordService recordSev = new CourseRecordService();
                         recordSev.CourseRecordInvalid(sqliteHelper, conn);

@@ -220,8 +220,8 @@ namespace SYSAFEN.Forms
                 DuiLabel duiLabel = null;
                 DuiPictureBox duiPicBox = null;
                 DuiBaseControl baseCtrl = null;
-                int courseID = CurrentTerminalInfo.AttendClassInfo.CourseID;
-                int employeeID = CurrentTerminalInfo.AttendClassInfo.EmployeeID;
+                string courseID = CurrentTerminalInfo.AttendClassInfo.CourseID;
+                string employeeID = CurrentTerminalInfo.AttendClassInfo.EmployeeID;
                 foreach (ClassCourse clsInfo in lsCourse)
                 {
                     baseCtrl = new DuiBaseControl();
@@ -324,7 +324,7 @@ namespace SYSAFEN.Forms
         {
             // Refuses the change when there is no course record ID, unless the class node status
             // is BackClassEnd.
-            if (string.IsNullOrEmpty(CurrentTerminalInfo.AttendClassInfo.CourseRecordID) && CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus != ClassNodeStatus.BackClassEnd)
+            if (string.IsNullOrEmpty(CurrentTerminalInfo.AttendClassInfo.CourseRecordID) && CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus != ClassNodeStatus.下课)
             {
                 Tools.StandardWarningMessage("上课信息已过期，请重新打开！", "提示");
                 return;

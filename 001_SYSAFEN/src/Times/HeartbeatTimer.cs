@@ -141,7 +141,7 @@ namespace SYSAFEN.Times
                 var currentCourseRecordId = "";
 
                 //上课中
-                if (CurrentTerminalInfo.AttendClassInfo != null && CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus == ClassNodeStatus.InClass)
+                if (CurrentTerminalInfo.AttendClassInfo != null && CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus == ClassNodeStatus.上课)
                 {
                     currentCourseRecordId = CurrentTerminalInfo.AttendClassInfo.CourseRecordID;
                 }
@@ -307,7 +307,7 @@ namespace SYSAFEN.Times
                 step = 1;
                 // Lesson fields are filled only during a lesson; otherwise they stay empty and the
                 // fallbacks below apply.
-                if (CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus == ClassNodeStatus.InClass)
+                if (CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus == ClassNodeStatus.上课)
                 {
                     packetInfo.GradeID = CurrentTerminalInfo.AttendClassInfo.GradeID;
                     packetInfo.EmployeeID = CurrentTerminalInfo.AttendClassInfo.EmployeeID;
