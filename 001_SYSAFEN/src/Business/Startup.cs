@@ -6,11 +6,9 @@
  * then is the hidden home form created and LAN monitoring and plugin installation started, so both
  * see the final settings. Any failed elevation or cancelled setup ends the process.
  */
-using SYSAFEN.AppCode.Helper;
 using SYSAFEN.Business.Dto;
 using SYSAFEN.Forms;
 using VelnoRo;
-using VelnoRo.Common;
 using VelnoRo.LocalDB;
 using VelnoRo.Model;
 using VelnoRo.ServerDB;
@@ -71,7 +69,7 @@ namespace SYSAFEN.Business
 
             // It is created and hidden only after setup and the reload, so it starts with the
             // final terminal settings.
-            fmHome = new frmHome();
+            fmHome = new frmHome(this);
             fmHome.Hide();
             #endregion
 
@@ -85,7 +83,7 @@ namespace SYSAFEN.Business
         /// <summary>
         /// 初始化配置信息
         /// </summary>
-        private void InitConfig()
+        internal void InitConfig()
         {
             /*1，检查本地数据库*/
             SQLiteDBCheck();
@@ -195,7 +193,7 @@ namespace SYSAFEN.Business
                 ITerminalService terv = new TerminalService(null);
                 // The class-adjust check applies only to normal rooms. Other room types go
                 // straight to the lookup by ID.
-                if (CurrentTerminalInfo.RoomType == RoomTypeEnum.NormalRoom && !terv.IsExistClassAdjust(id))
+                if (CurrentTerminalInfo.RoomType == RoomTypeEnum.ClassRoom && !terv.IsExistClassAdjust(id))
                 {
                     // 提示重新安装
                     return 1;
@@ -221,7 +219,7 @@ namespace SYSAFEN.Business
         /// <summary>
         /// 安装终端
         /// </summary>
-        private void Install(bool isExistClassAdjust = true)
+        internal void Install(bool isExistClassAdjust = true)
         {
             var companySign = GetCompanySignature();
             Form fm = null;

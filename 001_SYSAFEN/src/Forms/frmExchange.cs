@@ -483,7 +483,7 @@ namespace SYSAFEN.Forms
 			// Department rooms always get an empty ID. Other rooms use the attending class's ID,
 			// falling back to the terminal's own class ID.
 			string classAdjustID = string.Empty;
-            if (CurrentTerminalInfo.RoomType != RoomTypeEnum.Department)
+            if (CurrentTerminalInfo.RoomType != RoomTypeEnum.Office)
             {
                 if (string.IsNullOrEmpty(CurrentTerminalInfo.AttendClassInfo.ClassAdjustID))
                 {

@@ -127,7 +127,7 @@ namespace SYSAFEN.Forms
             bool isSel = false;
             // Regular rooms preselect the first tile. Shared rooms start with no selection, so the
             // first click on any tile goes straight to confirmation.
-            if (CurrentTerminalInfo.RoomType != RoomTypeEnum.Public)
+            if (CurrentTerminalInfo.RoomType != RoomTypeEnum.MultiFunctionRoom)
             {
                 isSel = true;
             }
@@ -148,7 +148,7 @@ namespace SYSAFEN.Forms
             List<ClassCourse> retList = new List<ClassCourse>();
             // Shared rooms query the server first when it is reachable, then fall back to the
             // local apply records.
-            if (CurrentTerminalInfo.RoomType == RoomTypeEnum.Public)
+            if (CurrentTerminalInfo.RoomType == RoomTypeEnum.MultiFunctionRoom)
             {
                 MainHttpClient mainClient = new MainHttpClient();
                 bool isConn = mainClient.IsConn();
