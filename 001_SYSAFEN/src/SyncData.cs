@@ -12,7 +12,6 @@ using VelnoRo;
 using VelnoRo.LocalDB;
 using VelnoRo.Model;
 using VelnoRo.ServerDB;
-using VelnoRo.ServerDB.ExtendObject;
 using VelnoRo.ServerDB.IServices;
 using VelnoRo.ServerDB.Services;
 using System;
@@ -178,7 +177,7 @@ namespace SYSAFEN
                 // Multimedia rooms load their course list by classroom together with room
                 // applications. Other rooms load theirs by class adjustment and employee, and
                 // their dtApply stays empty.
-                if (CurrentTerminalInfo.RoomType == RoomTypeEnum.MultiMedia)
+                if (CurrentTerminalInfo.RoomType == RoomTypeEnum.MultiFunctionRoom)
                 {
                     dtClassCourse = apu.GetMutiRoomClassCourse(schoolID, annualID, CurrentTerminalInfo.ClassRoomID);
                     dtApply = apu.GetApplyList(CurrentTerminalInfo.ClassRoomID);
