@@ -220,7 +220,11 @@ namespace SchoolServer
             switch (call)
             {
                 case "terminalinfo/getsystemdatetime":
-                    return Reply.Json(Envelope(true, Now(), Now(), 1));
+                    {
+                        // school.json "clockOffsetMinutes" puts the server's clock off the machine's.
+                        string now = DateTime.Now.AddMinutes(I(sc.Data, "clockOffsetMinutes")).ToString("yyyy-MM-dd HH:mm:ss");
+                        return Reply.Json(Envelope(true, now, now, 1));
+                    }
                 case "terminalinfo/getterminalinfobyonly":
                     {
                         int n = sc.TerminalsFor(req["SchoolID"], req["Category"], req["ClassRoomID"], req["EmployeeID"]).Count();
