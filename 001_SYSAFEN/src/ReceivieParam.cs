@@ -7,6 +7,7 @@
  * simply lets startup continue.
  */
 using System;
+using jallevik.MiniTool;
 using VelnoRo;
 
 namespace SYSAFEN
@@ -63,12 +64,12 @@ namespace SYSAFEN
                 case "SYSAFEN_YiShuOneKeyBackUp":
                     // The second argument goes to the constructor. Startup continues afterwards,
                     // because the method still returns true.
-                    SYSAFEN.AppCode.Helper.YiShuOneKey yiShuOneKeyBackUp = new SYSAFEN.AppCode.Helper.YiShuOneKey(agr[1]);
+                    BelreLix.OneKeyGhost2 yiShuOneKeyBackUp = new BelreLix.OneKeyGhost2(agr[1]);
                     yiShuOneKeyBackUp.OneKeyBackUp();
                     break;
                 case "SYSAFEN_YiShuOneKeyRestore":
-                    SYSAFEN.AppCode.Helper.YiShuOneKey yiShuOneKeyRestore = new SYSAFEN.AppCode.Helper.YiShuOneKey(agr[1]);
-                    yiShuOneKeyRestore.OneKeyRestore();
+                    BelreLix.OneKeyGhost2 yiShuOneKeyRestore = new BelreLix.OneKeyGhost2(agr[1]);
+                    yiShuOneKeyRestore.SystemRestore();
                     break;
 
                 //卸载客户端
