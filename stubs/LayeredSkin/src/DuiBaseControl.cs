@@ -70,7 +70,7 @@ namespace LayeredSkin.DirectUI
         }
         public Color ForeColor
         {
-            get => !foreColor.IsEmpty ? foreColor : Parent != null ? Parent.ForeColor : HostControl != null ? HostControl.ForeColor : Color.Black;
+            get => !foreColor.IsEmpty ? foreColor : Parent != null ? Parent.ForeColor : Color.Black;
             set { foreColor = value; Invalidate(); }
         }
         public bool Visible { get => visible; set { visible = value; Invalidate(); } }
