@@ -18,6 +18,24 @@ namespace jallevik.MiniTool
         }
 
         /// <summary>
+        /// ProcessStart(fileName, arguments, runAsAdmin, waitForExit), as the client calls it (the
+        /// service opener in HeartbeatTimer, the updater in UpgradeManager). On Windows runAsAdmin
+        /// starts it through the shell's "runas" (the elevation prompt); elsewhere it is started
+        /// directly. waitForExit returns only when the program has ended.
+        /// </summary>
+        public static Process ProcessStart(string fileName, string arguments, bool runAsAdmin, bool waitForExit)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(fileName, arguments);
+            info.UseShellExecute = runAsAdmin && System.Environment.OSVersion.Platform == System.PlatformID.Win32NT;
+            if (info.UseShellExecute)
+                info.Verb = "runas";
+            Process process = Process.Start(info);
+            if (waitForExit)
+                process.WaitForExit();
+            return process;
+        }
+
+        /// <summary>
         /// Creates the service serviceName for fileName (started automatically at boot) and starts
         /// it, waiting up to timeout milliseconds for each sc.exe call (0: until it ends). Returns
         /// sc.exe's exit code (-1 past the wait), 0 when both calls succeeded. Where there is no sc.exe (not Windows),
