@@ -1,3 +1,4 @@
+using jallevik.MiniTool;
 using VelnoRo;
 using VelnoRo.LocalDB;
 using VelnoRo.Model;
@@ -387,7 +388,17 @@ namespace SYSAFEN
                 UpgradeSerialize(VersionDat, currentUpgrade);
                 bool runAdmin = (currentUpgrade.admin_run == 1);
 
-                ProcessManager.ProcessStart(Path.Combine(ApplicationInfo.BaseDirectory, SysDefault.UpdateApp), "", runAdmin, false);
+                string updater = Path.Combine(ApplicationInfo.BaseDirectory, SysDefault.UpdateApp);
+                if (!File.Exists(updater))
+                {
+                    // Without the updater the upgrade cannot run: the record says so (failed).
+                    currentUpgrade.status = 2;
+                    currentUpgrade.message = "没有找到更新程序：" + updater;
+                    currentUpgrade.modify_date = DateConvert.DateTimeNow;
+                    new UpgradeManager().SaveUpgradeRecord(currentUpgrade);
+                    return;
+                }
+                ProcessManager.ProcessStart(updater, "", runAdmin, false);
             }
             catch (Exception err)
             {

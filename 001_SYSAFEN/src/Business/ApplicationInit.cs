@@ -44,6 +44,7 @@ namespace SYSAFEN.Business
             ThreadPool.QueueUserWorkItem(syncData.UpLoadData);
             ThreadPool.QueueUserWorkItem(syncData.GetSpeedTestUrl);
             CommonMethod.WriteExecLog("end sync");
+            CommonAttribute.IsSyncData = false;
         }
          private void SyncServerTime(object param)
         {
