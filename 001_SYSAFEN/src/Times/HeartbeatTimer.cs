@@ -13,6 +13,7 @@ using VelnoRo.LocalDB;
 using VelnoRo.Model;
 using VelnoRo.ServerDB;
 using VelnoRo.ServerDB.Services;
+using jallevik.MiniTool;
 using System;
 using System.Data.Common;
 using System.Linq;
@@ -307,7 +308,7 @@ namespace SYSAFEN.Times
                 step = 1;
                 // Lesson fields are filled only during a lesson; otherwise they stay empty and the
                 // fallbacks below apply.
-                if (CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus == ClassNodeStatus.上课)
+                if (CurrentTerminalInfo.AttendClassInfo != null && CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus == ClassNodeStatus.上课)
                 {
                     packetInfo.GradeID = CurrentTerminalInfo.AttendClassInfo.GradeID;
                     packetInfo.EmployeeID = CurrentTerminalInfo.AttendClassInfo.EmployeeID;
@@ -329,7 +330,7 @@ namespace SYSAFEN.Times
                     packetInfo.County = CurrentTerminalInfo.TerminalInfoExtend.County;
                     // An office computer is identified by its employee's name, and any other
                     // computer by its classroom name.
-                    if (CurrentTerminalInfo.Categroy == ComputerTypeEnum.Office)
+                    if (CurrentTerminalInfo.Categroy == ComputerTypeEnum.Move)
                     {
                         packetInfo.PlaceName = CurrentTerminalInfo.TerminalInfoExtend.EmployeeName;
                     }
@@ -353,7 +354,7 @@ namespace SYSAFEN.Times
                 // one.
                 if (String.IsNullOrEmpty(packetInfo.EmployeeID))
                 {
-                    if (CurrentTerminalInfo.Categroy == ComputerTypeEnum.Office)
+                    if (CurrentTerminalInfo.Categroy == ComputerTypeEnum.Move)
                     {
                         packetInfo.EmployeeID = CurrentTerminalInfo.EmployeeID;
                         if (CurrentTerminalInfo.TerminalInfoExtend != null)
