@@ -1,0 +1,218 @@
+/*
+ * Server instructions: a heartbeat tick against the school server stand-in (started in this
+ * process) stores, executes and reports a queued instruction; then InstructinManager.Run per
+ * instruction type, checked in its cc_instruction row. frmHome is made as Startup makes it (here
+ * with no Startup, which only its re-install uses) on a UI thread of its own. Needs Xvfb.
+ * IniFile.FileName is static and other classes point it elsewhere, so the assembly runs its tests
+ * one at a time and each test points it back first.
+ */
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using SchoolServer;
+using SYSAFEN;
+using SYSAFEN.Forms;
+using SYSAFEN.Times;
+using VelnoRo;
+using VelnoRo.LocalDB;
+using VelnoRo.Model;
+using VelnoRo.ServerDB;
+using VelnoRo.ServerDB.Services;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class InstructionFixture : IDisposable
+{
+    public readonly Server Server;
+    public readonly string Dir;
+    public frmHome Home;
+    private readonly Thread ui;
+
+    public InstructionFixture()
+    {
+        Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sysafen-ins-" + Guid.NewGuid().ToString("N"))).FullName;
+        string data = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(data, "stubs", "SchoolServer", "school.json")))
+            data = Path.GetDirectoryName(data.TrimEnd(Path.DirectorySeparatorChar));
+        File.Copy(Path.Combine(data, "stubs", "SchoolServer", "school.json"), Path.Combine(Dir, "school.json"));
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        Server = new Server(port, Dir);
+        Server.Start();
+        Use();
+        IniFile.WriteIniData("CONNECTION", "serviceAddress", "http://127.0.0.1");
+        IniFile.WriteIniData("CONNECTION", "servicePost", port.ToString());
+        IniFile.WriteIniData("APPLICATION", "location", Path.Combine(Dir, "data"));
+        new SQLiteService().UpdateSQL();
+        string school = "10000000-0000-4000-8000-000000000001";
+        foreach (System.Data.DataRow row in new ParameSetService(null).GetParameterSetBySchool(school).Rows)
+            new ParamSetService().Save(null, null, row["ParameterName"].ToString(), row["ParameterValue"].ToString());
+        CurrentTerminalInfo.SetTerminalInfo("t-" + port, school, ComputerTypeEnum.Fixed, "40000000-0000-4000-8000-000000000001", "", "00-11-22-33-44-55", "2153009999", RoomTypeEnum.ClassRoom);
+
+        var ready = new ManualResetEvent(false);
+        ui = new Thread(() =>
+        {
+            Home = new frmHome(null);
+            IntPtr handle = Home.Handle;
+            ready.Set();
+            Application.Run();
+        });
+        ui.SetApartmentState(ApartmentState.STA);
+        ui.Start();
+        ready.WaitOne(60000);
+    }
+
+    public void Use()
+    {
+        IniFile.FileName = Path.Combine(Dir, "config.ini");
+    }
+
+    public void Dispose()
+    {
+        if (Home != null)
+            Home.BeginInvoke(new Action(Application.ExitThread));
+        ui.Join(10000);
+        Server.Stop();
+    }
+}
+
+public class InstructionTests : IClassFixture<InstructionFixture>
+{
+    private readonly InstructionFixture fx;
+    private readonly IInstructionService service = new InstructionService();
+
+    public InstructionTests(InstructionFixture fixture)
+    {
+        fx = fixture;
+        fx.Use();
+    }
+
+    private string Add(int type, string args)
+    {
+        return service.AddInstruction(null, null, new cc_instruction { instruction_id = Guid.NewGuid().ToString(), instruction_type = type, instruction_args = args, create_date = DateConvert.DateTimeNow });
+    }
+
+    private cc_instruction Run(int type, string args)
+    {
+        string id = Add(type, args);
+        var helper = new SQLiteHelper();
+        using (SQLiteConnection conn = helper.GetSQLiteConnection())
+        {
+            conn.Open();
+            new InstructinManager(fx.Home).Run(service, helper, conn, type, args, id);
+        }
+        return service.GetInstruction(null, null, id);
+    }
+
+    private cc_instruction WaitDone(string id, int seconds)
+    {
+        for (int i = 0; i < seconds * 4; i++)
+        {
+            cc_instruction row = service.GetInstruction(null, null, id);
+            if (row.is_exec == 1) return row;
+            Thread.Sleep(250);
+        }
+        return service.GetInstruction(null, null, id);
+    }
+
+    [Fact]
+    public void HeartbeatTickStoresExecutesAndReportsAQueuedInstruction()
+    {
+        new SQLiteHelper().ExecuteSql(null, "delete from cc_instruction");
+        using (var web = new WebClient())
+            web.DownloadString(fx.Server.BaseUrl + "/stub/queue?instruction=" + (int)INSTRUCTIN_CONFIG.INSTRUCTION_CLEANCACHE);
+        var heartbeat = new HeartbeatTimer(fx.Home);
+        MethodInfo tick = typeof(HeartbeatTimer).GetMethod("HeartbeatTimer_Elapsed", BindingFlags.Instance | BindingFlags.NonPublic);
+        tick.Invoke(heartbeat, new object[] { null, null });
+        Assert.Single(service.GetInstructionByExec(null, null));
+        tick.Invoke(heartbeat, new object[] { null, null });
+        Assert.Empty(service.GetInstructionByExec(null, null));
+        JObject sent = fx.Server.WithState(st => st["instructions"].OfType<JObject>().Single(), false);
+        Assert.Equal(1, (int)sent["State"]);
+        Assert.Contains("Instruction/BatchUpdate", File.ReadAllText(fx.Server.LogFile));
+    }
+
+    [Fact]
+    public void ScreenshotFailureUnderMonoIsTheResult()
+    {
+        cc_instruction row = Run((int)INSTRUCTIN_CONFIG.INSTRUCTION_SCREENSHOT, "");
+        Assert.Equal(1, row.is_exec);
+        Assert.Equal(2, row.result_status);
+        Assert.False(string.IsNullOrEmpty(row.result_message));
+    }
+
+    [Fact]
+    public void SpeedTestOnTheStoredUrlsGivesTheSpeed()
+    {
+        var helper = new SQLiteHelper();
+        new VelnoRo.LocalDB.Services.SpeedTestUrlService().Clear(helper, null);
+        helper.ExecuteSql(null, "insert into cc_speed_test_url(id,name,url,create_date) values('s1','local',@url,'')",
+            new SQLiteParameter("@url", fx.Server.BaseUrl + "/speedtest/download?bytes=65536&r={0}"));
+        cc_instruction row = WaitDone(Run((int)INSTRUCTIN_CONFIG.INSTRUCTION_SPEEDTEST, "").id.ToString(), 60);
+        Assert.Equal(1, row.result_status);
+        Assert.StartsWith("0,", row.result_message);
+    }
+
+    [Fact]
+    public void UpgradeRunsTheUpgradeCheck()
+    {
+        cc_instruction row = WaitDone(Run((int)INSTRUCTIN_CONFIG.INSTRUCTION_UPGRADE, "").id.ToString(), 60);
+        Assert.Equal(1, row.is_exec);
+        Assert.Contains("升级检查", row.result_message);
+    }
+
+    [Fact]
+    public void MessageIsShownInANotice()
+    {
+        cc_instruction row = Run((int)INSTRUCTIN_CONFIG.INSTRUCTION_MESSAGE, "e0000000-0000-4000-8000-000000000001");
+        Assert.Equal(1, row.result_status);
+        Assert.Equal("测试通知", row.result_message);
+        bool shown = (bool)fx.Home.Invoke(new Func<bool>(() => Application.OpenForms.OfType<frmNotice>().Any(f => f.Visible)));
+        Assert.True(shown);
+    }
+
+    [Theory]
+    [InlineData(INSTRUCTIN_CONFIG.INSTRUCTION_DATAUPDATE)]
+    [InlineData(INSTRUCTIN_CONFIG.INSTRUCTION_RELOAD)]
+    [InlineData(INSTRUCTIN_CONFIG.INSTRUCTION_CLEANCACHE)]
+    public void DataInstructionsStartTheSyncOrCleanTheSyncDates(INSTRUCTIN_CONFIG type)
+    {
+        var param = new ParamSetService();
+        param.Save(null, null, "ClassTime_UpdateDate", "1");
+        cc_instruction row = Run((int)type, "");
+        Assert.Equal(1, row.result_status);
+        // The sync that DATAUPDATE and RELOAD start writes the date again, so it is checked here only.
+        if (type == INSTRUCTIN_CONFIG.INSTRUCTION_CLEANCACHE)
+            Assert.Equal("", param.GetParamValueByName(null, null, "ClassTime_UpdateDate"));
+    }
+
+    [Fact]
+    public void ServiceTypeIsLeftForTheServiceAndReportedOnceItWroteTheResult()
+    {
+        cc_instruction row = Run((int)INSTRUCTIN_CONFIG.INSTRUCTION_SYSTEMBACKUP, "");
+        Assert.Equal(0, row.is_exec);
+        new BelreLix.SYSAFENService().ExecInstructions(null);
+        Assert.Contains(service.GetInstructionByExec(null, null), i => i.ID == row.instruction_id);
+        service.BatchInstructionByIDs(null, null, "'" + row.instruction_id + "'");
+    }
+
+    [Fact]
+    public void TypeWithNoCodeIsRecordedAsNotCarriedOut()
+    {
+        cc_instruction row = Run((int)INSTRUCTIN_CONFIG.INSTRUCTION_SHUTDOWN, "");
+        Assert.Equal(1, row.is_exec);
+        Assert.Equal(2, row.result_status);
+        Assert.Contains("没有执行该指令的代码", row.result_message);
+        service.BatchInstructionByIDs(null, null, "'" + row.instruction_id + "'");
+    }
+}
