@@ -198,18 +198,24 @@ namespace VelnoRo.LocalDB
         /// <summary>
         /// 把 DataTable 的各行按列名插入表中（一个事务），返回插入行数
         /// </summary>
+        /// <summary>Inserts the rows of dt; columns the table does not have (such as IsChange) are left out.</summary>
         public int SaveDataTable(SQLiteConnection conn, DataTable dt, string tableName)
         {
-            StringBuilder columns = new StringBuilder();
-            StringBuilder values = new StringBuilder();
-            foreach (DataColumn column in dt.Columns)
+            return Run(conn, tableName, "insert into " + tableName, 0, c =>
             {
-                columns.Append(columns.Length == 0 ? "" : ",").Append("[").Append(column.ColumnName).Append("]");
-                values.Append(values.Length == 0 ? "" : ",").Append("@p").Append(column.Ordinal);
-            }
-            string sql = "insert into " + tableName + " (" + columns + ") values (" + values + ");";
-            return Run(conn, tableName, sql, 0, c =>
-            {
+                System.Collections.Generic.HashSet<string> known = new System.Collections.Generic.HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                using (SQLiteCommand info = new SQLiteCommand("pragma table_info([" + tableName + "]);", c))
+                using (SQLiteDataReader reader = info.ExecuteReader())
+                    while (reader.Read()) known.Add(reader["name"].ToString());
+                StringBuilder columns = new StringBuilder();
+                StringBuilder values = new StringBuilder();
+                foreach (DataColumn column in dt.Columns)
+                {
+                    if (!known.Contains(column.ColumnName)) continue;
+                    columns.Append(columns.Length == 0 ? "" : ",").Append("[").Append(column.ColumnName).Append("]");
+                    values.Append(values.Length == 0 ? "" : ",").Append("@p").Append(column.Ordinal);
+                }
+                string sql = "insert into " + tableName + " (" + columns + ") values (" + values + ");";
                 int count = 0;
                 using (SQLiteTransaction tran = c.BeginTransaction())
                 using (SQLiteCommand cmd = new SQLiteCommand(sql, c, tran))
@@ -218,7 +224,8 @@ namespace VelnoRo.LocalDB
                     {
                         cmd.Parameters.Clear();
                         foreach (DataColumn column in dt.Columns)
-                            cmd.Parameters.AddWithValue("@p" + column.Ordinal, row[column]);
+                            if (known.Contains(column.ColumnName))
+                                cmd.Parameters.AddWithValue("@p" + column.Ordinal, row[column]);
                         count += cmd.ExecuteNonQuery();
                     }
                     tran.Commit();
