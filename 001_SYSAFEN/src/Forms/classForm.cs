@@ -2226,7 +2226,7 @@ namespace SYSAFEN.Forms
             string destPath = txtFilePath.Text.Replace("/", "\\");
             // Turns forward slashes into backslashes. If ":\" is missing, it is appended, so a
             // bare drive letter "D" becomes "D:\". A path like "D:\Data\SYSAFEN" is unchanged.
-            destPath = destPath.IndexOf(":\\") == -1 ? destPath + ":\\" : destPath;
+            destPath = destPath.IndexOf(":\\") == -1 && !Path.IsPathRooted(txtFilePath.Text) ? destPath + ":\\" : destPath;
             //转移数据目录
             if (!UpateSaveDataPath(destPath))
             {
@@ -2320,7 +2320,7 @@ namespace SYSAFEN.Forms
                 return false;
             }
             string destPath = txtFilePath.Text.Replace("/", "\\");
-            destPath = destPath.IndexOf(":\\") == -1 ? destPath + ":\\" : destPath;
+            destPath = destPath.IndexOf(":\\") == -1 && !Path.IsPathRooted(txtFilePath.Text) ? destPath + ":\\" : destPath;
             // Only the drive root is checked: the text up to and including ":\". For
             // "D:\Data\SYSAFEN", that is "D:\". The folder itself is created later in
             // UpateSaveDataPath.
@@ -2830,7 +2830,7 @@ namespace SYSAFEN.Forms
                 }
                 else
                 {
-                    destPath = dir.FullName.EndsWith("\\") ? dir.FullName : dir.FullName + "\\";
+                    destPath = dir.FullName.EndsWith("\\") ? dir.FullName : dir.FullName.TrimEnd('/') + "\\";
                     if (oldPath.ToLower().Equals(destPath.ToLower()))
                     {
                         return true;

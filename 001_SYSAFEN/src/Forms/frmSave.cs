@@ -838,7 +838,7 @@ namespace SYSAFEN.Forms
             // UpateSaveDataPath. For example, "E:/SYSAFEN" becomes "E:\SYSAFEN" and "E:\" is checked,
             // while a bare "D" becomes "D:\".
             var destFileName = txtFilePath.Text.Replace("/", "\\");
-            destFileName = destFileName.IndexOf(":\\") == -1 ? destFileName + ":\\" : destFileName;
+            destFileName = destFileName.IndexOf(":\\") == -1 && !Path.IsPathRooted(txtFilePath.Text) ? destFileName + ":\\" : destFileName;
 
             // The substring keeps everything up to and including ":\", so the existence check
             // covers the drive root only.
@@ -899,7 +899,7 @@ namespace SYSAFEN.Forms
 
             //文件存放路径
             var destFileName = txtFilePath.Text.Replace("/", "\\");
-            destFileName = destFileName.IndexOf(":\\") == -1 ? destFileName + ":\\" : destFileName;
+            destFileName = destFileName.IndexOf(":\\") == -1 && !Path.IsPathRooted(txtFilePath.Text) ? destFileName + ":\\" : destFileName;
             info.SavePath = destFileName;
 
             // Teacher binding: a teaching toggle of "0" gives 备课机, and anything else gives 文件传递机.
@@ -1401,7 +1401,7 @@ namespace SYSAFEN.Forms
             }
             else
             {
-                destPath = folder.FullName.EndsWith("\\") ? folder.FullName : folder.FullName + "\\";
+                destPath = folder.FullName.EndsWith("\\") ? folder.FullName : folder.FullName.TrimEnd('/') + "\\";
                 if (srcPath.ToLower().Equals(destPath.ToLower())) //采用了默认的路径，实际上传的文件夹没有到Avatar文件夹
                 {
                     return;

@@ -84,9 +84,22 @@ namespace LayeredSkin.Controls
             hovered = now;
         }
 
+        /// <summary>The DUI controls pressed on; they keep the mouse (moves and the release) until it is released.</summary>
+        private List<DuiBaseControl> pressed;
+
+        private List<KeyValuePair<DuiBaseControl, Point>> PressedChain(Point p)
+        {
+            return pressed.ConvertAll(c =>
+            {
+                Point inner = new Point(p.X - HostedOrigin.X, p.Y - HostedOrigin.Y);
+                for (DuiBaseControl x = c; x != null; x = x.Parent) inner.Offset(-x.Left, -x.Top);
+                return new KeyValuePair<DuiBaseControl, Point>(c, inner);
+            });
+        }
+
         protected override void OnMouseMove(MouseEventArgs e)
         {
-            List<KeyValuePair<DuiBaseControl, Point>> chain = HitChain(e.Location);
+            List<KeyValuePair<DuiBaseControl, Point>> chain = pressed != null && e.Button != MouseButtons.None ? PressedChain(e.Location) : HitChain(e.Location);
             UpdateHover(chain);
             foreach (KeyValuePair<DuiBaseControl, Point> k in chain) k.Key.OnMouseMove(Args(e, k.Value));
             base.OnMouseMove(e);
@@ -100,13 +113,17 @@ namespace LayeredSkin.Controls
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            foreach (KeyValuePair<DuiBaseControl, Point> k in HitChain(e.Location)) k.Key.OnMouseDown(Args(e, k.Value));
+            List<KeyValuePair<DuiBaseControl, Point>> chain = HitChain(e.Location);
+            pressed = chain.ConvertAll(k => k.Key);
+            foreach (KeyValuePair<DuiBaseControl, Point> k in chain) k.Key.OnMouseDown(Args(e, k.Value));
             base.OnMouseDown(e);
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            foreach (KeyValuePair<DuiBaseControl, Point> k in HitChain(e.Location)) k.Key.OnMouseUp(Args(e, k.Value));
+            List<KeyValuePair<DuiBaseControl, Point>> chain = pressed != null ? PressedChain(e.Location) : HitChain(e.Location);
+            pressed = null;
+            foreach (KeyValuePair<DuiBaseControl, Point> k in chain) k.Key.OnMouseUp(Args(e, k.Value));
             base.OnMouseUp(e);
         }
 

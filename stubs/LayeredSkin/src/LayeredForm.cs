@@ -20,6 +20,7 @@ namespace LayeredSkin.Forms
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
             FormBorderStyle = FormBorderStyle.None;
+            StartPosition = FormStartPosition.Manual;
         }
 
         public Color CaptionColor { get; set; } = Color.Black;
