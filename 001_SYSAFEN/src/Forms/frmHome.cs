@@ -89,7 +89,7 @@ namespace SYSAFEN.Forms
         {
             try
             {
-                // ApplicationInit joins the build with its issue (SyncData waits for UploadRecord).
+                new ApplicationInit().Run();
             }
             catch (Exception ex)
             {
