@@ -25,7 +25,7 @@ using VelnoRo.ServerDB.Services;
 
 namespace SYSAFEN.Forms
 {
-    public class frmHome : LayeredForm
+    public partial class frmHome : LayeredForm
     {
         private readonly Startup startup;
         private frmRetract fmRetract;
