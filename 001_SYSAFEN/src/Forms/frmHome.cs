@@ -5,12 +5,13 @@
  * (frmRetract.Show2). The panel is the hub that opens the screens nothing else opens: repair,
  * device registration, resetting the binding, the timetable page, swapping a lesson, a substitute
  * teacher and the school's custom menu items. It runs the start-up sync (Initialized, which the
- * heartbeat queues again on reconnect) and takes the course record changes of frmSelTeacher (-1),
+ * heartbeat queues again on reconnect), keeps the machine-load timers going and takes the course record changes of frmSelTeacher (-1),
  * frmExchange (0) and frmReplace (1) in AdjustCourseRecord.
  */
 using LayeredSkin.Controls;
 using LayeredSkin.Forms;
 using SYSAFEN.Business;
+using SYSAFEN.Times;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -32,6 +33,8 @@ namespace SYSAFEN.Forms
         private LayeredLabel lblTitle;
         private LayeredLabel lblStatus;
         private FlowLayoutPanel pnlMenu;
+        private NetTimer netTimer = new NetTimer();
+        private ClientInfoTimer clientInfoTimer = new ClientInfoTimer();
 
         public frmHome(Startup startup)
         {
@@ -49,6 +52,9 @@ namespace SYSAFEN.Forms
             Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
             fmRetract.Show2(workingArea.Right - 20, workingArea.Bottom - 120);
             ThreadPool.QueueUserWorkItem(Initialized);
+            netTimer.Start();
+            clientInfoTimer.Start();
+            FormClosed += (s, e) => { clientInfoTimer.Stop(); netTimer.Stop(); };
         }
 
         #region 公开方法
