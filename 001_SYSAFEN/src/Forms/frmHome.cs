@@ -45,7 +45,8 @@ namespace SYSAFEN.Forms
             AddMenu("课表", (s, e) => new frmCourseSet().Show());
             AddMenu("调课", (s, e) => new frmExchange(this).ShowDialog());
             AddMenu("代课", (s, e) => new frmReplace(this).ShowDialog());
-            AddMenu("重新设置", (s, e) => new frmSwitch(this, CurrentTerminalInfo.TerminalInfoID).ShowDialog());
+            AddMenu("切换", (s, e) => new frmSwitch(this, CurrentTerminalInfo.TerminalInfoID).ShowDialog());
+            AddMenu("重新设置", (s, e) => new frmConfirm2(this, CurrentTerminalInfo.TerminalInfoID).ShowDialog());
             LoadCustomMenu();
 
             fmRetract = new frmRetract(this);
