@@ -104,6 +104,8 @@ namespace LayeredSkin.DirectUI
         }
 
         public Color BorderColor { get; set; } = Color.DarkGray;
+        /// <summary>Kept only: the drop-down lays out its one list box itself (a stack layout with overflow fails on a drop-down under Mono).</summary>
+        public new ToolStripLayoutStyle LayoutStyle { get; set; }
         public bool Resizable { get; set; }
         public Color ResizeGridColor { get; set; }
         public Size ResizeGridSize { get; set; }
