@@ -18,7 +18,7 @@ namespace SYSAFEN
         public static string SchoolCode { get; private set; } = "";
         public static RoomTypeEnum RoomType { get; private set; }
         public static TerminalInfoExtend TerminalInfoExtend { get; private set; }
-        public static AttendClassInfo AttendClassInfo { get; set; }
+        public static AttendClassInfo AttendClassInfo { get; set; } = new AttendClassInfo();
         /// <summary>The office-course record the process watcher files office use under.</summary>
         public static string OfficeCourseID { get; set; }
 
@@ -44,7 +44,7 @@ namespace SYSAFEN
         {
             SetTerminalInfo("", "", default(ComputerTypeEnum), "", "", "", "", default(RoomTypeEnum));
             TerminalInfoExtend = null;
-            AttendClassInfo = null;
+            AttendClassInfo = new AttendClassInfo();
             OfficeCourseID = null;
         }
 
