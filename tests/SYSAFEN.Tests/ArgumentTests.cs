@@ -1,10 +1,12 @@
 /*
- * The client's start arguments that return through ReceivieParam.AgrHandle, in this process on a
- * fresh data folder (IniFile.FileName points at a config.ini there). The ones that end the process
- * (Environment.Exit) are not here.
+ * The client's start arguments through ReceivieParam.AgrHandle. The ones that return run in this
+ * process on a fresh data folder (IniFile.FileName points at a config.ini there); the ones that end
+ * the process (Environment.Exit) run the built Avatar.exe under mono and read its exit code.
+ * -uninstall needs the school server stand-in and a bound terminal, so it is run by hand, not here.
  */
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Data.SQLite;
 using SYSAFEN;
@@ -52,5 +54,38 @@ public class ArgumentTests
         Assert.Equal("1", row["is_exec"].ToString());
         Assert.Equal("2", row["result_status"].ToString());
         Assert.Equal("没有找到备份工具", row["result_message"].ToString());
+    }
+
+    private static int RunClient(string arg)
+    {
+        ProcessStartInfo info = new ProcessStartInfo("mono", "Avatar.exe \"" + arg + "\"");
+        info.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
+        info.UseShellExecute = false;
+        info.EnvironmentVariables["MONO_IOMAP"] = "all";
+        using (Process p = Process.Start(info))
+        {
+            if (!p.WaitForExit(60000)) { p.Kill(); throw new TimeoutException("Avatar.exe " + arg + " did not end"); }
+            return p.ExitCode;
+        }
+    }
+
+    [Fact]
+    public void ConnArgumentExitsWithOne()
+    {
+        Assert.Equal(1, RunClient("SYSAFEN_Conn"));
+    }
+
+    [Fact]
+    public void ReadAccessArgumentExitsWithTheRegistryAnswer()
+    {
+        Assert.Equal(RegistryHelper.CheckReadAccess() ? 1 : 0, RunClient("SYSAFEN_ReadAccess"));
+    }
+
+    [Fact]
+    public void ServiceArgumentExitsWithZeroWhereThereIsNoServiceManager()
+    {
+        // Not installed (no ServiceController here), so ProcessManager.ServiceInstall runs sc.exe,
+        // which is not here: the exception is logged and OpenServices answers 0.
+        Assert.Equal(0, RunClient("为正常运行提供支持。请选择是(Y)"));
     }
 }
