@@ -83,7 +83,8 @@ namespace LayeredSkin.Controls
 
         private void LayoutItems()
         {
-            int x = 0, y = 0, row = 0;
+            // Mono's font scaling can make an anchored list wider than its parent: lay out in the part that shows.
+            int x = 0, y = 0, row = 0, width = Parent == null ? Width : Math.Min(Width, Parent.ClientSize.Width - Left);
             foreach (DuiBaseControl c in Items)
             {
                 if (!c.Visible) continue;
@@ -96,9 +97,9 @@ namespace LayeredSkin.Controls
                     c.SuspendInvalidate = false;
                     continue;
                 }
-                if (x > 0 && x + c.Width > Width) { x = 0; y += row; row = 0; }
+                if (x > 0 && x + c.Width > width) { x = 0; y += row; row = 0; }
                 c.SuspendInvalidate = true;
-                c.Location = new Point(Orientation == ListOrientation.RightToLeft ? Width - x - c.Width : x, y);
+                c.Location = new Point(Orientation == ListOrientation.RightToLeft ? width - x - c.Width : x, y);
                 c.SuspendInvalidate = false;
                 x += c.Width;
                 row = Math.Max(row, c.Height);
