@@ -231,7 +231,7 @@ namespace SchoolServer
                         return Reply.Json(Envelope(true, "", null, n));
                     }
                 case "terminalinfo/getterminalinfobyid":
-                    return List(t == null ? new JObject[0] : new[] { t });
+                    return t == null ? Fail("no terminal " + req["ID"], new JArray()) : List(new[] { t });
                 case "terminalinfo/getterminalinfo":
                     return List(terms.OfType<JObject>().Where(x => Same(S(x, "mac"), req["Mac"]) && (req["Name"].Length == 0 || Same(S(x, "name"), req["Name"]))).Select(x => new JObject
                     {
