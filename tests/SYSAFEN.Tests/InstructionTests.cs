@@ -4,7 +4,7 @@
  * instruction type, checked in its cc_instruction row. frmHome is made as Startup makes it (here
  * with no Startup, which only its re-install uses) on a UI thread of its own. Needs Xvfb.
  * IniFile.FileName is static and other classes point it elsewhere, so the assembly runs its tests
- * one at a time and each test points it back first.
+ * one at a time and each test points it (and the cached server token) back first.
  */
 using System;
 using System.Data.SQLite;
@@ -72,9 +72,12 @@ public class InstructionFixture : IDisposable
         ready.WaitOne(60000);
     }
 
+    /// <summary>Points the client at this stand-in; the token and network state cached for another one go.</summary>
     public void Use()
     {
         IniFile.FileName = Path.Combine(Dir, "config.ini");
+        MemoryCacheHelper.Clear("Security_SYSAFENToken");
+        MemoryCacheHelper.Clear("SYSAFENNetWorkStatus");
     }
 
     public void Dispose()
