@@ -5,7 +5,7 @@
  * (frmRetract.Show2). The panel is the hub that opens the screens nothing else opens: repair,
  * device registration, resetting the binding, the timetable page, swapping a lesson, a substitute
  * teacher and the school's custom menu items. It runs the start-up sync (Initialized, which the
- * heartbeat queues again on reconnect), keeps the machine-load timers going and takes the course record changes of frmSelTeacher (-1),
+ * heartbeat queues again on reconnect), starts the heartbeat, keeps the machine-load timers going and takes the course record changes of frmSelTeacher (-1),
  * frmExchange (0) and frmReplace (1) in AdjustCourseRecord.
  */
 using LayeredSkin.Controls;
@@ -53,6 +53,7 @@ namespace SYSAFEN.Forms
             Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
             fmRetract.Show2(workingArea.Right - 20, workingArea.Bottom - 120);
             ThreadPool.QueueUserWorkItem(Initialized);
+            new HeartbeatTimer(this).Start();
             netTimer.Start();
             clientInfoTimer.Start();
             FormClosed += (s, e) => { clientInfoTimer.Stop(); netTimer.Stop(); };
