@@ -102,7 +102,7 @@ namespace SYSAFEN
                             // Swapped day: the timetable is read for the weekday of
                             // ChangeDateTime. Both the index mapped by the calendar and the
                             // original slot index are passed.
-                            orderCourseList = new ClassCourseService().GetClassCourseByIndex(sqliteHelper, conn, param.Week, (int)param.ChangeDateTime.DayOfWeek, param.courseIndex, courseIndex, CurrentTerminalInfo.EmployeeID, CurrentTerminalInfo.ClassRoomID, CommonAttribute.PeriodIndex);
+                            orderCourseList = new ClassCourseService().GetClassCourseByIndex(sqliteHelper, conn, param.Week, (int)param.ChangeDateTime.DayOfWeek, param.courseIndex, courseIndex, CurrentTerminalInfo.EmployeeID, CurrentTerminalInfo.ClassRoomID, param.PeriodIndex);
                         }
                         else
                         {
@@ -216,7 +216,7 @@ namespace SYSAFEN
                 int currentWeek = CommonAttribute.GetCurrentWeek(changeDateTime, CurrentTerminalInfo.TerminalInfoExtend.StartDate, CurrentTerminalInfo.TerminalInfoExtend.EndDate, CurrentTerminalInfo.TerminalInfoExtend.StartWeek);
 
                 ChangePar.ChangeDateTime = changeDateTime;
-                ChangePar.Week = week;
+                ChangePar.Week = currentWeek;
                 ChangePar.PeriodIndex = periodIndex;
                 ChangePar.startHalf = schoolSchedule.start_half;
                 ChangePar.Half = schoolSchedule.change_half;

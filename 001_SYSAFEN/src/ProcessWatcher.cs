@@ -178,7 +178,9 @@ namespace SYSAFEN
                 string process_name = string.Empty;
                 foreach (Process p in arrProcess)
                 {
-                    process_name = p.ProcessName;
+                    // A process that ends after the list was taken has no name left; skip it
+                    // rather than lose the whole snapshot.
+                    try { process_name = p.ProcessName; } catch (InvalidOperationException) { continue; }
                     // Names are cut to their first 50 characters, and all matching below uses the
                     // cut name. Two names that share the same first 50 characters therefore count
                     // as one process.
@@ -324,10 +326,11 @@ namespace SYSAFEN
                 string whitelist_id = "";
                 foreach (Process p in arrProcess)
                 {
-                    string process_name = p.ProcessName;
-                    if (p.ProcessName.Length > 50)
+                    string process_name;
+                    try { process_name = p.ProcessName; } catch (InvalidOperationException) { continue; }
+                    if (process_name.Length > 50)
                     {
-                        process_name = p.ProcessName.Substring(0, 50);
+                        process_name = process_name.Substring(0, 50);
                     }
                     if (_blackList.Exists(pb => pb.process_name == process_name))
                     {

@@ -53,6 +53,7 @@ namespace SYSAFEN.Forms
             Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
             fmRetract.Show2(workingArea.Right - 20, workingArea.Bottom - 120);
             ThreadPool.QueueUserWorkItem(Initialized);
+            StartLessons();
             new HeartbeatTimer(this).Start();
             netTimer.Start();
             clientInfoTimer.Start();

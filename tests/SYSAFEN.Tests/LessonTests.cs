@@ -1,0 +1,362 @@
+/*
+ * Lessons as frmHome joins them (frmHome.Lessons.cs): the lesson timer, the course of a slot,
+ * the course record, the teacher choice, swap and substitute, the break and the day's end, and
+ * program use. The fixture syncs a fresh data folder from the school server stand-in (in-process,
+ * a timetable of its own), stops the stand-in so that frmHome's own start sync leaves the tables
+ * alone, and makes frmHome on a UI thread. Each tick sets the program's clock (DateConvert) and
+ * runs the form's lesson timer once (Stop, Start). Needs Xvfb.
+ */
+using System;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using SchoolServer;
+using SYSAFEN;
+using SYSAFEN.Business;
+using SYSAFEN.Forms;
+using VelnoRo;
+using VelnoRo.LocalDB;
+using VelnoRo.Model;
+using VelnoRo.ServerDB.Services;
+using Xunit;
+
+public class LessonFixture : IDisposable
+{
+    public const string School = "10000000-0000-4000-8000-000000000001";
+    public const string Room = "40000000-0000-4000-8000-000000000001";
+    public readonly string Dir;
+    public readonly string TermID = Guid.NewGuid().ToString();
+    public DateTime TermStart;
+    public frmHome Home;
+    public LessonChangeTimer Timer;
+    private readonly Thread ui;
+
+    public LessonFixture()
+    {
+        Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sysafen-lesson-" + Guid.NewGuid().ToString("N"))).FullName;
+        string data = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(data, "stubs", "SchoolServer", "school.json")))
+            data = Path.GetDirectoryName(data.TrimEnd(Path.DirectorySeparatorChar));
+        JObject school = JObject.Parse(File.ReadAllText(Path.Combine(data, "stubs", "SchoolServer", "school.json")));
+        school["classTimes"] = JArray.Parse("[{CourseIndex:1,StartTime:'08:00:00',EndTime:'08:40:00'},{CourseIndex:2,StartTime:'08:50:00',EndTime:'09:30:00'}]");
+        // Class (1) of room 101: Monday two courses in slot 1 and one in slot 2, Tuesday and
+        // Wednesday one, Saturday music.
+        string c = "ClassID:'30000000-0000-4000-8000-000000000001',StartWeek:1,EndWeek:30,RoomID:''";
+        school["timetable"] = JArray.Parse("[{" + c + ",WeekIndex:1,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000002',EmployeeID:'50000000-0000-4000-8000-000000000002'},"
+            + "{" + c + ",WeekIndex:1,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000001',EmployeeID:'50000000-0000-4000-8000-000000000001'},"
+            + "{" + c + ",WeekIndex:1,CourseIndex:2,CourseID:'60000000-0000-4000-8000-000000000003',EmployeeID:'50000000-0000-4000-8000-000000000003'},"
+            + "{" + c + ",WeekIndex:2,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000001',EmployeeID:'50000000-0000-4000-8000-000000000001'},"
+            + "{" + c + ",WeekIndex:3,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000002',EmployeeID:'50000000-0000-4000-8000-000000000002'},"
+            + "{" + c + ",WeekIndex:6,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000004',EmployeeID:'50000000-0000-4000-8000-000000000004'}]");
+        // Week 3: Wednesday takes Saturday's timetable; week 4: Monday is a holiday, Tuesday's
+        // slot 1 of the room is booked for English.
+        school["semesters"] = JArray.Parse("[{gradeId:'',start:'{term-start+19}',start_half:3,end:'{term-start+19}',end_half:3,change_course:'1',change_date:'{term-start+16}',change_half:3,remark:'swap'},"
+            + "{gradeId:'',start:'{term-start+21}',start_half:1,end:'{term-start+21}',end_half:2,change_course:'',change_date:'',change_half:null,remark:'holiday'}]");
+        school["multipurposeApplies"] = JArray.Parse("[{RoomID:'" + Room + "',Date:'{term-start+22}',CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000003',EmployeeID:'50000000-0000-4000-8000-000000000003',ClassID:'30000000-0000-4000-8000-000000000002'}]");
+        File.WriteAllText(Path.Combine(Dir, "school.json"), school.ToString());
+
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        Server server = new Server(port, Dir);
+        server.Start();
+        Use();
+        IniFile.WriteIniData("CONNECTION", "serviceAddress", "http://127.0.0.1");
+        IniFile.WriteIniData("CONNECTION", "servicePost", port.ToString());
+        IniFile.WriteIniData("APPLICATION", "location", Path.Combine(Dir, "data"));
+        MemoryCacheHelper.Clear("Security_SYSAFENToken");
+        MemoryCacheHelper.Clear("SYSAFENNetWorkStatus");
+        DateConvert.IsEnableSysTimer = false;
+        new SQLiteService().UpdateSQL();
+        new TerminalService(null).AddTerminalInfo(new TerminalInfo
+        {
+            ID = TermID, SchoolID = School, Name = "PC-L", Mac = "00-11-22-33-44-66", IP = "127.0.0.1", Version = "1.7.1.8",
+            EmployeeID = "", Categroy = 0, ClassRoomID = Room, CreateDate = DateConvert.DateTimeNow,
+        });
+        // Synced as a multi-purpose room, so that the room bookings come down too.
+        Bind(ComputerTypeEnum.Fixed, RoomTypeEnum.MultiFunctionRoom);
+        new ApplicationInit().Run();
+        var paramSet = new ParamSetService();
+        foreach (string stamp in new[] { "SchoolAdmin_UpdateDate", "SchoolCourse_UpdateDate", "SpeedTestUrl_UpdateDate" })
+            LessonTests.Until(() => { try { return paramSet.GetParamValueByName(null, null, stamp) == DateConvert.ShortDate(); } catch (SQLiteException) { return false; } });
+        Thread.Sleep(1000);
+        server.Stop();
+        MemoryCacheHelper.Clear("SYSAFENNetWorkStatus");
+        TermStart = CurrentTerminalInfo.TerminalInfoExtend.StartDate.Date;
+
+        Bind(ComputerTypeEnum.Fixed, RoomTypeEnum.ClassRoom);
+        LessonTests.Clock(TermStart.AddDays(13).AddHours(7));
+        var ready = new ManualResetEvent(false);
+        ui = new Thread(() =>
+        {
+            Home = new frmHome(null);
+            ready.Set();
+            Application.Run();
+        });
+        ui.SetApartmentState(ApartmentState.STA);
+        ui.Start();
+        ready.WaitOne(60000);
+        Timer = (LessonChangeTimer)typeof(frmHome).GetField("lessonTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Home);
+    }
+
+    public void Use()
+    {
+        IniFile.FileName = Path.Combine(Dir, "config.ini");
+    }
+
+    public void Bind(ComputerTypeEnum category, RoomTypeEnum roomType)
+    {
+        CurrentTerminalInfo.SetTerminalInfo(TermID, School, category, Room, category == ComputerTypeEnum.Move ? "50000000-0000-4000-8000-000000000001" : "",
+            "00-11-22-33-44-66", "2153009999", roomType);
+        CurrentTerminalInfo.SetTerminalInfoExtend(new TerminalInfoExtendService().GetTerminalInfoExtend(null, null, TermID));
+    }
+
+    public void Dispose()
+    {
+        Timer.Stop();
+        Home.BeginInvoke(new Action(Application.ExitThread));
+        ui.Join(10000);
+        DateConvert.IsEnableSysTimer = false;
+    }
+}
+
+public class LessonTests : IClassFixture<LessonFixture>, IDisposable
+{
+    private const string Maths = "60000000-0000-4000-8000-000000000002";
+    private const string Chinese = "60000000-0000-4000-8000-000000000001";
+    private const string English = "60000000-0000-4000-8000-000000000003";
+    private const string Music = "60000000-0000-4000-8000-000000000004";
+    private readonly LessonFixture fx;
+
+    public LessonTests(LessonFixture fixture)
+    {
+        fx = fixture;
+        fx.Use();
+        fx.Bind(ComputerTypeEnum.Fixed, RoomTypeEnum.ClassRoom);
+        foreach (string table in new[] { "cc_course_record", "cc_course_change_record", "cc_process_record", "cc_office_record", "cc_office_process_record" })
+            Exec("delete from " + table);
+        CommonAttribute.ClassDay = true;
+    }
+
+    public void Dispose()
+    {
+        fx.Timer.Stop();
+        fx.Home.Invoke(new Action(() =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is frmSelTeacher || f is frmExchange || f is frmGuide1).ToList())
+                f.Close();
+        }));
+    }
+
+    public static void Clock(DateTime time)
+    {
+        DateConvert.SysDate = time;
+        DateConvert.IsEnableSysTimer = true;
+    }
+
+    /// <summary>Sets the clock and runs one tick of frmHome's lesson timer.</summary>
+    private void Tick(DateTime time)
+    {
+        Clock(time);
+        fx.Timer.Stop();
+        fx.Timer.Start();
+        fx.Home.Invoke(new Action(() => { }));
+    }
+
+    private DateTime Day(int termDay, int hour, int minute)
+    {
+        return fx.TermStart.AddDays(termDay).AddHours(hour).AddMinutes(minute);
+    }
+
+    private string Record(string column, int courseIndex)
+    {
+        return Scalar("select " + column + " from cc_course_record where course_index=@p0", courseIndex.ToString());
+    }
+
+    private bool Open<T>() where T : Form
+    {
+        bool open = false;
+        fx.Home.Invoke(new Action(() => open = Application.OpenForms.OfType<T>().Any()));
+        return open;
+    }
+
+    [Fact]
+    public void LessonStartWritesTheRecordAndAsksWhichOfTwoCourses()
+    {
+        Tick(Day(14, 7, 30));
+        Assert.Equal(ClassNodeStatus.课前, CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus);
+        Assert.False(Open<frmSelTeacher>());
+
+        Tick(Day(14, 8, 5));
+        AttendClassInfo attend = CurrentTerminalInfo.AttendClassInfo;
+        Assert.Equal(ClassNodeStatus.上课, attend.ClassNodeStatus);
+        Assert.Equal(1, attend.CourseIndex);
+        Assert.Equal(Record("id", 1), attend.CourseRecordID);
+        Assert.Equal(Maths, Record("public_course_id", 1));
+        Assert.Equal("1", Record("is_current", 1));
+        Assert.Equal(DateConvert.ShortDate(Day(14, 0, 0)), Record("use_date", 1));
+        Assert.True(Open<frmSelTeacher>());
+
+        // The tile of the second course, as frmSelTeacher hands it on.
+        ClassCourse chosen = new ClassCourseService().GetClassCourseByIndex(null, null, CommonAttribute.AnnualWeek, 1, 1, 0, "", LessonFixture.Room, CommonAttribute.PeriodIndex)
+            .Single(x => x.PublicCourseID == Chinese);
+        Assert.True(fx.Home.AdjustCourseRecord(-1, chosen, attend.CourseRecordID));
+        Assert.Equal(Chinese, Record("public_course_id", 1));
+        Assert.Equal("王语文", CurrentTerminalInfo.AttendClassInfo.EmployeeName);
+        Assert.Equal("0", Scalar("select count(*) from cc_course_change_record"));
+    }
+
+    [Fact]
+    public void SwapReplacesTheCourseAndRecordsTypeZero()
+    {
+        Tick(Day(14, 8, 55));
+        string recordID = CurrentTerminalInfo.AttendClassInfo.CourseRecordID;
+        Assert.Equal(English, Record("public_course_id", 2));
+        fx.Home.Invoke(new Action(() => new frmExchange(fx.Home)));
+        Assert.True(Open<frmGuide1>());
+
+        // One of the class's other courses, as frmExchange lists them.
+        ClassCourse other = new ClassCourseService().GetEmployeeListByID(null, null, CurrentTerminalInfo.AttendClassInfo.ClassAdjustID, "")
+            .First(x => x.PublicCourseID == Music);
+        Assert.True(fx.Home.AdjustCourseRecord(0, other, recordID));
+        Assert.Equal(Music, Record("public_course_id", 2));
+        Assert.Equal(Music, CurrentTerminalInfo.AttendClassInfo.CourseID);
+        Assert.Equal("0|" + English + "|" + Music, Scalar("select change_type||'|'||before_course_id||'|'||course_id from cc_course_change_record"));
+    }
+
+    [Fact]
+    public void SubstituteChangesTeacherAndCourseAndRecordsTypeOne()
+    {
+        Tick(Day(14, 8, 55));
+        // As frmReplace builds it: the lesson under way with the chosen teacher and course.
+        ClassCourse substitute = CurrentTerminalInfo.GetCurrentClassCourse();
+        substitute.EmployeeID = "50000000-0000-4000-8000-000000000004";
+        substitute.EmployeeName = "陈音乐";
+        substitute.PublicCourseID = Music;
+        substitute.CourseName = "音乐";
+        Assert.True(fx.Home.AdjustCourseRecord(1, substitute, CurrentTerminalInfo.AttendClassInfo.CourseRecordID));
+        Assert.Equal("陈音乐|音乐", Scalar("select employee_name||'|'||course_name from cc_course_record"));
+        Assert.Equal("1|50000000-0000-4000-8000-000000000003|50000000-0000-4000-8000-000000000004",
+            Scalar("select change_type||'|'||before_employee_id||'|'||employee_id from cc_course_change_record"));
+    }
+
+    [Fact]
+    public void BreakClosesTheRecordAndTheDayEndsAfterTheLastSlot()
+    {
+        Tick(Day(14, 8, 10));
+        Tick(Day(14, 8, 45));
+        Assert.Equal("0", Record("is_current", 1));
+        Assert.Equal(ClassNodeStatus.课间休息, CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus);
+        Assert.Equal(2, CurrentTerminalInfo.AttendClassInfo.CourseIndex);
+        Assert.True(string.IsNullOrEmpty(CurrentTerminalInfo.AttendClassInfo.CourseRecordID));
+
+        Tick(Day(14, 8, 55));
+        Assert.Equal("1", Record("is_current", 2));
+        Tick(Day(14, 9, 35));
+        Assert.Equal("0", Record("is_current", 2));
+        Assert.Equal(ClassNodeStatus.下课, CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus);
+        Assert.True(string.IsNullOrEmpty(CurrentTerminalInfo.AttendClassInfo.CourseRecordID));
+        Assert.Equal(0, fx.Timer.CourseIndex);
+    }
+
+    [Fact]
+    public void ProgramsInClassAreRecordedCutBlockedOrTagged()
+    {
+        string longName = new string('q', 60);
+        string exe = Path.Combine(fx.Dir, longName);
+        File.Copy("/bin/sleep", exe, true);
+        File.Copy("/bin/sleep", Path.Combine(fx.Dir, "blockedsleep"), true);
+        string self = Process.GetCurrentProcess().ProcessName;
+        Exec("insert into cc_process_blacklist(id,process_name) values('b-l','blockedsleep')");
+        Exec("insert into cc_process_whitelist(id,process_name) values('w-l',@p0)", self);
+        Process.Start("chmod", "+x " + exe + " " + Path.Combine(fx.Dir, "blockedsleep")).WaitForExit();
+        Process p1 = Process.Start(exe, "30");
+        Process p2 = Process.Start(Path.Combine(fx.Dir, "blockedsleep"), "30");
+        try
+        {
+            Until(() => Process.GetProcesses().Count(x => x.Id == p1.Id || x.Id == p2.Id) == 2);
+            Tick(Day(14, 8, 5));
+            string recordID = CurrentTerminalInfo.AttendClassInfo.CourseRecordID;
+            Assert.Equal("1", Scalar("select count(*) from cc_process_record where process_name=@p0 and course_record_id=@p1", longName.Substring(0, 50), recordID));
+            Assert.Equal("0", Scalar("select count(*) from cc_process_record where process_name='blockedsleep'"));
+            Assert.Equal("w-l", Scalar("select whitelist_id from cc_process_record where process_name=@p0", self));
+        }
+        finally
+        {
+            p1.Kill();
+            p2.Kill();
+            Exec("delete from cc_process_blacklist where id='b-l'");
+            Exec("delete from cc_process_whitelist where id='w-l'");
+        }
+    }
+
+    [Fact]
+    public void OfficeComputerOutsideLessonsRecordsOfficeUse()
+    {
+        fx.Bind(ComputerTypeEnum.Move, RoomTypeEnum.TeachingAndOffice);
+        Tick(Day(15, 12, 0));
+        string officeID = Scalar("select id from cc_office_record where use_date=@p0", DateConvert.ShortDate(Day(15, 0, 0)));
+        Assert.Equal(officeID, CurrentTerminalInfo.OfficeCourseID);
+        Assert.Equal(Scalar("select count(*) from cc_office_process_record"), Scalar("select count(*) from cc_office_process_record where course_record_id=@p0", officeID));
+        Assert.NotEqual("0", Scalar("select count(*) from cc_office_process_record"));
+        Assert.Equal("0", Scalar("select count(*) from cc_process_record"));
+    }
+
+    [Fact]
+    public void SwappedDayTakesTheOtherDaysTimetable()
+    {
+        Tick(Day(16, 8, 5));
+        Assert.Equal(Music, Record("public_course_id", 1));
+    }
+
+    [Fact]
+    public void HolidayHasNoCourseAndNoClassDay()
+    {
+        Tick(Day(21, 8, 5));
+        Assert.Equal("", Record("public_course_id", 1));
+        Assert.False(CommonAttribute.ClassDay);
+    }
+
+    [Fact]
+    public void MultiPurposeRoomTakesItsBooking()
+    {
+        fx.Bind(ComputerTypeEnum.Fixed, RoomTypeEnum.MultiFunctionRoom);
+        Tick(Day(22, 8, 5));
+        Assert.Equal(English + "|赵英语", Scalar("select public_course_id||'|'||employee_name from cc_course_record"));
+    }
+
+    public static void Until(Func<bool> done)
+    {
+        DateTime end = DateTime.Now.AddSeconds(60);
+        while (!done() && DateTime.Now < end)
+            Thread.Sleep(200);
+        Assert.True(done());
+    }
+
+    private static string Scalar(string sql, params object[] values)
+    {
+        using (SQLiteConnection conn = new SQLiteHelper().GetSQLiteConnection())
+        {
+            conn.Open();
+            using (var cmd = new SQLiteCommand(sql, conn))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                return Convert.ToString(cmd.ExecuteScalar());
+            }
+        }
+    }
+
+    private static void Exec(string sql, params object[] values)
+    {
+        Scalar(sql, values);
+    }
+}
