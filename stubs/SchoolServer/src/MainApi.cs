@@ -72,7 +72,7 @@ namespace SchoolServer
                     return List(sc.List("rooms").Select(r => sc.ClassListRow(r, sc.ClassInRoom(S(r, "ID")))));
                 case "classadjust/getmuticlassroombyschoolid":
                     if (!sc.IsSchool(req["ID"])) return List(new JObject[0]);
-                    return List(sc.List("rooms").Where(r => I(r, "Type") == 2).Select(r => new JObject
+                    return List(sc.List("rooms").Where(r => I(r, "Type") == 1).Select(r => new JObject
                     {
                         ["id"] = S(r, "ID"), ["classRoomName"] = S(r, "Name"), ["tCount"] = sc.RoomCount(S(r, "ID")),
                     }));

@@ -150,7 +150,7 @@ namespace SchoolServer
                 ["GradeName"] = cls == null ? "" : GradeName(cls),
                 ["ClassName"] = S(cls, "Name"),
                 ["TCount"] = RoomCount(roomID),
-                ["Type"] = I(room, "Type", 1),
+                ["Type"] = I(room, "Type", 0),
             };
         }
     }
