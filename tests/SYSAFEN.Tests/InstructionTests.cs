@@ -63,6 +63,8 @@ public class InstructionFixture : IDisposable
         ui = new Thread(() =>
         {
             Home = new frmHome(null);
+            // The tests tick the heartbeat themselves: the home form's own one would race them for the instructions.
+            ((HeartbeatTimer)typeof(frmHome).GetField("heartbeatTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Home)).Stop();
             IntPtr handle = Home.Handle;
             ready.Set();
             Application.Run();

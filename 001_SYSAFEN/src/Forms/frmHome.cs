@@ -33,6 +33,7 @@ namespace SYSAFEN.Forms
         private LayeredLabel lblTitle;
         private LayeredLabel lblStatus;
         private FlowLayoutPanel pnlMenu;
+        private HeartbeatTimer heartbeatTimer;
         private NetTimer netTimer = new NetTimer();
         private ClientInfoTimer clientInfoTimer = new ClientInfoTimer();
 
@@ -54,10 +55,11 @@ namespace SYSAFEN.Forms
             fmRetract.Show2(workingArea.Right - 20, workingArea.Bottom - 120);
             ThreadPool.QueueUserWorkItem(Initialized);
             StartLessons();
-            new HeartbeatTimer(this).Start();
+            heartbeatTimer = new HeartbeatTimer(this);
+            heartbeatTimer.Start();
             netTimer.Start();
             clientInfoTimer.Start();
-            FormClosed += (s, e) => { clientInfoTimer.Stop(); netTimer.Stop(); };
+            FormClosed += (s, e) => { heartbeatTimer.Stop(); clientInfoTimer.Stop(); netTimer.Stop(); };
         }
 
         #region 公开方法
