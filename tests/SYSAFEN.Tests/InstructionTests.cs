@@ -85,7 +85,7 @@ public class InstructionFixture : IDisposable
     public void Dispose()
     {
         if (Home != null)
-            Home.BeginInvoke(new Action(Application.ExitThread));
+            Home.BeginInvoke(new Action(() => { Home.Close(); Application.ExitThread(); }));
         ui.Join(10000);
         Server.Stop();
     }

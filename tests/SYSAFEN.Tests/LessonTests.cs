@@ -122,7 +122,7 @@ public class LessonFixture : IDisposable
     public void Dispose()
     {
         Timer.Stop();
-        Home.BeginInvoke(new Action(Application.ExitThread));
+        Home.BeginInvoke(new Action(() => { Home.Close(); Application.ExitThread(); }));
         ui.Join(10000);
         DateConvert.IsEnableSysTimer = false;
     }
