@@ -77,12 +77,17 @@ public class HubFixture : IDisposable
         ready.WaitOne(60000);
         // frmHome queues its start-up sync and upgrade check; they end before the tests, so they
         // neither race them nor run on into the next class's folder.
+        WaitQuiet(busy);
+    }
+
+    internal static void WaitQuiet(int busy)
+    {
         DateTime deadline = DateTime.Now.AddSeconds(60);
         for (int quiet = 0; quiet < 5 && DateTime.Now < deadline; Thread.Sleep(100))
             quiet = Busy() <= busy ? quiet + 1 : 0;
     }
 
-    private static int Busy()
+    internal static int Busy()
     {
         int max, free, io;
         ThreadPool.GetMaxThreads(out max, out io);

@@ -70,8 +70,10 @@ public class InstructionFixture : IDisposable
             Application.Run();
         });
         ui.SetApartmentState(ApartmentState.STA);
+        int busy = HubFixture.Busy();
         ui.Start();
         ready.WaitOne(60000);
+        HubFixture.WaitQuiet(busy);
     }
 
     /// <summary>Points the client at this stand-in; the token and network state cached for another one go.</summary>
@@ -80,6 +82,7 @@ public class InstructionFixture : IDisposable
         IniFile.FileName = Path.Combine(Dir, "config.ini");
         MemoryCacheHelper.Clear("Security_SYSAFENToken");
         MemoryCacheHelper.Clear("SYSAFENNetWorkStatus");
+        MemoryCacheHelper.Clear("Security_PacketUrl");
     }
 
     public void Dispose()
