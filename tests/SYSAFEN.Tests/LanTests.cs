@@ -24,6 +24,7 @@ public class LanTests
     {
         CurrentTerminalInfo.SetTerminalInfo("T1", "S-LAN-1", default(ComputerTypeEnum), "", "", "", "2153009999", default(RoomTypeEnum));
         LANMonitor.Start();
+        System.Threading.Thread.Sleep(300);
         using (UdpClient asker = new UdpClient(new IPEndPoint(IPAddress.Loopback, 8092)))
         {
             asker.Client.ReceiveTimeout = 3000;

@@ -35,7 +35,7 @@ namespace VelnoRo.LocalDB
             if (Path.DirectorySeparatorChar != '\\')
                 fileName = fileName.Replace('\\', Path.DirectorySeparatorChar);
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(fileName)));
-            return new SQLiteConnection("Data Source=" + fileName + ";Default Timeout=30");
+            return new SQLiteConnection("Data Source=" + fileName + ";Default Timeout=30;BusyTimeout=30000");
         }
 
         private T Run<T>(SQLiteConnection conn, string tableName, string sql, int retries, Func<SQLiteConnection, T> work)
