@@ -205,9 +205,15 @@ public class InstallTests : IDisposable
             timer.Stop();
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !seen.Contains(f.GetType().Name)))
                 seen.Add(f.GetType().Name);
-            // Closing the ball would end the process (frmRetract_FormClosed).
+            // Closing the ball would end the process (frmRetract_FormClosed); the hidden home behind it is
+            // disposed, which stops its heartbeat.
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                if (f is frmRetract) f.Hide(); else f.Close();
+                if (f is frmRetract)
+                {
+                    f.Hide();
+                    ((Form)typeof(frmRetract).GetField("FrmMain", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Dispose();
+                }
+                else f.Close();
         });
         ui.SetApartmentState(ApartmentState.STA);
         ui.Start();

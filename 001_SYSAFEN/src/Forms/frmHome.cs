@@ -59,7 +59,17 @@ namespace SYSAFEN.Forms
             heartbeatTimer.Start();
             netTimer.Start();
             clientInfoTimer.Start();
-            FormClosed += (s, e) => { heartbeatTimer.Stop(); clientInfoTimer.Stop(); netTimer.Stop(); };
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                heartbeatTimer.Stop();
+                clientInfoTimer.Stop();
+                netTimer.Stop();
+            }
+            base.Dispose(disposing);
         }
 
         #region 公开方法
