@@ -333,4 +333,19 @@ public class HubTests : IClassFixture<HubFixture>
         }));
         Assert.Equal(fx.Server.BaseUrl + "/Web/ClassRoomCourse", url);
     }
+
+    [Fact]
+    public void TimetablePageSyncRewritesTheTimetableFromTheServer()
+    {
+        // What the timetable page's script calls through window.external (frmCourseSet's ObjectForScriptingHelper).
+        Assert.Equal("1", new TerminalService(null).AddTerminalInfo(new TerminalInfo { ID = fx.Terminal, SchoolID = HubFixture.School, Name = "PC-HUB",
+            Mac = "00-11-22-33-44-66", IP = "127.0.0.1", Version = "1.7.1.8", EmployeeID = "", ClassRoomID = HubFixture.Room, CreateDate = DateConvert.DateTimeNow }));
+        CurrentTerminalInfo.SetTerminalInfoExtend(new TerminalInfoExtend { TerminalInfoID = fx.Terminal, ClassRoomName = "101教室", SchoolName = "测试学校",
+            ClassAdjustID = "30000000-0000-4000-8000-000000000001" });
+        var helper = new SQLiteHelper();
+        helper.ExecuteSql(null, "insert into cc_class_course(id,category) values('stale',0)");
+        new ObjectForScriptingHelper(null).DoSyncData();
+        Assert.Equal(0, helper.ExecValue(null, "select count(*) from cc_class_course where id='stale'"));
+        Assert.True(helper.ExecValue(null, "select count(*) from cc_class_course where class_adjust_id='30000000-0000-4000-8000-000000000001'") > 0);
+    }
 }
