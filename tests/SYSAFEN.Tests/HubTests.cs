@@ -27,88 +27,18 @@ using VelnoRo.Model;
 using VelnoRo.ServerDB.Services;
 using Xunit;
 
-public class HubFixture : IDisposable
+public class HubFixture : HomeFixture
 {
-    public const string School = "10000000-0000-4000-8000-000000000001", Room = "40000000-0000-4000-8000-000000000001";
     public readonly string Terminal = Guid.NewGuid().ToString();
-    public readonly Server Server;
-    public readonly string Dir;
-    public frmHome Home;
-    private readonly Thread ui;
 
-    public HubFixture()
+    public HubFixture() : base("hub")
     {
-        Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sysafen-hub-" + Guid.NewGuid().ToString("N"))).FullName;
-        string repo = AppDomain.CurrentDomain.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(repo, "stubs", "SchoolServer")))
-            repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
-        File.Copy(Path.Combine(repo, "stubs", "SchoolServer", "school.json"), Path.Combine(Dir, "school.json"));
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        Server = new Server(port, Dir);
-        Server.Start();
-        Use();
-        IniFile.WriteIniData("CONNECTION", "serviceAddress", "http://127.0.0.1");
-        IniFile.WriteIniData("CONNECTION", "servicePost", port.ToString());
-        IniFile.WriteIniData("APPLICATION", "location", Path.Combine(Dir, "data"));
-        new SQLiteService().UpdateSQL();
-        var param = new ParamSetService();
-        foreach (System.Data.DataRow row in new ParameSetService(null).GetParameterSetBySchool(School).Rows)
-            param.Save(null, null, row["ParameterName"].ToString(), row["ParameterValue"].ToString());
-        param.Save(null, null, "RepairGuide", "1");
+        new ParamSetService().Save(null, null, "RepairGuide", "1");
         CurrentTerminalInfo.SetTerminalInfo(Terminal, School, ComputerTypeEnum.Fixed, Room, "", "00-11-22-33-44-66", "2153009999", RoomTypeEnum.ClassRoom);
         CurrentTerminalInfo.SetTerminalInfoExtend(new TerminalInfoExtend { TerminalInfoID = Terminal, ClassRoomName = "101教室", SchoolName = "测试学校" });
         new SyncData().GetSchoolAdmin(School);
         new SyncData().SyncCustomMenu(School);
-
-        int busy = Busy();
-        var ready = new ManualResetEvent(false);
-        ui = new Thread(() =>
-        {
-            Home = new frmHome(null);
-            IntPtr handle = Home.Handle;
-            ready.Set();
-            Application.Run();
-        });
-        ui.SetApartmentState(ApartmentState.STA);
-        ui.Start();
-        ready.WaitOne(60000);
-        // frmHome queues its start-up sync and upgrade check; they end before the tests, so they
-        // neither race them nor run on into the next class's folder.
-        WaitQuiet(busy);
-    }
-
-    internal static void WaitQuiet(int busy)
-    {
-        DateTime deadline = DateTime.Now.AddSeconds(60);
-        for (int quiet = 0; quiet < 5 && DateTime.Now < deadline; Thread.Sleep(100))
-            quiet = Busy() <= busy ? quiet + 1 : 0;
-    }
-
-    internal static int Busy()
-    {
-        int max, free, io;
-        ThreadPool.GetMaxThreads(out max, out io);
-        ThreadPool.GetAvailableThreads(out free, out io);
-        return max - free;
-    }
-
-    public void Use()
-    {
-        IniFile.FileName = Path.Combine(Dir, "config.ini");
-        MemoryCacheHelper.Clear("Security_SYSAFENToken");
-        MemoryCacheHelper.Clear("SYSAFENNetWorkStatus");
-    }
-
-    /// <summary>Closing the home form stops its machine-load timers, which would go on writing into the next class's folder.</summary>
-    public void Dispose()
-    {
-        if (Home != null)
-            Home.BeginInvoke(new Action(() => { Home.Close(); Application.ExitThread(); }));
-        ui.Join(10000);
-        Server.Stop();
+        StartHome(null);
     }
 }
 

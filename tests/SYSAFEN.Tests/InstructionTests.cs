@@ -29,68 +29,13 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class InstructionFixture : IDisposable
+public class InstructionFixture : HomeFixture
 {
-    public readonly Server Server;
-    public readonly string Dir;
-    public frmHome Home;
-    private readonly Thread ui;
-
-    public InstructionFixture()
+    public InstructionFixture() : base("ins")
     {
-        Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sysafen-ins-" + Guid.NewGuid().ToString("N"))).FullName;
-        string data = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(data, "stubs", "SchoolServer", "school.json")))
-            data = Path.GetDirectoryName(data.TrimEnd(Path.DirectorySeparatorChar));
-        File.Copy(Path.Combine(data, "stubs", "SchoolServer", "school.json"), Path.Combine(Dir, "school.json"));
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        Server = new Server(port, Dir);
-        Server.Start();
-        Use();
-        IniFile.WriteIniData("CONNECTION", "serviceAddress", "http://127.0.0.1");
-        IniFile.WriteIniData("CONNECTION", "servicePost", port.ToString());
-        IniFile.WriteIniData("APPLICATION", "location", Path.Combine(Dir, "data"));
-        new SQLiteService().UpdateSQL();
-        string school = "10000000-0000-4000-8000-000000000001";
-        foreach (System.Data.DataRow row in new ParameSetService(null).GetParameterSetBySchool(school).Rows)
-            new ParamSetService().Save(null, null, row["ParameterName"].ToString(), row["ParameterValue"].ToString());
-        CurrentTerminalInfo.SetTerminalInfo("t-" + port, school, ComputerTypeEnum.Fixed, "40000000-0000-4000-8000-000000000001", "", "00-11-22-33-44-55", "2153009999", RoomTypeEnum.ClassRoom);
-
-        var ready = new ManualResetEvent(false);
-        ui = new Thread(() =>
-        {
-            Home = new frmHome(null);
-            // The tests tick the heartbeat themselves: the home form's own one would race them for the instructions.
-            ((HeartbeatTimer)typeof(frmHome).GetField("heartbeatTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Home)).Stop();
-            IntPtr handle = Home.Handle;
-            ready.Set();
-            Application.Run();
-        });
-        ui.SetApartmentState(ApartmentState.STA);
-        int busy = HubFixture.Busy();
-        ui.Start();
-        ready.WaitOne(60000);
-        HubFixture.WaitQuiet(busy);
-    }
-
-    /// <summary>Points the client at this stand-in; the token and network state cached for another one go.</summary>
-    public void Use()
-    {
-        IniFile.FileName = Path.Combine(Dir, "config.ini");
-        MemoryCacheHelper.Clear("Security_SYSAFENToken");
-        MemoryCacheHelper.Clear("SYSAFENNetWorkStatus");
-        MemoryCacheHelper.Clear("Security_PacketUrl");
-    }
-
-    public void Dispose()
-    {
-        if (Home != null)
-            Home.BeginInvoke(new Action(() => { Home.Close(); Application.ExitThread(); }));
-        ui.Join(10000);
-        Server.Stop();
+        CurrentTerminalInfo.SetTerminalInfo("t-" + Port, School, ComputerTypeEnum.Fixed, Room, "", "00-11-22-33-44-55", "2153009999", RoomTypeEnum.ClassRoom);
+        // The tests tick the heartbeat themselves: the home form's own one would race them for the instructions.
+        StartHome(home => ((HeartbeatTimer)typeof(frmHome).GetField("heartbeatTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(home)).Stop());
     }
 }
 
