@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Installs what is missing (Mono, Xvfb, libgdiplus, SQLite), builds the solution and runs every test
+# Installs what is missing (Mono, Xvfb, libgdiplus, SQLite, iproute2 for the LAN test's namespace), builds the solution and runs every test
 # project under Mono, with an X display for the WinForms tests.
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -9,6 +9,7 @@ command -v mono-service >/dev/null || need+=(mono-complete)
 command -v Xvfb >/dev/null || need+=(xvfb xauth)
 [ -e /usr/lib/libgdiplus.so ] || [ -e /usr/lib/x86_64-linux-gnu/libgdiplus.so.0 ] || [ -e /usr/lib/aarch64-linux-gnu/libgdiplus.so.0 ] || need+=(libgdiplus)
 ls /usr/lib/*/libsqlite3.so.0 >/dev/null 2>&1 || need+=(libsqlite3-0)
+command -v ip >/dev/null || need+=(iproute2)
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
