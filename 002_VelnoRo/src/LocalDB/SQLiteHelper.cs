@@ -85,11 +85,26 @@ namespace VelnoRo.LocalDB
         /// </summary>
         public DataSet ExecDataSet(SQLiteConnection conn, string tableName, string sql, int retries)
         {
+            return Query(conn, tableName, sql, retries);
+        }
+
+        /// <summary>
+        /// 带参数的查询，结果在 Tables[0]
+        /// </summary>
+        public DataSet ExecDataSet(SQLiteConnection conn, string sql, params SQLiteParameter[] parameters)
+        {
+            return Query(conn, null, sql, 0, parameters);
+        }
+
+        private DataSet Query(SQLiteConnection conn, string tableName, string sql, int retries, params SQLiteParameter[] parameters)
+        {
             return Run(conn, tableName, sql, retries, c =>
             {
                 DataSet ds = new DataSet();
-                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(sql, c))
+                using (SQLiteCommand cmd = new SQLiteCommand(sql, c))
+                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd))
                 {
+                    cmd.Parameters.AddRange(parameters);
                     adapter.Fill(ds);
                 }
                 if (ds.Tables.Count == 0)
@@ -99,36 +114,11 @@ namespace VelnoRo.LocalDB
         }
 
         /// <summary>
-        /// 带参数的查询，结果在 Tables[0]
-        /// </summary>
-        public DataSet ExecDataSet(SQLiteConnection conn, string sql, params SQLiteParameter[] parameters)
-        {
-            return Run(conn, null, sql, 0, c =>
-            {
-                DataSet ds = new DataSet();
-                using (SQLiteCommand cmd = new SQLiteCommand(sql, c))
-                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd))
-                {
-                    cmd.Parameters.AddRange(parameters);
-                    adapter.Fill(ds);
-                }
-                return ds;
-            });
-        }
-
-        /// <summary>
         /// 带参数执行语句，返回受影响行数
         /// </summary>
         public int ExecuteSql(SQLiteConnection conn, string sql, params SQLiteParameter[] parameters)
         {
-            return Run(conn, null, sql, 0, c =>
-            {
-                using (SQLiteCommand cmd = new SQLiteCommand(sql, c))
-                {
-                    cmd.Parameters.AddRange(parameters);
-                    return cmd.ExecuteNonQuery();
-                }
-            });
+            return Execute(conn, null, sql, 0, parameters);
         }
 
         public int ExecuteSql(SQLiteConnection conn, string sql)
@@ -146,10 +136,16 @@ namespace VelnoRo.LocalDB
         /// </summary>
         public int ExecuteSql(SQLiteConnection conn, string tableName, string sql, int retries)
         {
+            return Execute(conn, tableName, sql, retries);
+        }
+
+        private int Execute(SQLiteConnection conn, string tableName, string sql, int retries, params SQLiteParameter[] parameters)
+        {
             return Run(conn, tableName, sql, retries, c =>
             {
                 using (SQLiteCommand cmd = new SQLiteCommand(sql, c))
                 {
+                    cmd.Parameters.AddRange(parameters);
                     return cmd.ExecuteNonQuery();
                 }
             });
