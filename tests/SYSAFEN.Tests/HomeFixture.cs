@@ -27,6 +27,8 @@ public abstract class HomeFixture : IDisposable
 
     protected HomeFixture(string name)
     {
+        // Stand-in and client share this process's thread pool; the syncs' blocking calls would starve the stand-in's answers.
+        ThreadPool.SetMinThreads(64, 64);
         Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sysafen-" + name + "-" + Guid.NewGuid().ToString("N"))).FullName;
         string repo = AppDomain.CurrentDomain.BaseDirectory;
         while (!Directory.Exists(Path.Combine(repo, "stubs", "SchoolServer")))

@@ -144,9 +144,10 @@ public class InstructionTests : IClassFixture<InstructionFixture>
         param.Save(null, null, "ClassTime_UpdateDate", "1");
         cc_instruction row = Run((int)type, "");
         Assert.Equal(1, row.result_status);
-        // The sync that DATAUPDATE and RELOAD start writes the date again, so it is checked here only.
+        // The syncs that DATAUPDATE and RELOAD start (and the home form's own) may still be running and
+        // write a new date, so it is checked here only, and only that the marker "1" is gone.
         if (type == INSTRUCTIN_CONFIG.INSTRUCTION_CLEANCACHE)
-            Assert.Equal("", param.GetParamValueByName(null, null, "ClassTime_UpdateDate"));
+            Assert.NotEqual("1", param.GetParamValueByName(null, null, "ClassTime_UpdateDate"));
     }
 
     [Fact]

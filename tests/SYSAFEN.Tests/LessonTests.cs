@@ -156,7 +156,7 @@ public class LessonTests : IClassFixture<LessonFixture>, IDisposable
         }));
     }
 
-    public static void Clock(DateTime time)
+    internal static void Clock(DateTime time)
     {
         DateConvert.SysDate = time;
         DateConvert.IsEnableSysTimer = true;
@@ -333,7 +333,7 @@ public class LessonTests : IClassFixture<LessonFixture>, IDisposable
         Assert.Equal(English + "|赵英语", Scalar("select public_course_id||'|'||employee_name from cc_course_record"));
     }
 
-    public static void Until(Func<bool> done)
+    internal static void Until(Func<bool> done)
     {
         DateTime end = DateTime.Now.AddSeconds(60);
         while (!done() && DateTime.Now < end)
