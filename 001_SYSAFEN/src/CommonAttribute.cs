@@ -4,6 +4,7 @@
  * upgrades install by themselves. Also the term-week count and a memory trim.
  */
 using System;
+using VelnoRo.LocalDB;
 using VelnoRo.Model;
 
 namespace SYSAFEN
@@ -15,7 +16,11 @@ namespace SYSAFEN
         public static bool IsSyncData { get; set; }
         public static int AnnualWeek { get; set; }
         public static int PeriodIndex { get; set; }
-        public static bool AutoUpgrade { get; set; }
+        /// <summary>The AutoUpgrade parameter that the install stores (1 when none is stored).</summary>
+        public static bool AutoUpgrade
+        {
+            get { return new SystemParam().GetAutoUpgrade(null, null, new ParamSetService()) == 1; }
+        }
 
         /// <summary>
         /// The term week of a date: startWeek in the calendar week (Monday to Sunday) of the term's

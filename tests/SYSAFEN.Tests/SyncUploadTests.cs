@@ -140,15 +140,8 @@ namespace SYSAFEN.Tests
         {
             Start(Room101, RoomTypeEnum.ClassRoom);
             string package = Path.Combine(ApplicationInfo.BaseDirectory, "update", "package.zip");
-            CommonAttribute.AutoUpgrade = true;
-            try
-            {
-                new UpgradeManager().CheckUpgrade((object)true);
-            }
-            finally
-            {
-                CommonAttribute.AutoUpgrade = false;
-            }
+            new ParamSetService().Save(null, null, "AutoUpgrade", "1");
+            new UpgradeManager().CheckUpgrade((object)true);
             Assert.True(File.Exists(package));
             Assert.Equal("9.9.9.9", Scalar("select upgrade_version from cc_upgrade"));
             Assert.Equal("2", Scalar("select count(*) from cc_upgrade_detail"));
