@@ -1,50 +1,102 @@
 /*
- * What the home panel and instruction tests share: the school server stand-in started in this process
- * on a free loopback port with a data folder of its own, the client pointed at both (config.ini, schema,
- * the school's parameters), and frmHome made on a UI thread of its own, as Startup makes it (here with
- * no Startup, which only its re-install uses). Needs Xvfb.
+ * What the client tests share: the school server stand-in started in this process on a free loopback
+ * port with a data folder of its own, the client pointed at it (config.ini, schema), the local database
+ * read and written by SQL, a wait; and the home panel fixture, which also stores the school's
+ * parameters and makes frmHome on a UI thread of its own, as Startup makes it (here with no Startup,
+ * which only its re-install uses). Needs Xvfb.
  */
 using System;
+using System.Data.SQLite;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
 using SchoolServer;
 using SYSAFEN.Forms;
 using VelnoRo;
 using VelnoRo.LocalDB;
 using VelnoRo.ServerDB.Services;
+using Xunit;
+
+public static class Shared
+{
+    /// <summary>Starts the stand-in in <paramref name="dir"/> with the repository's school.json changed by <paramref name="edit"/>,
+    /// and points the client's INI, data folder and schema at it.</summary>
+    public static Server StartStandIn(string dir, Action<JObject> edit = null)
+    {
+        string repo = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(repo, "stubs", "SchoolServer", "school.json")))
+            repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
+        JObject school = JObject.Parse(File.ReadAllText(Path.Combine(repo, "stubs", "SchoolServer", "school.json")));
+        edit?.Invoke(school);
+        File.WriteAllText(Path.Combine(dir, "school.json"), school.ToString());
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        var server = new Server(port, dir);
+        server.Start();
+        Use(dir);
+        IniFile.WriteIniData("CONNECTION", "serviceAddress", "http://127.0.0.1");
+        IniFile.WriteIniData("CONNECTION", "servicePost", port.ToString());
+        IniFile.WriteIniData("APPLICATION", "location", Path.Combine(dir, "data"));
+        new SQLiteService().UpdateSQL();
+        return server;
+    }
+
+    /// <summary>Points the client at the INI in <paramref name="dir"/>; the token, network state and packet address cached for another stand-in go.</summary>
+    public static void Use(string dir)
+    {
+        IniFile.FileName = Path.Combine(dir, "config.ini");
+        MemoryCacheHelper.Clear("Security_SYSAFENToken");
+        MemoryCacheHelper.Clear("SYSAFENNetWorkStatus");
+        MemoryCacheHelper.Clear("Security_PacketUrl");
+    }
+
+    public static void Until(Func<bool> done)
+    {
+        DateTime end = DateTime.Now.AddSeconds(60);
+        while (!done() && DateTime.Now < end)
+            Thread.Sleep(200);
+        Assert.True(done());
+    }
+
+    public static string Scalar(string sql, params object[] values)
+    {
+        using (SQLiteConnection conn = new SQLiteHelper().GetSQLiteConnection())
+        {
+            conn.Open();
+            using (var cmd = new SQLiteCommand(sql, conn))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                return Convert.ToString(cmd.ExecuteScalar());
+            }
+        }
+    }
+
+    public static void Exec(string sql, params object[] values)
+    {
+        Scalar(sql, values);
+    }
+}
 
 public abstract class HomeFixture : IDisposable
 {
     public const string School = "10000000-0000-4000-8000-000000000001", Room = "40000000-0000-4000-8000-000000000001";
     public readonly Server Server;
     public readonly string Dir;
-    protected readonly int Port;
     public frmHome Home;
     private Thread ui;
 
-    protected HomeFixture(string name)
+    protected HomeFixture(string name, Action<JObject> edit = null)
     {
         // Stand-in and client share this process's thread pool; the syncs' blocking calls would starve the stand-in's answers.
         ThreadPool.SetMinThreads(64, 64);
         Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sysafen-" + name + "-" + Guid.NewGuid().ToString("N"))).FullName;
-        string repo = AppDomain.CurrentDomain.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(repo, "stubs", "SchoolServer")))
-            repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
-        File.Copy(Path.Combine(repo, "stubs", "SchoolServer", "school.json"), Path.Combine(Dir, "school.json"));
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        Server = new Server(Port, Dir);
-        Server.Start();
-        Use();
-        IniFile.WriteIniData("CONNECTION", "serviceAddress", "http://127.0.0.1");
-        IniFile.WriteIniData("CONNECTION", "servicePost", Port.ToString());
-        IniFile.WriteIniData("APPLICATION", "location", Path.Combine(Dir, "data"));
-        new SQLiteService().UpdateSQL();
+        Server = Shared.StartStandIn(Dir, edit);
         var param = new ParamSetService();
         foreach (System.Data.DataRow row in new ParameSetService(null).GetParameterSetBySchool(School).Rows)
             param.Save(null, null, row["ParameterName"].ToString(), row["ParameterValue"].ToString());
@@ -83,14 +135,11 @@ public abstract class HomeFixture : IDisposable
     /// <summary>Points the client at this stand-in; the token, network state and packet address cached for another one go.</summary>
     public void Use()
     {
-        IniFile.FileName = Path.Combine(Dir, "config.ini");
-        MemoryCacheHelper.Clear("Security_SYSAFENToken");
-        MemoryCacheHelper.Clear("SYSAFENNetWorkStatus");
-        MemoryCacheHelper.Clear("Security_PacketUrl");
+        Shared.Use(Dir);
     }
 
     /// <summary>Closing the home form stops its heartbeat and machine-load timers, which would go on into the next class's folder.</summary>
-    public void Dispose()
+    public virtual void Dispose()
     {
         if (Home != null)
             Home.BeginInvoke(new Action(() => { Home.Close(); Application.ExitThread(); }));

@@ -11,8 +11,6 @@ using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -29,6 +27,7 @@ using VelnoRo.Model;
 using VelnoRo.ServerDB;
 using VelnoRo.ServerDB.Services;
 using Xunit;
+using static Shared;
 
 public class InstallTests : IDisposable
 {
@@ -147,26 +146,8 @@ public class InstallTests : IDisposable
     /// <summary>Starts the stand-in with its school.json changed by <paramref name="edit"/> and points the INI and the data folder at it.</summary>
     private void Start(Action<JObject> edit = null)
     {
-        string src = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(src, "stubs", "SchoolServer", "school.json")))
-            src = Path.GetDirectoryName(src.TrimEnd(Path.DirectorySeparatorChar));
-        JObject school = JObject.Parse(File.ReadAllText(Path.Combine(src, "stubs", "SchoolServer", "school.json")));
-        edit?.Invoke(school);
-        File.WriteAllText(Path.Combine(dir, "school.json"), school.ToString());
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        server = new Server(port, dir);
-        server.Start();
-        IniFile.FileName = Path.Combine(dir, "config.ini");
-        IniFile.WriteIniData("CONNECTION", "serviceAddress", "http://127.0.0.1");
-        IniFile.WriteIniData("CONNECTION", "servicePost", port.ToString());
-        IniFile.WriteIniData("APPLICATION", "location", Path.Combine(dir, "data"));
-        MemoryCacheHelper.Clear("Security_SYSAFENToken");
-        MemoryCacheHelper.Clear("SYSAFENNetWorkStatus");
+        server = StartStandIn(dir, edit);
         CurrentTerminalInfo.Clear();
-        new SQLiteService().UpdateSQL();
     }
 
     /// <summary>A terminal bound before this start: its local row, its row on the stand-in when <paramref name="known"/>, and the parameters its first sync stored.</summary>
@@ -248,15 +229,5 @@ public class InstallTests : IDisposable
             .Any(p => { try { return paramSet.GetParamValueByName(null, null, p) != DateConvert.ShortDate(); } catch (SQLiteException) { return true; } }))
             Thread.Sleep(200);
         Thread.Sleep(1000);
-    }
-
-    private static string Scalar(string sql)
-    {
-        using (SQLiteConnection conn = new SQLiteHelper().GetSQLiteConnection())
-        {
-            conn.Open();
-            using (var cmd = new SQLiteCommand(sql, conn))
-                return Convert.ToString(cmd.ExecuteScalar());
-        }
     }
 }

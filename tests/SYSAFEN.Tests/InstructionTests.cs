@@ -11,7 +11,6 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -33,7 +32,7 @@ public class InstructionFixture : HomeFixture
 {
     public InstructionFixture() : base("ins")
     {
-        CurrentTerminalInfo.SetTerminalInfo("t-" + Port, School, ComputerTypeEnum.Fixed, Room, "", "00-11-22-33-44-55", "2153009999", RoomTypeEnum.ClassRoom);
+        CurrentTerminalInfo.SetTerminalInfo("t-" + Server.Port, School, ComputerTypeEnum.Fixed, Room, "", "00-11-22-33-44-55", "2153009999", RoomTypeEnum.ClassRoom);
         // The tests tick the heartbeat themselves: the home form's own one would race them for the instructions.
         StartHome(home => ((HeartbeatTimer)typeof(frmHome).GetField("heartbeatTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(home)).Stop());
     }

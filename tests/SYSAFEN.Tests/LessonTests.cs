@@ -11,13 +11,10 @@ using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
-using SchoolServer;
 using SYSAFEN;
 using SYSAFEN.Business;
 using SYSAFEN.Forms;
@@ -26,56 +23,34 @@ using VelnoRo.LocalDB;
 using VelnoRo.Model;
 using VelnoRo.ServerDB.Services;
 using Xunit;
+using static Shared;
 
-public class LessonFixture : IDisposable
+public class LessonFixture : HomeFixture
 {
-    public const string School = "10000000-0000-4000-8000-000000000001";
-    public const string Room = "40000000-0000-4000-8000-000000000001";
-    public readonly string Dir;
     public readonly string TermID = Guid.NewGuid().ToString();
     public DateTime TermStart;
-    public frmHome Home;
     public LessonChangeTimer Timer;
-    private readonly Thread ui;
 
-    public LessonFixture()
+    public LessonFixture() : base("lesson", school =>
+        {
+            school["classTimes"] = JArray.Parse("[{CourseIndex:1,StartTime:'08:00:00',EndTime:'08:40:00'},{CourseIndex:2,StartTime:'08:50:00',EndTime:'09:30:00'}]");
+            // Class (1) of room 101: Monday two courses in slot 1 and one in slot 2, Tuesday and
+            // Wednesday one, Saturday music.
+            string c = "ClassID:'30000000-0000-4000-8000-000000000001',StartWeek:1,EndWeek:30,RoomID:''";
+            school["timetable"] = JArray.Parse("[{" + c + ",WeekIndex:1,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000002',EmployeeID:'50000000-0000-4000-8000-000000000002'},"
+                + "{" + c + ",WeekIndex:1,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000001',EmployeeID:'50000000-0000-4000-8000-000000000001'},"
+                + "{" + c + ",WeekIndex:1,CourseIndex:2,CourseID:'60000000-0000-4000-8000-000000000003',EmployeeID:'50000000-0000-4000-8000-000000000003'},"
+                + "{" + c + ",WeekIndex:2,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000001',EmployeeID:'50000000-0000-4000-8000-000000000001'},"
+                + "{" + c + ",WeekIndex:3,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000002',EmployeeID:'50000000-0000-4000-8000-000000000002'},"
+                + "{" + c + ",WeekIndex:6,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000004',EmployeeID:'50000000-0000-4000-8000-000000000004'}]");
+            // Week 3: Wednesday takes Saturday's timetable; week 4: Monday is a holiday, Tuesday's
+            // slot 1 of the room is booked for English.
+            school["semesters"] = JArray.Parse("[{gradeId:'',start:'{term-start+19}',start_half:3,end:'{term-start+19}',end_half:3,change_course:'1',change_date:'{term-start+16}',change_half:3,remark:'swap'},"
+                + "{gradeId:'',start:'{term-start+21}',start_half:1,end:'{term-start+21}',end_half:2,change_course:'',change_date:'',change_half:null,remark:'holiday'}]");
+            school["multipurposeApplies"] = JArray.Parse("[{RoomID:'" + Room + "',Date:'{term-start+22}',CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000003',EmployeeID:'50000000-0000-4000-8000-000000000003',ClassID:'30000000-0000-4000-8000-000000000002'}]");
+        })
     {
-        Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sysafen-lesson-" + Guid.NewGuid().ToString("N"))).FullName;
-        string data = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(data, "stubs", "SchoolServer", "school.json")))
-            data = Path.GetDirectoryName(data.TrimEnd(Path.DirectorySeparatorChar));
-        JObject school = JObject.Parse(File.ReadAllText(Path.Combine(data, "stubs", "SchoolServer", "school.json")));
-        school["classTimes"] = JArray.Parse("[{CourseIndex:1,StartTime:'08:00:00',EndTime:'08:40:00'},{CourseIndex:2,StartTime:'08:50:00',EndTime:'09:30:00'}]");
-        // Class (1) of room 101: Monday two courses in slot 1 and one in slot 2, Tuesday and
-        // Wednesday one, Saturday music.
-        string c = "ClassID:'30000000-0000-4000-8000-000000000001',StartWeek:1,EndWeek:30,RoomID:''";
-        school["timetable"] = JArray.Parse("[{" + c + ",WeekIndex:1,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000002',EmployeeID:'50000000-0000-4000-8000-000000000002'},"
-            + "{" + c + ",WeekIndex:1,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000001',EmployeeID:'50000000-0000-4000-8000-000000000001'},"
-            + "{" + c + ",WeekIndex:1,CourseIndex:2,CourseID:'60000000-0000-4000-8000-000000000003',EmployeeID:'50000000-0000-4000-8000-000000000003'},"
-            + "{" + c + ",WeekIndex:2,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000001',EmployeeID:'50000000-0000-4000-8000-000000000001'},"
-            + "{" + c + ",WeekIndex:3,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000002',EmployeeID:'50000000-0000-4000-8000-000000000002'},"
-            + "{" + c + ",WeekIndex:6,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000004',EmployeeID:'50000000-0000-4000-8000-000000000004'}]");
-        // Week 3: Wednesday takes Saturday's timetable; week 4: Monday is a holiday, Tuesday's
-        // slot 1 of the room is booked for English.
-        school["semesters"] = JArray.Parse("[{gradeId:'',start:'{term-start+19}',start_half:3,end:'{term-start+19}',end_half:3,change_course:'1',change_date:'{term-start+16}',change_half:3,remark:'swap'},"
-            + "{gradeId:'',start:'{term-start+21}',start_half:1,end:'{term-start+21}',end_half:2,change_course:'',change_date:'',change_half:null,remark:'holiday'}]");
-        school["multipurposeApplies"] = JArray.Parse("[{RoomID:'" + Room + "',Date:'{term-start+22}',CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000003',EmployeeID:'50000000-0000-4000-8000-000000000003',ClassID:'30000000-0000-4000-8000-000000000002'}]");
-        File.WriteAllText(Path.Combine(Dir, "school.json"), school.ToString());
-
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        Server server = new Server(port, Dir);
-        server.Start();
-        Use();
-        IniFile.WriteIniData("CONNECTION", "serviceAddress", "http://127.0.0.1");
-        IniFile.WriteIniData("CONNECTION", "servicePost", port.ToString());
-        IniFile.WriteIniData("APPLICATION", "location", Path.Combine(Dir, "data"));
-        MemoryCacheHelper.Clear("Security_SYSAFENToken");
-        MemoryCacheHelper.Clear("SYSAFENNetWorkStatus");
         DateConvert.IsEnableSysTimer = false;
-        new SQLiteService().UpdateSQL();
         new TerminalService(null).AddTerminalInfo(new TerminalInfo
         {
             ID = TermID, SchoolID = School, Name = "PC-L", Mac = "00-11-22-33-44-66", IP = "127.0.0.1", Version = "1.7.1.8",
@@ -86,30 +61,16 @@ public class LessonFixture : IDisposable
         new ApplicationInit().Run();
         var paramSet = new ParamSetService();
         foreach (string stamp in new[] { "SchoolAdmin_UpdateDate", "SchoolCourse_UpdateDate", "SpeedTestUrl_UpdateDate" })
-            LessonTests.Until(() => { try { return paramSet.GetParamValueByName(null, null, stamp) == DateConvert.ShortDate(); } catch (SQLiteException) { return false; } });
+            Until(() => { try { return paramSet.GetParamValueByName(null, null, stamp) == DateConvert.ShortDate(); } catch (SQLiteException) { return false; } });
         Thread.Sleep(1000);
-        server.Stop();
+        Server.Stop();
         MemoryCacheHelper.Clear("SYSAFENNetWorkStatus");
         TermStart = CurrentTerminalInfo.TerminalInfoExtend.StartDate.Date;
 
         Bind(ComputerTypeEnum.Fixed, RoomTypeEnum.ClassRoom);
         LessonTests.Clock(TermStart.AddDays(13).AddHours(7));
-        var ready = new ManualResetEvent(false);
-        ui = new Thread(() =>
-        {
-            Home = new frmHome(null);
-            ready.Set();
-            Application.Run();
-        });
-        ui.SetApartmentState(ApartmentState.STA);
-        ui.Start();
-        ready.WaitOne(60000);
+        StartHome(null);
         Timer = (LessonChangeTimer)typeof(frmHome).GetField("lessonTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Home);
-    }
-
-    public void Use()
-    {
-        IniFile.FileName = Path.Combine(Dir, "config.ini");
     }
 
     public void Bind(ComputerTypeEnum category, RoomTypeEnum roomType)
@@ -119,11 +80,10 @@ public class LessonFixture : IDisposable
         CurrentTerminalInfo.SetTerminalInfoExtend(new TerminalInfoExtendService().GetTerminalInfoExtend(null, null, TermID));
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         Timer.Stop();
-        Home.BeginInvoke(new Action(() => { Home.Close(); Application.ExitThread(); }));
-        ui.Join(10000);
+        base.Dispose();
         DateConvert.IsEnableSysTimer = false;
     }
 }
@@ -331,32 +291,5 @@ public class LessonTests : IClassFixture<LessonFixture>, IDisposable
         fx.Bind(ComputerTypeEnum.Fixed, RoomTypeEnum.MultiFunctionRoom);
         Tick(Day(22, 8, 5));
         Assert.Equal(English + "|赵英语", Scalar("select public_course_id||'|'||employee_name from cc_course_record"));
-    }
-
-    internal static void Until(Func<bool> done)
-    {
-        DateTime end = DateTime.Now.AddSeconds(60);
-        while (!done() && DateTime.Now < end)
-            Thread.Sleep(200);
-        Assert.True(done());
-    }
-
-    private static string Scalar(string sql, params object[] values)
-    {
-        using (SQLiteConnection conn = new SQLiteHelper().GetSQLiteConnection())
-        {
-            conn.Open();
-            using (var cmd = new SQLiteCommand(sql, conn))
-            {
-                for (int i = 0; i < values.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                return Convert.ToString(cmd.ExecuteScalar());
-            }
-        }
-    }
-
-    private static void Exec(string sql, params object[] values)
-    {
-        Scalar(sql, values);
     }
 }

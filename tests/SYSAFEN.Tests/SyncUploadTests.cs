@@ -1,8 +1,5 @@
 using System;
-using System.Data.SQLite;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using Newtonsoft.Json.Linq;
@@ -14,6 +11,7 @@ using VelnoRo.LocalDB;
 using VelnoRo.Model;
 using VelnoRo.ServerDB.Services;
 using Xunit;
+using static Shared;
 
 namespace SYSAFEN.Tests
 {
@@ -46,22 +44,14 @@ namespace SYSAFEN.Tests
         /// <summary>Starts the stand-in, points the INI and the data folder at it, binds a terminal in the room.</summary>
         private string Start(string room, RoomTypeEnum roomType, int clockOffsetMinutes = 0)
         {
-            JObject school = JObject.Parse(File.ReadAllText(FindDataFile()));
-            school["clockOffsetMinutes"] = clockOffsetMinutes;
-            // A booking of the multi-purpose room, which has timetable entries too.
-            JObject booking = (JObject)school["multipurposeApplies"][0].DeepClone();
-            booking["RoomID"] = MultiRoom;
-            ((JArray)school["multipurposeApplies"]).Add(booking);
-            File.WriteAllText(Path.Combine(dir, "school.json"), school.ToString());
-            server = new SchoolServer.Server(FreePort(), dir);
-            server.Start();
-            IniFile.FileName = Path.Combine(dir, "config.ini");
-            IniFile.WriteIniData("CONNECTION", "serviceAddress", "http://127.0.0.1");
-            IniFile.WriteIniData("CONNECTION", "servicePost", server.BaseUrl.Substring(server.BaseUrl.LastIndexOf(':') + 1));
-            IniFile.WriteIniData("APPLICATION", "location", Path.Combine(dir, "data"));
-            MemoryCacheHelper.Clear("Security_SYSAFENToken");
-            MemoryCacheHelper.Clear("SYSAFENNetWorkStatus");
-            new SQLiteService().UpdateSQL();
+            server = StartStandIn(dir, school =>
+            {
+                school["clockOffsetMinutes"] = clockOffsetMinutes;
+                // A booking of the multi-purpose room, which has timetable entries too.
+                JObject booking = (JObject)school["multipurposeApplies"][0].DeepClone();
+                booking["RoomID"] = MultiRoom;
+                ((JArray)school["multipurposeApplies"]).Add(booking);
+            });
             string id = Guid.NewGuid().ToString();
             string mac = CommonMethod.GetMacAddressBySendARP();
             new TerminalService(null).AddTerminalInfo(new TerminalInfo
@@ -192,59 +182,6 @@ namespace SYSAFEN.Tests
                 Until(() => paramSet.GetParamValueByName(null, null, stamp) == DateConvert.ShortDate());
             Until(() => Scalar("select count(*) from cc_upgrade_record") != "0");
             Thread.Sleep(1000);
-        }
-
-        private static void Until(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(60);
-            while (!done() && DateTime.Now < end)
-                Thread.Sleep(200);
-            Assert.True(done());
-        }
-
-        private static string Scalar(string sql)
-        {
-            using (SQLiteConnection conn = new SQLiteHelper().GetSQLiteConnection())
-            {
-                conn.Open();
-                using (var cmd = new SQLiteCommand(sql, conn))
-                    return Convert.ToString(cmd.ExecuteScalar());
-            }
-        }
-
-        private static void Exec(string sql, params object[] values)
-        {
-            using (SQLiteConnection conn = new SQLiteHelper().GetSQLiteConnection())
-            {
-                conn.Open();
-                using (var cmd = new SQLiteCommand(sql, conn))
-                {
-                    for (int i = 0; i < values.Length; i++)
-                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                    cmd.ExecuteNonQuery();
-                }
-            }
-        }
-
-        private static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
-        private static string FindDataFile()
-        {
-            string d = AppDomain.CurrentDomain.BaseDirectory;
-            for (int i = 0; i < 8 && d != null; i++)
-            {
-                string f = Path.Combine(d, "stubs", "SchoolServer", "school.json");
-                if (File.Exists(f)) return f;
-                d = Path.GetDirectoryName(d.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            throw new FileNotFoundException("stubs/SchoolServer/school.json");
         }
     }
 }
