@@ -55,6 +55,7 @@ namespace SYSAFEN
             {
                 c.Client.SendTimeout = SendTimeout;
                 c.Client.ReceiveTimeout = ReceiveTimeout;
+                c.EnableBroadcast = true;
                 c.Connect(endpoint);
                 result = sendMsg(c, bytes);
             }

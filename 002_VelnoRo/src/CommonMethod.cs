@@ -270,10 +270,29 @@ namespace VelnoRo
             return Wmi("Win32_DesktopMonitor", "Name", "PNPDeviceID='" + pnpId.Replace("\\", "\\\\").Replace("'", "") + "'") ?? string.Empty;
         }
 
+        /// <summary>
+        /// 显示器尺寸（英寸）：WMI 给出的该显示器可视区宽高（厘米）的对角线；读不到时为空
+        /// </summary>
         public static string GetMonitorSize(string pnpId)
         {
-            System.Drawing.Rectangle bounds = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
-            return bounds.Width + "*" + bounds.Height;
+            try
+            {
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(@"root\WMI", "select InstanceName, MaxHorizontalImageSize, MaxVerticalImageSize from WmiMonitorBasicDisplayParams"))
+                {
+                    foreach (ManagementObject o in searcher.Get())
+                    {
+                        // InstanceName is the monitor's PNPDeviceID with an instance suffix.
+                        if (!Convert.ToString(o["InstanceName"]).StartsWith(pnpId, StringComparison.OrdinalIgnoreCase))
+                            continue;
+                        double width = Convert.ToDouble(o["MaxHorizontalImageSize"]), height = Convert.ToDouble(o["MaxVerticalImageSize"]);
+                        return Math.Round(Math.Sqrt(width * width + height * height) / 2.54, 1).ToString();
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return string.Empty;
         }
         #endregion
 

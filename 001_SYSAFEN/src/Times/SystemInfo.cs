@@ -2,8 +2,8 @@
  * The machine's load as ClientInfoTimer stores it: CPU load (the processor performance counter),
  * physical and available memory in bytes (GlobalMemoryStatusEx; /proc/meminfo where kernel32 is
  * not there), CPU temperature (ACPI thermal zone through WMI, else /sys/class/thermal; 0 when
- * neither answers), the local fixed disks, and the network speed NetTimer last measured. The
- * hard disk temperature has no source here and stays 0.
+ * neither answers), the hard disk temperature (SMART attribute 194 through WMI; 0 where it can't be
+ * read), the local fixed disks, and the network speed NetTimer last measured.
  */
 using System;
 using System.Collections.Generic;
@@ -98,10 +98,28 @@ namespace SYSAFEN.Times
             }
         }
 
-        /// <summary>硬盘温度（℃）：没有可读的来源，为 0</summary>
+        /// <summary>硬盘温度（℃）：WMI 的 SMART 数据中属性 194 的原始值；读不到时为 0</summary>
         public float HarddiskTemperature
         {
-            get { return 0; }
+            get
+            {
+                try
+                {
+                    using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(@"root\WMI", "select VendorSpecific from MSStorageDriver_ATAPISmartData"))
+                    {
+                        foreach (ManagementObject o in searcher.Get())
+                        {
+                            // After two revision bytes, attributes of 12 bytes each: the id first, the raw value from byte 5.
+                            byte[] data = (byte[])o["VendorSpecific"];
+                            for (int i = 2; i + 12 <= data.Length; i += 12)
+                                if (data[i] == 194)
+                                    return data[i + 5];
+                        }
+                    }
+                }
+                catch (Exception) { }
+                return 0;
+            }
         }
 
         public double UploadSpeedKbps
