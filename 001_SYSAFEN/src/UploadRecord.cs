@@ -2,7 +2,9 @@
  * Uploads the archived course records (is_current 0) with their screenshots through the server's
  * CourseRecord/BatchAddRecordsAsync_New, ten records a request, on a pool thread; one upload runs
  * at a time. Each screenshot goes as its image file deflated and in Base64 (empty when the file is
- * gone). The records the server answers as saved are removed locally with their screenshot rows.
+ * gone). The records the server answers as saved are removed locally with their screenshot rows;
+ * their program use (cc_process_record) is then sent through ProcessRecord/BatchInsertNew and
+ * removed once the server has it.
  */
 using System;
 using System.Collections.Generic;
@@ -42,6 +44,7 @@ namespace SYSAFEN
             System.Data.SQLite.SQLiteConnection conn = sqliteHelper.GetSQLiteConnection();
             ICourseRecordService recordService = new CourseRecordService();
             IScreenshotRecordService screenService = new ScreenshotRecordService();
+            IProcessRecordService processService = new ProcessRecordService();
             CoursRecordService api = new CoursRecordService(new MainHttpClient());
             try
             {
@@ -63,9 +66,13 @@ namespace SYSAFEN
                         continue;
                     }
                     List<string> ids = saved.Rows.Cast<DataRow>().Select(r => r["ID"].ToString()).Where(id => id.Length > 0).ToList();
+                    string quotedIds = CourseRecordService.QuoteIdList(string.Join(",", ids));
                     recordService.BatchDelCourseRecord(sqliteHelper, conn, string.Join(",", ids));
-                    screenService.BatchDelScreenshot(sqliteHelper, conn, "'" + string.Join("','", ids.Select(id => id.Replace("'", "''"))) + "'");
+                    screenService.BatchDelScreenshot(sqliteHelper, conn, quotedIds);
                     CommonMethod.WriteExecLog("上课记录上传成功(条)" + ids.Count);
+                    List<ProcessRecord> processes = processService.GetListByCourseRecordIDs(sqliteHelper, conn, quotedIds);
+                    if (processes.Count > 0 && new WhitelistService(null).BatchAddProcessRecord(processes) == "1")
+                        processService.BatchDeleteByCourseRecordID(sqliteHelper, conn, quotedIds);
                 }
             }
             catch (Exception ex)

@@ -109,19 +109,23 @@ namespace SYSAFEN.Tests
             Exec("insert into cc_office_record(id,school_id,computer_id,employee_id,week_index,use_date,create_date,modify_date,status,int_date,boot_time) values('o1',@p0,@p1,'e1',9,@p2,@p3,@p3,0,@p4,@p3)", SchoolID, termID, y, y + " 08:00:00", DateConvert.ToIntDate(yesterday));
             Exec("insert into cc_course_record(id,school_id,annual_id,computer_id,week_index,course_index,use_date,create_date,modify_date,status,class_room_id,is_current) values('r1',@p0,'a1',@p1,9,1,@p2,@p3,@p3,1,@p4,1)", SchoolID, termID, y, y + " 08:00:00", Room101);
             Exec("insert into cc_screenshot_record(id,course_record_id,file_name,file_path,create_date,category) values('s1','r1','shot.png',@p0,@p1,0)", shot, y + " 08:10:00");
+            Exec("insert into cc_process_record(id,school_id,course_record_id,use_date,process_name,use_hours) values('70000000-0000-4000-8000-00000000000a',@p0,'r1',@p1,'lessonapp','0.5')", SchoolID, y);
+            Exec("insert into cc_office_process_record(id,school_id,course_record_id,use_date,process_name,use_count,use_hours) values('op1',@p0,'o1',@p1,'officeapp',1,'2.27')", SchoolID, y);
             Exec("insert into cc_err_log(class_name,method_name,message,create_date,err_date) values('C','M','boom',@p0,@p1)", y + " 09:00:00", DateConvert.ToIntDate(yesterday));
 
             new SyncData().UpLoadData(null);
-            Until(() => Scalar("select count(*) from cc_course_record") == "0");
+            Until(() => Scalar("select count(*) from cc_process_record") == "0");
 
             string log = File.ReadAllText(server.LogFile);
             foreach (string path in new[] { "cc_terminal_network/SaveTerminalNetwork", "TerminalHardwareInfo/Insert", "cc_upgrade_record/BatchAdd",
                 "cc_course_change_record/BatchInsertRecord", "CourseRecord/BatchAddRecordsAsync_New", "OfficeRecord/BatchAddRecordsAsync",
-                "CourseRecord/AddTerminalRecordCnt", "SystemBasic/SaveSYSAFENErrorLogs" })
+                "CourseRecord/AddTerminalRecordCnt", "SystemBasic/SaveSYSAFENErrorLogs", "ProcessRecord/BatchInsertNew" })
                 Assert.Contains(path, log);
+            Assert.Contains("\"process_name\":\"lessonapp\"", log);
+            Assert.Contains("\"process_name\":\"officeapp\",\"use_count\":1,\"use_hours\":2}", log);
             Assert.Contains("\"FileName\":\"shot.png\",\"DeflateImage\":\"", log);
             Assert.Equal("1", Scalar("select is_upload from cc_upgrade_record"));
-            foreach (string table in new[] { "cc_course_change_record", "cc_office_record", "cc_screenshot_record", "cc_err_log" })
+            foreach (string table in new[] { "cc_course_record", "cc_course_change_record", "cc_office_record", "cc_screenshot_record", "cc_err_log" })
                 Assert.Equal("0", Scalar("select count(*) from " + table));
         }
 

@@ -99,12 +99,12 @@ namespace VelnoRo.LocalDB
         }
 
         /// <summary>
-        /// 班级的课程；教师机只取本人的
+        /// 班级的课程，每门课程与教师一行；教师机只取本人的
         /// </summary>
         public List<ClassCourse> GetEmployeeListByID(SQLiteHelper sqliteHelper, SQLiteConnection conn, string classAdjustID, string employeeID)
         {
             if (sqliteHelper == null) sqliteHelper = new SQLiteHelper();
-            return ToList(sqliteHelper.ExecDataSet(conn, "select * from cc_class_course where class_adjust_id = @class_adjust_id and (@employee_id = '' or employee_id = @employee_id) order by week_index, course_index;",
+            return ToList(sqliteHelper.ExecDataSet(conn, "select * from cc_class_course where class_adjust_id = @class_adjust_id and (@employee_id = '' or employee_id = @employee_id) group by public_course_id, employee_id order by week_index, course_index;",
                 new SQLiteParameter("@class_adjust_id", classAdjustID ?? ""), new SQLiteParameter("@employee_id", employeeID ?? "")));
         }
 

@@ -282,7 +282,8 @@ namespace VelnoRo.LocalDB
             return value == null ? null : value.Replace("'", "''");
         }
 
-        private static string QuoteIdList(string ids)
+        /// <summary>The comma-separated ids, each quoted for an SQL list.</summary>
+        public static string QuoteIdList(string ids)
         {
             if (string.IsNullOrEmpty(ids))
             {

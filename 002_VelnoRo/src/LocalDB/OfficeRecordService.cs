@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
+using System.Globalization;
 namespace VelnoRo.LocalDB
 {
     public class OfficeRecordService : IOfficeRecordService
@@ -122,8 +123,9 @@ namespace VelnoRo.LocalDB
                             process.process_name = processRow["process_name"].ToString();
                             int.TryParse(processRow["use_count"].ToString(), out useCount);
                             process.use_count = useCount;
-                            int.TryParse(processRow["use_hours"].ToString(), out useCount);
-                            process.use_hours = useCount;
+                            double useHours;
+                            double.TryParse(processRow["use_hours"].ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out useHours);
+                            process.use_hours = Convert.ToInt32(useHours);
 
                             lsProcess.Add(process);
                         }
