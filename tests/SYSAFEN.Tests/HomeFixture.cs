@@ -3,13 +3,16 @@
  * port with a data folder of its own, the client pointed at it (config.ini, schema), the local database
  * read and written by SQL, a wait; and the home panel fixture, which also stores the school's
  * parameters and makes frmHome on a UI thread of its own, as Startup makes it (here with no Startup,
- * which only its re-install uses). Needs Xvfb.
+ * which only its re-install uses), and drives the screens opened from it. Needs Xvfb.
  */
 using System;
+using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
@@ -81,6 +84,34 @@ public static class Shared
     {
         Scalar(sql, values);
     }
+
+    public static T Field<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+    }
+
+    public static void Call(object o, string method, params object[] args)
+    {
+        o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+    }
+
+    public static void Click(Control c)
+    {
+        typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+    }
+
+    /// <summary>Runs the action after the timer's tick returns, so a modal dialog it opens does not hold the tick.</summary>
+    public static bool Later(Form f, Action action)
+    {
+        f.BeginInvoke(action);
+        return true;
+    }
+
+    /// <summary>Answers a prompt (frmConfirm3 or frmConfirm4) with its yes/OK button.</summary>
+    public static bool Answer(Form f)
+    {
+        return (f is frmConfirm3 || f is frmConfirm4) && Later(f, () => Click(f.Controls.Find("btnYes", true)[0]));
+    }
 }
 
 public abstract class HomeFixture : IDisposable
@@ -130,6 +161,47 @@ public abstract class HomeFixture : IDisposable
         ThreadPool.GetMaxThreads(out max, out io);
         ThreadPool.GetAvailableThreads(out free, out io);
         return max - free;
+    }
+
+    /// <summary>
+    /// Runs open (which shows a screen modally) on the home form's thread while a timer offers the
+    /// visible forms to the steps in turn: a step that takes a form is done. Returns the messages of
+    /// the prompts the steps took. A minute without the steps done closes the forms left open.
+    /// </summary>
+    public List<string> Drive(Action open, params Func<Form, bool>[] steps)
+    {
+        var prompts = new List<string>();
+        int next = 0;
+        Exception error = null;
+        var done = new ManualResetEvent(false);
+        Home.BeginInvoke(new Action(() =>
+        {
+            DateTime deadline = DateTime.Now.AddSeconds(60);
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form[] shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible && !f.InvokeRequired && f != Home && !(f is frmRetract)).ToArray();
+                if (DateTime.Now > deadline)
+                    foreach (Form f in Enumerable.Reverse(shown)) f.Close();
+                else if (next < steps.Length)
+                    foreach (Form f in shown)
+                        if (steps[next](f))
+                        {
+                            next++;
+                            if (f is frmConfirm3 || f is frmConfirm4) prompts.Add(f.Controls.Find("lblMessage", true)[0].Text);
+                            break;
+                        }
+            };
+            timer.Start();
+            try { open(); }
+            catch (Exception ex) { error = ex; }
+            timer.Dispose();
+            done.Set();
+        }));
+        Assert.True(done.WaitOne(90000), "the screen did not close");
+        Assert.Null(error);
+        Assert.True(next == steps.Length, "stopped before step " + (next + 1));
+        return prompts;
     }
 
     /// <summary>Points the client at this stand-in; the token, network state and packet address cached for another one go.</summary>

@@ -3,8 +3,8 @@
  * password that re-registering asks for, a repair report and one with no reason, the device
  * registration, and a custom menu item. Each screen is driven as a user would, by code on the home
  * form's UI thread: text is typed into its boxes, its click handlers are invoked, and the modal
- * prompts are answered from a timer. The admin and the custom menu are synced from the stand-in
- * before frmHome is made, as frmHome reads its menu once. Needs Xvfb.
+ * prompts are answered from a timer. The admin is synced from the stand-in before frmHome is made;
+ * the custom menu comes with frmHome's start-up sync. Needs Xvfb.
  */
 using System;
 using System.Collections.Generic;
@@ -23,6 +23,7 @@ using VelnoRo.LocalDB;
 using VelnoRo.Model;
 using VelnoRo.ServerDB.Services;
 using Xunit;
+using static Shared;
 
 public class HubFixture : HomeFixture
 {
@@ -34,7 +35,6 @@ public class HubFixture : HomeFixture
         CurrentTerminalInfo.SetTerminalInfo(Terminal, School, ComputerTypeEnum.Fixed, Room, "", "00-11-22-33-44-66", "2153009999", RoomTypeEnum.ClassRoom);
         CurrentTerminalInfo.SetTerminalInfoExtend(new TerminalInfoExtend { TerminalInfoID = Terminal, ClassRoomName = "101教室", SchoolName = "测试学校" });
         new SyncData().GetSchoolAdmin(School);
-        new SyncData().SyncCustomMenu(School);
         StartHome(null);
     }
 }
@@ -51,75 +51,6 @@ public class HubTests : IClassFixture<HubFixture>
     }
 
     #region driving the screens
-    private static T Field<T>(object o, string name)
-    {
-        return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-    }
-
-    private static void Call(object o, string method, params object[] args)
-    {
-        o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-    }
-
-    private static void Click(Control c)
-    {
-        typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
-    }
-
-    /// <summary>Runs the action after the timer's tick returns, so a modal dialog it opens does not hold the tick.</summary>
-    private static bool Later(Form f, Action action)
-    {
-        f.BeginInvoke(action);
-        return true;
-    }
-
-    /// <summary>Answers a prompt (frmConfirm3 or frmConfirm4) with its yes/OK button.</summary>
-    private static bool Answer(Form f)
-    {
-        return (f is frmConfirm3 || f is frmConfirm4) && Later(f, () => Click(f.Controls.Find("btnYes", true)[0]));
-    }
-
-    /// <summary>
-    /// Runs open (which shows a screen modally) on the home form's thread while a timer offers the
-    /// visible forms to the steps in turn: a step that takes a form is done. Returns the messages of
-    /// the prompts the steps took. A minute without the steps done closes the forms left open.
-    /// </summary>
-    private List<string> Drive(Action open, params Func<Form, bool>[] steps)
-    {
-        var prompts = new List<string>();
-        int next = 0;
-        Exception error = null;
-        var done = new ManualResetEvent(false);
-        fx.Home.BeginInvoke(new Action(() =>
-        {
-            DateTime deadline = DateTime.Now.AddSeconds(60);
-            var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                Form[] shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible && !f.InvokeRequired && f != fx.Home && !(f is frmRetract)).ToArray();
-                if (DateTime.Now > deadline)
-                    foreach (Form f in Enumerable.Reverse(shown)) f.Close();
-                else if (next < steps.Length)
-                    foreach (Form f in shown)
-                        if (steps[next](f))
-                        {
-                            next++;
-                            if (f is frmConfirm3 || f is frmConfirm4) prompts.Add(f.Controls.Find("lblMessage", true)[0].Text);
-                            break;
-                        }
-            };
-            timer.Start();
-            try { open(); }
-            catch (Exception ex) { error = ex; }
-            timer.Dispose();
-            done.Set();
-        }));
-        Assert.True(done.WaitOne(90000), "the screen did not close");
-        Assert.Null(error);
-        Assert.True(next == steps.Length, "stopped before step " + (next + 1));
-        return prompts;
-    }
-
     /// <summary>frmInfo is ready once its five code lists (each with its "other" row) are bound.</summary>
     private static bool InfoReady(Form f)
     {
@@ -160,7 +91,7 @@ public class HubTests : IClassFixture<HubFixture>
     public void ReRegisteringRefusesAWrongAdminPasswordAndOpensTheRegistrationWithTheRightOne()
     {
         bool infoBeforeRightPassword = true, infoOpened = false;
-        List<string> prompts = Drive(() => new frmConfirm5(fx.Home, fx.Terminal).ShowDialog(),
+        List<string> prompts = fx.Drive(() => new frmConfirm5(fx.Home, fx.Terminal).ShowDialog(),
             f => f is frmConfirm5 && Later(f, () => { Field<Control>(f, "txtPassWord").Text = "admin123"; Click(Field<Control>(f, "lblSave1")); }),
             Answer,
             f => f is frmConfirm5 && Later(f, () =>
@@ -179,7 +110,7 @@ public class HubTests : IClassFixture<HubFixture>
     public void RepairWithAFaultTypeAndAQuickPhraseReachesTheServer()
     {
         int before = RepairCount();
-        List<string> prompts = Drive(() => ClickMenu("报修"),
+        List<string> prompts = fx.Drive(() => ClickMenu("报修"),
             WhenRepairReady(r => Call(r, "RepairTypeItem_MouseClick", Field<LayeredListBox>(r, "llboxRepairType").Items[1], null)),
             f => f is frmRepair && Field<LayeredListBox>(f, "llboxReson").Items.Count > 0
                 && Field<LayeredListBox>(f, "llboxReson").Items[0].Controls[0].Text == "不显示画面"
@@ -203,7 +134,7 @@ public class HubTests : IClassFixture<HubFixture>
     public void RepairWithNoReasonIsRefusedByTheScreen()
     {
         int before = RepairCount();
-        List<string> prompts = Drive(() => ClickMenu("报修"),
+        List<string> prompts = fx.Drive(() => ClickMenu("报修"),
             WhenRepairReady(r => Click(Field<Control>(r, "btnSave"))),
             Answer,
             f => f is frmRepair && Later(f, () => Click(Field<Control>(f, "lbtnClose"))));
@@ -214,7 +145,7 @@ public class HubTests : IClassFixture<HubFixture>
     [Fact]
     public void RegistrationIsSavedOnTheServerAndShownWhenTheScreenOpensAgain()
     {
-        Drive(() => new frmInfo().ShowDialog(), f => InfoReady(f) && Later(f, () =>
+        fx.Drive(() => new frmInfo().ShowDialog(), f => InfoReady(f) && Later(f, () =>
         {
             Func<string, DuiBaseControl> last = n => Field<LayeredListBox>(f, n).Items.Last();
             Call(f, "RoomItem_MouseClick", last("llboxCategory"), null);
@@ -235,7 +166,7 @@ public class HubTests : IClassFixture<HubFixture>
         string category = null;
         bool categoryEditable = false;
         Guid? brand = null;
-        Drive(() => new frmInfo().ShowDialog(), f => InfoReady(f) && Later(f, () =>
+        fx.Drive(() => new frmInfo().ShowDialog(), f => InfoReady(f) && Later(f, () =>
         {
             category = Field<Control>(f, "txtCategory").Text;
             categoryEditable = Field<Control>(f, "txtCategory").Enabled;

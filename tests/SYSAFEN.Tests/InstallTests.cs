@@ -1,7 +1,7 @@
 /*
  * Install and re-install against the school server stand-in (in this process, a fresh folder and
- * local database per test): the company install through frmSet3, schoolForm and classForm; the
- * take-over question frmConfirm; and the three outcomes of Startup's InstallStatus, run as the
+ * local database per test): the company install through frmSet3, schoolForm and classForm; 重新设置
+ * from the home panel, binding anew; the take-over question frmConfirm; and the three outcomes of Startup's InstallStatus, run as the
  * program runs them (new Startup). The screens are answered by a timer on their own UI thread.
  * Needs Xvfb.
  */
@@ -61,12 +61,7 @@ public class InstallTests : IDisposable
         }, f =>
         {
             if (f is frmConfirm3) Once(f.Controls.Find("btnYes", true)[0]);
-            if (!(f is frmSet3)) return;
-            LayeredListBox classes = (LayeredListBox)f.Controls.Find("llboxClass", true).FirstOrDefault();
-            if (classes == null)
-                Once(Lists(f).SelectMany(l => l.Items).FirstOrDefault(i => i.Tag is vSchoolInfo));
-            else if (Once(classes.Items.Select(i => i.Controls[0]).FirstOrDefault(c => c.Text == "(1)班")))
-                Once(f.Controls.Find("btnSave", true)[0]);
+            ChooseClass(f, "(1)班");
         });
 
         Assert.Equal(DialogResult.OK, result);
@@ -75,6 +70,41 @@ public class InstallTests : IDisposable
         Assert.Equal(Room101, (string)terminal["class_room_id"]);
         Assert.Equal((string)terminal["id"] + "|" + Room101 + "|0", Scalar("select id||'|'||class_room_id||'|'||room_type from cc_terminal_info"));
         Assert.Equal("CO1001", Scalar("select company_code from cc_terminal_company"));
+    }
+
+    [Fact]
+    public void ResetRefusesAWrongAdminPasswordThenBindsAnewAndThePanelAndTimetableFollowTheNewRoom()
+    {
+        Start(s => s["site"]["site_type"] = "2");
+        string id = Bind(Room101, RoomTypeEnum.ClassRoom, true);
+        var prompts = new List<string>();
+        string title = null;
+        RunUi(() =>
+        {
+            frmHome home = Field<frmHome>(new Startup(new string[0]), "fmHome");
+            Settle();
+            new frmConfirm2(home, id).ShowDialog();
+            Control label = Field<Control>(home, "lblTitle");
+            for (DateTime end = DateTime.Now.AddSeconds(60); !label.Text.Contains("102教室") && DateTime.Now < end; Thread.Sleep(100))
+                Application.DoEvents();
+            title = label.Text;
+        }, f =>
+        {
+            if (f is frmConfirm2 && done.Add(prompts.Count))
+                f.BeginInvoke(new Action(() =>
+                {
+                    Field<Control>(f, "txtPassWord").Text = prompts.Count == 0 ? "admin123" : "Admin@123";
+                    Click(Field<Control>(f, "lblSave1"));
+                }));
+            if ((f is frmConfirm3 || f is frmConfirm4) && Once(f.Controls.Find("btnYes", true)[0]))
+                prompts.Add(f.Controls.Find("lblMessage", true)[0].Text);
+            ChooseClass(f, "(2)班");
+        });
+        Settle();
+        Assert.Equal("密码有误，请重新输入！", prompts[0]);
+        Assert.EndsWith("102教室", title);
+        Assert.Equal("0", Scalar("select count(*) from cc_class_course where class_adjust_id='30000000-0000-4000-8000-000000000001'"));
+        Assert.NotEqual("0", Scalar("select count(*) from cc_class_course where class_adjust_id='30000000-0000-4000-8000-000000000002'"));
     }
 
     [Fact]
@@ -213,6 +243,17 @@ public class InstallTests : IDisposable
         else
             control.GetType().GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new DuiMouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
         return true;
+    }
+
+    /// <summary>On frmSet3: the school of the list, then the class named <paramref name="name"/>, then save.</summary>
+    private void ChooseClass(Form f, string name)
+    {
+        if (!(f is frmSet3)) return;
+        LayeredListBox classes = (LayeredListBox)f.Controls.Find("llboxClass", true).FirstOrDefault();
+        if (classes == null)
+            Once(Lists(f).SelectMany(l => l.Items).FirstOrDefault(i => i.Tag is vSchoolInfo));
+        else if (Once(classes.Items.Select(i => i.Controls[0]).FirstOrDefault(c => c.Text == name)))
+            Once(f.Controls.Find("btnSave", true)[0]);
     }
 
     private static IEnumerable<LayeredListBox> Lists(Control c)

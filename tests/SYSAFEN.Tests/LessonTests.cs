@@ -1,12 +1,14 @@
 /*
  * Lessons as frmHome joins them (frmHome.Lessons.cs): the lesson timer, the course of a slot,
- * the course record, the teacher choice, swap and substitute, the break and the day's end, and
+ * the course record, the teacher choice, swap and substitute in the break (through their screens),
+ * the break and the day's end, and
  * program use. The fixture syncs a fresh data folder from the school server stand-in (in-process,
  * a timetable of its own), stops the stand-in so that frmHome's own start sync leaves the tables
  * alone, and makes frmHome on a UI thread. Each tick sets the program's clock (DateConvert) and
  * runs the form's lesson timer once (Stop, Start). Needs Xvfb.
  */
 using System;
+using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
@@ -14,6 +16,8 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using LayeredSkin.DirectUI;
+using LayeredSkin.Controls;
 using Newtonsoft.Json.Linq;
 using SYSAFEN;
 using SYSAFEN.Business;
@@ -175,37 +179,48 @@ public class LessonTests : IClassFixture<LessonFixture>, IDisposable
     }
 
     [Fact]
-    public void SwapReplacesTheCourseAndRecordsTypeZero()
+    public void SwapInTheBreakListsEachCourseOnceAndTheLessonTakesIt()
     {
-        Tick(Day(14, 8, 55));
-        string recordID = CurrentTerminalInfo.AttendClassInfo.CourseRecordID;
-        Assert.Equal(English, Record("public_course_id", 2));
-        fx.Home.Invoke(new Action(() => new frmExchange(fx.Home)));
-        Assert.True(Open<frmGuide1>());
-
-        // One of the class's other courses, as frmExchange lists them.
-        ClassCourse other = new ClassCourseService().GetEmployeeListByID(null, null, CurrentTerminalInfo.AttendClassInfo.ClassAdjustID, "")
-            .First(x => x.PublicCourseID == Music);
-        Assert.True(fx.Home.AdjustCourseRecord(0, other, recordID));
-        Assert.Equal(Music, Record("public_course_id", 2));
-        Assert.Equal(Music, CurrentTerminalInfo.AttendClassInfo.CourseID);
+        new ParamSetService().Save(null, null, "ExchangeGuide", "1");
+        Tick(Day(14, 8, 45));
+        List<ClassCourse> listed = null;
+        List<string> prompts = fx.Drive(() => new frmExchange(fx.Home).ShowDialog(),
+            f => f is frmExchange && !Field<Control>(f, "lbcLoading").Visible && Later(f, () =>
+            {
+                listed = Field<List<ClassCourse>>(f, "AllClassCourse");
+                Call(f, "CourseItem_MouseClick", Field<LayeredListBox>(f, "llboxCourse").Items[listed.FindIndex(c => c.PublicCourseID == Music)], null);
+            }),
+            Answer);
+        Assert.Single(prompts);
+        Assert.Equal(4, listed.Select(c => c.PublicCourseID + c.EmployeeID).Distinct().Count());
+        Assert.Equal(4, listed.Count);
         Assert.Equal("0|" + English + "|" + Music, Scalar("select change_type||'|'||before_course_id||'|'||course_id from cc_course_change_record"));
+
+        Tick(Day(14, 8, 55));
+        Assert.Equal(Music, CurrentTerminalInfo.AttendClassInfo.CourseID);
+        Assert.Equal(Music + "|1", Scalar("select public_course_id||'|'||count(*) from cc_course_record where course_index=2"));
     }
 
     [Fact]
-    public void SubstituteChangesTeacherAndCourseAndRecordsTypeOne()
+    public void SubstituteInTheBreakTeachesTheComingLesson()
     {
-        Tick(Day(14, 8, 55));
-        // As frmReplace builds it: the lesson under way with the chosen teacher and course.
-        ClassCourse substitute = CurrentTerminalInfo.GetCurrentClassCourse();
-        substitute.EmployeeID = "50000000-0000-4000-8000-000000000004";
-        substitute.EmployeeName = "陈音乐";
-        substitute.PublicCourseID = Music;
-        substitute.CourseName = "音乐";
-        Assert.True(fx.Home.AdjustCourseRecord(1, substitute, CurrentTerminalInfo.AttendClassInfo.CourseRecordID));
-        Assert.Equal("陈音乐|音乐", Scalar("select employee_name||'|'||course_name from cc_course_record"));
+        new ParamSetService().Save(null, null, "ReplaceGuide", "1");
+        Tick(Day(14, 8, 45));
+        Func<Form, string, string, DuiBaseControl> row = (f, list, text) => Field<LayeredListBox>(f, list).Items.First(i => i.Controls[1].Text == text);
+        fx.Drive(() => new frmReplace(fx.Home).ShowDialog(),
+            f => f is frmReplace && Field<List<Employee>>(f, "AllTeacherList") != null && Field<List<PublicCourse>>(f, "AllCourseList") != null && Later(f, () =>
+            {
+                Call(f, "TeacherItem_MouseClick", row(f, "llboxTeacher", "陈音乐"), null);
+                Call(f, "CourseItem_MouseClick", row(f, "llboxCourse", "音乐"), null);
+                Click(Field<Control>(f, "btnSave"));
+            }),
+            Answer);
         Assert.Equal("1|50000000-0000-4000-8000-000000000003|50000000-0000-4000-8000-000000000004",
             Scalar("select change_type||'|'||before_employee_id||'|'||employee_id from cc_course_change_record"));
+
+        Tick(Day(14, 8, 55));
+        Assert.Equal("陈音乐", CurrentTerminalInfo.AttendClassInfo.EmployeeName);
+        Assert.Equal("陈音乐|音乐|30000000-0000-4000-8000-000000000001", Scalar("select employee_name||'|'||course_name||'|'||class_adjust_id from cc_course_record where course_index=2"));
     }
 
     [Fact]

@@ -1,6 +1,6 @@
 /*
- * The lesson part of the home form. StartLessons (called once from the constructor) starts the
- * lesson timer on cc_class_time; its events run on timer threads. Load (once a day) reads the class
+ * The lesson part of the home form. StartLessons (called once from the constructor) makes the
+ * lesson timer on cc_class_time, which the constructor starts after the start-up sync; its events run on timer threads. Load (once a day) reads the class
  * times and works out the term week and rotation period. A lesson start finds the slot's course(s)
  * through CourseInfoManager, writes or reuses the slot's cc_course_record row, sets
  * CurrentTerminalInfo.AttendClassInfo and opens frmSelTeacher when the slot has more than one
@@ -24,7 +24,7 @@ namespace SYSAFEN.Forms
         private frmSelTeacher selTeacher;
 
         /// <summary>
-        /// 启动课程倒计时器（构造函数中调用一次）
+        /// 创建课程倒计时器（构造函数中调用一次）
         /// </summary>
         private void StartLessons()
         {
@@ -40,7 +40,6 @@ namespace SYSAFEN.Forms
             lessonTimer.ClassOverChanged += LessonTimer_ClassOverChanged;
             lessonTimer.Elapsed += LessonTimer_Elapsed;
             FormClosed += (s, e) => lessonTimer.Stop();
-            lessonTimer.Start();
         }
 
         private void LessonTimer_Load()
@@ -72,27 +71,7 @@ namespace SYSAFEN.Forms
                 record = service.GetCourseRecord(helper, conn, DateConvert.ShortDate(now), e.CourseIndex);
                 if (record == null)
                 {
-                    record = new CourseRecord
-                    {
-                        ID = Guid.NewGuid().ToString(),
-                        SchoolID = CurrentTerminalInfo.SchoolID,
-                        AnnualID = CurrentTerminalInfo.TerminalInfoExtend?.AnnualID ?? "",
-                        ComputerID = CurrentTerminalInfo.TerminalInfoID,
-                        ClassRoomID = CurrentTerminalInfo.ClassRoomID,
-                        ClassAdjustID = course.ClassAdjustID ?? "",
-                        ClassName = course.ClassName ?? "",
-                        PublicCourseID = course.PublicCourseID ?? "",
-                        CourseName = course.CourseName ?? "",
-                        EmployeeID = course.EmployeeID ?? "",
-                        EmployeeName = course.EmployeeName ?? "",
-                        WeekIndex = CommonAttribute.AnnualWeek,
-                        CourseIndex = e.CourseIndex,
-                        UseDate = DateConvert.ShortDate(now),
-                        CreateDate = DateConvert.ToDataTimeString(now),
-                        ModifyDate = DateConvert.ToDataTimeString(now),
-                        CStatus = (int)ModelEnum.CourseRecordStatus.Normal,
-                        IsCurrent = 1
-                    };
+                    record = NewCourseRecord(now, e.CourseIndex, course);
                     service.AddCourseRecord(helper, conn, record);
                 }
             }
@@ -118,6 +97,34 @@ namespace SYSAFEN.Forms
                     selTeacher.Show();
                 }));
             }
+        }
+
+        /// <summary>
+        /// 今天第 courseIndex 节的课程记录（课程为该节的课）
+        /// </summary>
+        private static CourseRecord NewCourseRecord(DateTime now, int courseIndex, ClassCourse course)
+        {
+            return new CourseRecord
+            {
+                ID = Guid.NewGuid().ToString(),
+                SchoolID = CurrentTerminalInfo.SchoolID,
+                AnnualID = CurrentTerminalInfo.TerminalInfoExtend?.AnnualID ?? "",
+                ComputerID = CurrentTerminalInfo.TerminalInfoID,
+                ClassRoomID = CurrentTerminalInfo.ClassRoomID,
+                ClassAdjustID = course.ClassAdjustID ?? "",
+                ClassName = course.ClassName ?? "",
+                PublicCourseID = course.PublicCourseID ?? "",
+                CourseName = course.CourseName ?? "",
+                EmployeeID = course.EmployeeID ?? "",
+                EmployeeName = course.EmployeeName ?? "",
+                WeekIndex = CommonAttribute.AnnualWeek,
+                CourseIndex = courseIndex,
+                UseDate = DateConvert.ShortDate(now),
+                CreateDate = DateConvert.ToDataTimeString(now),
+                ModifyDate = DateConvert.ToDataTimeString(now),
+                CStatus = (int)ModelEnum.CourseRecordStatus.Normal,
+                IsCurrent = 1
+            };
         }
 
         private void LessonTimer_ClassOverChanged(CourseChangeEventArgs e)

@@ -5,7 +5,8 @@
  * (frmRetract.Show2). The panel is the hub that opens the screens nothing else opens: repair,
  * device registration, resetting the binding, the timetable page, swapping a lesson, a substitute
  * teacher and the school's custom menu items. It runs the start-up sync (Initialized, which the
- * heartbeat queues again on reconnect), starts the heartbeat, keeps the machine-load timers going and takes the course record changes of frmSelTeacher (-1),
+ * heartbeat queues again on reconnect and ReInitSet after a new binding; the menu and the panel are
+ * read again after it) before the lesson timer's first tick, starts the heartbeat, keeps the machine-load timers going and takes the course record changes of frmSelTeacher (-1),
  * frmExchange (0) and frmReplace (1) in AdjustCourseRecord.
  */
 using LayeredSkin.Controls;
@@ -36,6 +37,8 @@ namespace SYSAFEN.Forms
         private HeartbeatTimer heartbeatTimer;
         private NetTimer netTimer = new NetTimer();
         private ClientInfoTimer clientInfoTimer = new ClientInfoTimer();
+        private readonly ApplicationInit applicationInit = new ApplicationInit();
+        private readonly List<LayeredButton> customMenu = new List<LayeredButton>();
 
         public frmHome(Startup startup)
         {
@@ -53,8 +56,14 @@ namespace SYSAFEN.Forms
             fmRetract = new frmRetract(this);
             Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
             fmRetract.Show2(workingArea.Right - 20, workingArea.Bottom - 120);
-            ThreadPool.QueueUserWorkItem(Initialized);
             StartLessons();
+            // The lesson timer's first tick comes after the start-up sync has filled the class times, the term and the whitelist.
+            ThreadPool.QueueUserWorkItem(state =>
+            {
+                Initialized(state);
+                if (!IsDisposed)
+                    lessonTimer.Start();
+            });
             heartbeatTimer = new HeartbeatTimer(this);
             heartbeatTimer.Start();
             netTimer.Start();
@@ -66,6 +75,7 @@ namespace SYSAFEN.Forms
             if (disposing)
             {
                 heartbeatTimer.Stop();
+                lessonTimer.Stop();
                 clientInfoTimer.Stop();
                 netTimer.Stop();
             }
@@ -104,13 +114,19 @@ namespace SYSAFEN.Forms
         }
 
         /// <summary>
-        /// 启动时（及心跳重连时）同步数据
+        /// 启动时（及心跳重连、重新绑定时）同步数据，再刷新自定义菜单和面板
         /// </summary>
         public void Initialized(object state)
         {
             try
             {
-                new ApplicationInit().Run();
+                // One ApplicationInit for every sync, so that each server time sync stops the clock timer of the last.
+                applicationInit.Run();
+                BeginInvoke(new Action(() =>
+                {
+                    LoadCustomMenu();
+                    NotifyStatus();
+                }));
             }
             catch (Exception ex)
             {
@@ -129,6 +145,9 @@ namespace SYSAFEN.Forms
             Hide();
             startup.Install();
             startup.InitConfig();
+            // The new binding syncs as a start does, its sync dates cleared so that the new room's data replaces the old.
+            new ParamSetService().CleanCacheAll(null, null);
+            ThreadPool.QueueUserWorkItem(Initialized);
             NotifyStatus();
             Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
             fmRetract.Show2(workingArea.Right - 20, workingArea.Bottom - 120);
@@ -143,7 +162,8 @@ namespace SYSAFEN.Forms
         }
 
         /// <summary>
-        /// 修改当前课程记录：-1 选择教师，0 调课，1 代课（后两者记换课记录）
+        /// 修改当前课程记录：-1 选择教师，0 调课，1 代课（后两者记换课记录）。
+        /// 课间休息时没有课程记录（courseRecordID 为空）：写今天下一节（classCourse.CourseIndex）的记录，上课时沿用它
         /// </summary>
         public bool AdjustCourseRecord(int changeType, ClassCourse classCourse, string courseRecordID)
         {
@@ -153,7 +173,27 @@ namespace SYSAFEN.Forms
             {
                 conn.Open();
                 ICourseRecordService recordService = new CourseRecordService();
-                CourseRecord record = recordService.GetCourseRecordByID(sqliteHelper, conn, courseRecordID);
+                CourseRecord record;
+                if (string.IsNullOrEmpty(courseRecordID) && classCourse != null)
+                {
+                    DateTime now = DateConvert.CurrentTime;
+                    record = recordService.GetCourseRecord(sqliteHelper, conn, DateConvert.ShortDate(now), classCourse.CourseIndex);
+                    if (record == null)
+                    {
+                        List<ClassCourse> planned = new CourseInfoManager().GetClassCourseList(CommonAttribute.AnnualWeek, now, classCourse.CourseIndex, ClassNodeStatus.课间休息);
+                        record = NewCourseRecord(now, classCourse.CourseIndex, planned.Count > 0 ? planned[0] : new ClassCourse());
+                        recordService.AddCourseRecord(sqliteHelper, conn, record);
+                    }
+                    TerminalInfoExtend extend = CurrentTerminalInfo.TerminalInfoExtend;
+                    if (string.IsNullOrEmpty(classCourse.ClassAdjustID) && extend != null)
+                    {
+                        classCourse.ClassAdjustID = extend.ClassAdjustID;
+                        classCourse.ClassName = extend.ClassName;
+                        classCourse.GradeID = extend.GradeID;
+                    }
+                }
+                else
+                    record = recordService.GetCourseRecordByID(sqliteHelper, conn, courseRecordID);
                 if (record == null || classCourse == null)
                     return false;
                 if (changeType >= 0)
@@ -204,7 +244,7 @@ namespace SYSAFEN.Forms
         #endregion
 
         #region 菜单
-        private void AddMenu(string text, EventHandler click)
+        private LayeredButton AddMenu(string text, EventHandler click)
         {
             LayeredButton button = new LayeredButton();
             button.Size = new Size(100, 36);
@@ -215,13 +255,17 @@ namespace SYSAFEN.Forms
             button.Cursor = Cursors.Hand;
             button.Click += click;
             pnlMenu.Controls.Add(button);
+            return button;
         }
 
         /// <summary>
-        /// 学校的自定义菜单：网址在内置网页中打开，其它按文件启动
+        /// 学校的自定义菜单（每次同步后重新读取）：网址在内置网页中打开，其它按文件启动
         /// </summary>
         private void LoadCustomMenu()
         {
+            foreach (LayeredButton button in customMenu)
+                button.Dispose();
+            customMenu.Clear();
             List<CustomMenu> menus = new List<CustomMenu>();
             try
             {
@@ -234,7 +278,7 @@ namespace SYSAFEN.Forms
             foreach (CustomMenu menu in menus)
             {
                 string startFile = menu.start_file;
-                AddMenu(menu.name, (s, e) =>
+                customMenu.Add(AddMenu(menu.name, (s, e) =>
                 {
                     if (startFile.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || startFile.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
                         new frmWebpage(startFile).Show();
@@ -243,7 +287,7 @@ namespace SYSAFEN.Forms
                         try { Process.Start(startFile); }
                         catch (Exception ex) { Tools.StandardErrorMessage("无法打开：" + ex.Message, "错误"); }
                     }
-                });
+                }));
             }
         }
 
