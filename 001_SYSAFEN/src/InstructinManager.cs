@@ -118,7 +118,8 @@ namespace SYSAFEN
         }
 
         /// <summary>
-        /// 测速：TestSpeedClass 下载 cc_speed_test_url 的地址，结果经 UpdateSpeedTestResult 写入指令
+        /// 测速：TestSpeedClass 下载 cc_speed_test_url 的地址，结果经 UpdateSpeedTestResult 写入指令，
+        /// 并以指令的备注（测速ID）经 SpeedTest/UpdateSpeedTestDetail 上报服务器
         /// </summary>
         private void SpeedTest(IInstructionService instructionService, string localId, string args)
         {
@@ -127,6 +128,12 @@ namespace SYSAFEN
             {
                 try
                 {
+                    if (!string.IsNullOrEmpty(e.SpeedTestID))
+                    {
+                        bool measured = e.Status == 0;
+                        new SpeedTestDetailService(null).UpdateSpeedTestDetail(e.SpeedTestID, measured ? e.UploadSpeed : (decimal?)null,
+                            measured ? e.DownloadSpeed : (decimal?)null, 1, e.Message ?? "", DateConvert.CurrentTime);
+                    }
                     if (e.Status == 0 && instructionService.UpdateSpeedTestResult(null, null, e.UploadSpeed, e.DownloadSpeed) == 1)
                     {
                         cc_instruction done = instructionService.GetInstruction(null, null, localId);
@@ -147,7 +154,7 @@ namespace SYSAFEN
         }
 
         /// <summary>
-        /// 升级：UpgradeManager 的检查（与启动时相同），结果为 CheckUpgrade() 的状态
+        /// 升级：UpgradeManager 的在线检查（不论当天是否已有升级记录），结果为最新升级记录的状态和消息
         /// </summary>
         private void Upgrade(IInstructionService instructionService, string localId)
         {
@@ -157,10 +164,14 @@ namespace SYSAFEN
                 try
                 {
                     bool isConn = new MainHttpClient().IsConn();
-                    new UpgradeManager().CheckUpgrade(isConn);
-                    int check = new UpgradeManager().CheckUpgrade();
-                    // 0 没有升级、1 更新文件、2 执行升级
-                    SetResult(instructionService, null, null, localId, isConn, (isConn ? "" : "网络不通，") + "升级检查：" + check);
+                    if (isConn)
+                    {
+                        new UpgradeManager().OnlineCheckUpgrade(CommonAttribute.AutoUpgrade);
+                    }
+                    // 状态 0 待升级、1 成功、2 失败
+                    UpgradeRecord record = new UpgradeRecordService().GetNewUpgradeRecord(null, null);
+                    string outcome = record == null ? "没有升级记录" : "升级记录：" + record.current_version + "，状态" + record.status + "，" + record.message;
+                    SetResult(instructionService, null, null, localId, isConn && (record == null || record.status != 2), (isConn ? "" : "网络不通，") + outcome);
                 }
                 catch (Exception ex)
                 {

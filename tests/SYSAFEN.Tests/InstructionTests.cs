@@ -104,23 +104,33 @@ public class InstructionTests : IClassFixture<InstructionFixture>
     }
 
     [Fact]
-    public void SpeedTestOnTheStoredUrlsGivesTheSpeed()
+    public void SpeedTestOnTheStoredUrlsGivesTheSpeedAndSendsItToTheServer()
     {
         var helper = new SQLiteHelper();
         new VelnoRo.LocalDB.Services.SpeedTestUrlService().Clear(helper, null);
         helper.ExecuteSql(null, "insert into cc_speed_test_url(id,name,url,create_date) values('s1','local',@url,'')",
             new SQLiteParameter("@url", fx.Server.BaseUrl + "/speedtest/download?bytes=65536&r={0}"));
-        cc_instruction row = WaitDone(Run((int)INSTRUCTIN_CONFIG.INSTRUCTION_SPEEDTEST, "").id.ToString(), 60);
+        string speedTestId = Guid.NewGuid().ToString();
+        cc_instruction row = WaitDone(Run((int)INSTRUCTIN_CONFIG.INSTRUCTION_SPEEDTEST, speedTestId).id.ToString(), 60);
         Assert.Equal(1, row.result_status);
         Assert.StartsWith("0,", row.result_message);
+        string log = File.ReadAllText(fx.Server.LogFile);
+        Assert.Contains("SpeedTest/UpdateSpeedTestDetail", log);
+        Assert.Contains("id=" + speedTestId + "&upload_speed=0&download_speed=" + row.result_message.Substring(2), log);
     }
 
     [Fact]
-    public void UpgradeRunsTheUpgradeCheck()
+    public void UpgradeOnTheInstallDayAsksTheServerAndReportsTheRecord()
     {
+        // The install's record of today; the stand-in's school.json offers 9.9.9.9, and there is no Updater.exe.
+        Shared.Exec("delete from cc_upgrade_record");
+        Shared.Exec("insert into cc_upgrade_record(current_version,status,message,create_date,is_current,is_upload) values(@p0,1,'install',@p1,1,0)",
+            ApplicationInfo.AssemblyVersion.Replace(".", ""), DateConvert.DateTimeNow);
         cc_instruction row = WaitDone(Run((int)INSTRUCTIN_CONFIG.INSTRUCTION_UPGRADE, "").id.ToString(), 60);
-        Assert.Equal(1, row.is_exec);
-        Assert.Contains("升级检查", row.result_message);
+        Assert.Equal(2, row.result_status);
+        Assert.Equal("9.9.9.9", Shared.Scalar("select current_version from cc_upgrade_record order by id desc limit 1"));
+        Assert.Contains(Shared.Scalar("select message from cc_upgrade_record order by id desc limit 1"), row.result_message);
+        Assert.Contains("Updater.exe", row.result_message);
     }
 
     [Fact]
