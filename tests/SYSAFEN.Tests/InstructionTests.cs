@@ -134,6 +134,30 @@ public class InstructionTests : IClassFixture<InstructionFixture>
     }
 
     [Fact]
+    public void TwoServerClockSyncsInARowLeaveOneTimerMovingTheClock()
+    {
+        new ParamSetService().Save(null, null, BasicParam.SysTimerInterval_Field_Name, "1");
+        try
+        {
+            foreach (int offset in new[] { 30, 0 })
+            {
+                JObject school = JObject.Parse(File.ReadAllText(Path.Combine(fx.Dir, "school.json")));
+                school["clockOffsetMinutes"] = offset;
+                File.WriteAllText(Path.Combine(fx.Dir, "school.json"), school.ToString());
+                fx.Home.Initialized(null);
+                Shared.Until(() => DateConvert.IsEnableSysTimer && Math.Abs((DateConvert.CurrentTime - DateTime.Now).TotalMinutes - offset) < 1);
+            }
+            Thread.Sleep(6000);
+            Assert.InRange((DateConvert.CurrentTime - DateTime.Now).TotalSeconds, -3, 2);
+        }
+        finally
+        {
+            DateConvert.IsEnableSysTimer = false;
+            new ParamSetService().Save(null, null, BasicParam.SysTimerInterval_Field_Name, "");
+        }
+    }
+
+    [Fact]
     public void MessageIsShownInANotice()
     {
         cc_instruction row = Run((int)INSTRUCTIN_CONFIG.INSTRUCTION_MESSAGE, "e0000000-0000-4000-8000-000000000001");
