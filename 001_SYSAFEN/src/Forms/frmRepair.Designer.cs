@@ -237,7 +237,7 @@ namespace SYSAFEN.Forms
             duiComboBox1.Borders.TopWidth = 1;
             duiComboBox1.CanFocus = true;
             duiComboBox1.ClientRectangle = new System.Drawing.Rectangle(0, 0, 268, 32);
-            duiComboBox1.ControlState = LayeredSkin.Controls.ControlStates.Normal;
+            duiComboBox1.ControlState = LayeredSkin.DirectUI.ControlStates.Normal;
             duiComboBox1.CurrentCursor = System.Windows.Forms.Cursors.Default;
             duiComboBox1.Cursor = System.Windows.Forms.Cursors.Default;
             duiComboBox1.Dock = System.Windows.Forms.DockStyle.None;

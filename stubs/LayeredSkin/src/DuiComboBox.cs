@@ -56,7 +56,7 @@ namespace LayeredSkin.DirectUI
         protected override void OnPaint(Graphics g)
         {
             Rectangle r = ClientRectangle;
-            LayeredSkin.Paint.Face(g, r, BaseColor, state, NormalImage, HoverImage, PressedImage, AdaptImage);
+            LayeredSkin.Paint.Face(g, r, BaseColor, (LayeredSkin.Controls.ControlStates)state, NormalImage, HoverImage, PressedImage, AdaptImage);
             if (AutoDrawSelecedItem && selectedIndex >= 0 && selectedIndex < Items.Count)
             {
                 DuiBaseControl item = Items[selectedIndex];

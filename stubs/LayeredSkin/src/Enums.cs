@@ -29,3 +29,9 @@ namespace LayeredSkin.Forms
     /// <summary>Whole: a drag anywhere on the form moves it; None: the form does not move.</summary>
     public enum MoveModes { Whole, None }
 }
+
+namespace LayeredSkin.DirectUI
+{
+    /// <summary>Mouse state of a DUI control (DuiComboBox): the image it draws follows it.</summary>
+    public enum ControlStates { Normal, Hover, Pressed }
+}
