@@ -4,7 +4,6 @@
  * Set calls read it. The Set calls return false on failure.
  */
 using System.Runtime.InteropServices;
-using BelreLix;
 
 namespace SYSAFEN
 {

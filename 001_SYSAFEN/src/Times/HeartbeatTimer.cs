@@ -308,7 +308,7 @@ namespace SYSAFEN.Times
                 step = 1;
                 // Lesson fields are filled only during a lesson; otherwise they stay empty and the
                 // fallbacks below apply.
-                if (CurrentTerminalInfo.AttendClassInfo != null && CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus == ClassNodeStatus.上课)
+                if (CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus == ClassNodeStatus.上课)
                 {
                     packetInfo.GradeID = CurrentTerminalInfo.AttendClassInfo.GradeID;
                     packetInfo.EmployeeID = CurrentTerminalInfo.AttendClassInfo.EmployeeID;
