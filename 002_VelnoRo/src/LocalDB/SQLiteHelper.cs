@@ -192,9 +192,8 @@ namespace VelnoRo.LocalDB
         }
 
         /// <summary>
-        /// 把 DataTable 的各行按列名插入表中（一个事务），返回插入行数
+        /// 把 DataTable 的各行按列名插入表中（一个事务；表中没有的列，如 IsChange，不插入），返回插入行数
         /// </summary>
-        /// <summary>Inserts the rows of dt; columns the table does not have (such as IsChange) are left out.</summary>
         public int SaveDataTable(SQLiteConnection conn, DataTable dt, string tableName)
         {
             return Run(conn, tableName, "insert into " + tableName, 0, c =>
