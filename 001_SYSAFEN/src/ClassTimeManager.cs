@@ -141,9 +141,9 @@ namespace SYSAFEN
         {
             if (indexInfo != null)
             {
-                // A default object falls through to ClassAfter, because its MinValue start is not
+                // A default object falls through to 下课, because its MinValue start is not
                 // in the future and its MinValue end is already past. A future start yields
-                // ClassBefore when CourseIndex is 0 and ClassNext when it is positive.
+                // 课前 when CourseIndex is 0 and 课间休息 when it is positive.
                 if (indexInfo.StartDate <= useDateTime && indexInfo.EndDate >= useDateTime)
                     return ClassNodeStatus.上课;
                 else if (indexInfo.StartDate > useDateTime && indexInfo.CourseIndex == 0)
@@ -152,7 +152,7 @@ namespace SYSAFEN
                     return ClassNodeStatus.课间休息;
                 return ClassNodeStatus.下课;
             }
-            // A null argument gets the same result as no lesson: ClassAfter.
+            // A null argument gets the same result as no lesson: 下课.
             return ClassNodeStatus.下课;
         }
     }

@@ -1,7 +1,8 @@
 /*
  * The binding of this computer as the client runs: the terminal's IDs, category and room type
  * (SetTerminalInfo, after a bind or at start), its extended details from the server
- * (SetTerminalInfoExtend), and the lesson under way (AttendClassInfo, null while none is known).
+ * (SetTerminalInfoExtend), and the lesson under way (AttendClassInfo, never null: an empty
+ * lesson outside class).
  */
 using VelnoRo.Model;
 

@@ -61,8 +61,8 @@ namespace SYSAFEN
         }
 
         /// <summary>
-        /// The public setter lets callers force a state. This class never assigns Over itself, so
-        /// the Over check in TimeElapsed matters only after such a set.
+        /// The public setter lets callers force a state. This class never assigns 下课 itself, so
+        /// the 下课 check in TimeElapsed matters only after such a set.
         /// </summary>
         public VelnoRo.Model.ClassNodeStatus ClassStatus
         {
@@ -194,7 +194,7 @@ namespace SYSAFEN
                     return;
                 }
 
-                // Over lasts until the date changes.
+                // 下课 lasts until the date changes.
                 if (_classStatus == VelnoRo.Model.ClassNodeStatus.下课 && DateConvert.ShortDate(beforeClassTime.StartDate) == DateConvert.ShortDate(dtCurrent))
                 {
                     return;
@@ -207,9 +207,9 @@ namespace SYSAFEN
                     return;
                 }
 
-                // A lesson that was waited for has begun, so the state switches to Normal and
+                // A lesson that was waited for has begun, so the state switches to 上课 and
                 // InClassChanged fires with no ClassOverChanged before it. For example, at 07:30
-                // lesson 1 (08:00–08:45) was stored as Wait, and the 08:00 tick lands here.
+                // lesson 1 (08:00–08:45) was stored as 课前, and the 08:00 tick lands here.
                 if (_classStatus == VelnoRo.Model.ClassNodeStatus.课前 || _classStatus == VelnoRo.Model.ClassNodeStatus.课间休息)
                 {
                     if (beforeClassTime.StartDate <= dtCurrent && beforeClassTime.EndDate >= dtCurrent)
@@ -258,7 +258,7 @@ namespace SYSAFEN
             }
             // Trace with lesson 1 at 08:00–08:45 and lesson 2 at 08:55–09:40: at 08:46 lesson 1 is
             // reported over above. Lesson 2 is then found not yet started, and since its number is
-            // not 1 it becomes Interval with BreakChanged.
+            // not 1 it becomes 课间休息 with BreakChanged.
             _classTime = GetCourseIndexInfo(dtCurrent);
             if (_classTime != null)
             {

@@ -37,7 +37,7 @@ namespace SYSAFEN
                 //重启启动
                 case "start":
                     CommonAttribute.StartupType = VelnoRo.Model.STARTUP_TYPE_ENUM.STARTUP_RESTORE;
-                    // Besides recording the restart startup type, this path alone calls
+                    // Besides recording the STARTUP_RESTORE startup type, this path alone calls
                     // UpgradeManager.UpgradeCompleted.
                     new UpgradeManager().UpgradeCompleted();
                     break;

@@ -1352,8 +1352,8 @@ namespace SYSAFEN.Forms
         {
             // Works out which tab should open: 0 for a class binding, 1 for a room, 2 for a
             // teacher, -1 when there is no binding or it belongs to another school. The checks run
-            // in order. A class name with RoomType Classroom wins first, then a room ID with
-            // ClassroomOfFunction, then any employee ID whatever its room type.
+            // in order. A class name with RoomType ClassRoom wins first, then a room ID with
+            // MultiFunctionRoom, then any employee ID whatever its room type.
             int index = -1;
             SelClass = "";
             SelRoomID = "";
@@ -1376,9 +1376,9 @@ namespace SYSAFEN.Forms
                 else if (!string.IsNullOrEmpty(CurrentTerminalInfo.EmployeeID))
                 {
                     SelEmployeeID = CurrentTerminalInfo.EmployeeID;
-                    // Only a TeacherOfClass binding clears the "用于课堂教学" checkbox: it sets Tag "0"
+                    // Only a TeachingAndOffice binding clears the "用于课堂教学" checkbox: it sets Tag "0"
                     // and the image for the unchecked state. Any other teacher type keeps the
-                    // design-time Tag "1", which GetSaveInfo turns into TeacherOfNotebock.
+                    // design-time Tag "1", which GetSaveInfo turns into Office.
                     if (CurrentTerminalInfo.RoomType == RoomTypeEnum.TeachingAndOffice)
                     {
                         lpnlTeach.DUIControls[0].BackgroundImage = global::SYSAFEN.Properties.Resources.n_b28;
@@ -2224,8 +2224,10 @@ namespace SYSAFEN.Forms
                 return;
             }
             string destPath = txtFilePath.Text.Replace("/", "\\");
-            // Turns forward slashes into backslashes. If ":\" is missing, it is appended, so a
-            // bare drive letter "D" becomes "D:\". A path like "D:\Data\SYSAFEN" is unchanged.
+            // Turns forward slashes into backslashes. If ":\" is missing from a path that is not
+            // rooted, it is appended, so a bare drive letter "D" becomes "D:\". A path like
+            // "D:\Data\SYSAFEN" is unchanged, and so is a rooted path without a drive (Mono's
+            // "/tmp/data" becomes "\tmp\data").
             destPath = destPath.IndexOf(":\\") == -1 && !Path.IsPathRooted(txtFilePath.Text) ? destPath + ":\\" : destPath;
             //转移数据目录
             if (!UpateSaveDataPath(destPath))
@@ -2322,8 +2324,8 @@ namespace SYSAFEN.Forms
             string destPath = txtFilePath.Text.Replace("/", "\\");
             destPath = destPath.IndexOf(":\\") == -1 && !Path.IsPathRooted(txtFilePath.Text) ? destPath + ":\\" : destPath;
             // Only the drive root is checked: the text up to and including ":\". For
-            // "D:\Data\SYSAFEN", that is "D:\". The folder itself is created later in
-            // UpateSaveDataPath.
+            // "D:\Data\SYSAFEN", that is "D:\"; a rooted path without a drive ("\tmp\data") has
+            // its leading "\" checked. The folder itself is created later in UpateSaveDataPath.
             if (!Directory.Exists(destPath.Substring(0, destPath.IndexOf(":\\") + 2)))
             {
                 Tools.StandardWarningMessage("文件路径无法保存，请检查！", "提示");
@@ -2388,7 +2390,7 @@ namespace SYSAFEN.Forms
                 dto.ClassRoomID = "";
                 dto.EmployeeID = selEmployee.EmployeeID;
                 // Tag "0" (checkbox cleared) marks a teacher's notebook used in class teaching.
-                // Any other value, including the default "1", gives TeacherOfNotebock.
+                // Any other value, including the default "1", gives Office.
                 if (lpnlTeach.Tag != null && lpnlTeach.Tag.ToString() == "0")
                 {
                     dto.RoomType = RoomTypeEnum.TeachingAndOffice;
@@ -2764,8 +2766,8 @@ namespace SYSAFEN.Forms
                     StandardErrorMessage("保存失败，本次操作无效！");
                     return;
                 }
-                // The category alone decides the computer type: 1 means Notebook, everything else
-                // Classroom. The finer distinction is carried by RoomType.
+                // The category alone decides the computer type: 1 means Move, everything else
+                // Fixed. The finer distinction is carried by RoomType.
                 ComputerTypeEnum comType = dto.Categroy == 1 ? ComputerTypeEnum.Move : ComputerTypeEnum.Fixed;
                 CurrentTerminalInfo.SetTerminalInfo(Result.Data.terminalID, dto.SchoolID, comType, dto.ClassRoomID, dto.EmployeeID, dto.Mac, dto.SchoolCode, dto.RoomType);
                 SaveParam();
@@ -2895,7 +2897,7 @@ namespace SYSAFEN.Forms
         private void lpnlTeach_Click(object sender, EventArgs e)
         {
             // Same toggle for the teacher-notebook class-teaching option. GetSaveInfo maps Tag "0"
-            // to TeacherOfClass, and getCurrentBind sets "0" for an existing class-teaching
+            // to TeachingAndOffice, and getCurrentBind sets "0" for an existing class-teaching
             // binding.
             LayeredPanel lpnlUp = (LayeredPanel)sender;
             if (lpnlUp.Tag.ToString() == "1")

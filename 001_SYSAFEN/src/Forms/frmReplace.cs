@@ -225,7 +225,7 @@ namespace SYSAFEN.Forms
                             result.Append("未知课程");
                         }
                     }
-                    // In Rest status "休息中" is appended right after the lesson part, with no extra
+                    // In 课间休息 status "休息中" is appended right after the lesson part, with no extra
                     // space.
                     if (CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus == ClassNodeStatus.课间休息)
                     {
@@ -234,7 +234,7 @@ namespace SYSAFEN.Forms
                 }
                 else
                 {
-                    // On a Teacher category terminal the terminal's own employee name leads the
+                    // On a Move category terminal the terminal's own employee name leads the
                     // rest text. Otherwise the title is the class or room name, or nothing,
                     // followed by " 休息中".
                     if (CurrentTerminalInfo.Categroy == ComputerTypeEnum.Move && !string.IsNullOrEmpty(CurrentTerminalInfo.TerminalInfoExtend.EmployeeName))
@@ -330,7 +330,7 @@ namespace SYSAFEN.Forms
             {
                 AllTeacherList = GetEmpList();
             }
-            // The preselected teacher is the current lesson's teacher. A Teacher category terminal
+            // The preselected teacher is the current lesson's teacher. A Move category terminal
             // with no lesson teacher falls back to its own EmployeeID.
             string value = CurrentTerminalInfo.AttendClassInfo.EmployeeID;
             if (string.IsNullOrEmpty(value) && CurrentTerminalInfo.Categroy == ComputerTypeEnum.Move)
@@ -795,7 +795,7 @@ namespace SYSAFEN.Forms
 
         /// <summary>
         /// Checks run in this order: the lesson is unchanged since opening, a course record exists
-        /// unless in Rest, a teacher is chosen, and a course is chosen. Only then are the rows read
+        /// unless in 课间休息, a teacher is chosen, and a course is chosen. Only then are the rows read
         /// and the change confirmed.
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
@@ -809,7 +809,7 @@ namespace SYSAFEN.Forms
                 return;
             }
             // The course record ID is handed on to AdjustCourseRecord. It may be empty only while
-            // the class is in Rest status.
+            // the class is in 课间休息 status.
             string value = CurrentTerminalInfo.AttendClassInfo.CourseRecordID;
             //课间休息(没有上课记录)
             if (string.IsNullOrEmpty(value) && CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus != ClassNodeStatus.课间休息)

@@ -836,12 +836,13 @@ namespace SYSAFEN.Forms
 
             // Only the drive root is checked; the folder itself is created later by
             // UpateSaveDataPath. For example, "E:/SYSAFEN" becomes "E:\SYSAFEN" and "E:\" is checked,
-            // while a bare "D" becomes "D:\".
+            // while a bare "D" becomes "D:\". A rooted path without a drive (Mono's "/tmp/data")
+            // gets no ":\": it becomes "\tmp\data" and its leading "\" is checked.
             var destFileName = txtFilePath.Text.Replace("/", "\\");
             destFileName = destFileName.IndexOf(":\\") == -1 && !Path.IsPathRooted(txtFilePath.Text) ? destFileName + ":\\" : destFileName;
 
-            // The substring keeps everything up to and including ":\", so the existence check
-            // covers the drive root only.
+            // The substring keeps everything up to and including ":\" (only the leading "\" when
+            // there is none), so the existence check covers the root only.
             if (!Directory.Exists(destFileName.Substring(0, destFileName.IndexOf(":\\") + 2)))
             {
                 Tools.StandardWarningMessage("文件路径无法保存，请检查！", "提示");

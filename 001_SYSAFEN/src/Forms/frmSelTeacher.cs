@@ -71,7 +71,7 @@ namespace SYSAFEN.Forms
         public string OpenDate
         {
             // Uses the same yyyy-MM-dd form that GetClassCourseList passes to the local
-            // shared-room query.
+            // MultiFunctionRoom query.
             get { return this.NewDateTime.ToString("yyyy-MM-dd"); }
         }
         /// <summary>
@@ -125,7 +125,7 @@ namespace SYSAFEN.Forms
              this.lblTitle.Text = sRoomName.ToString();
             AllClassCourse = GetClassCourseList();
             bool isSel = false;
-            // Regular rooms preselect the first tile. Shared rooms start with no selection, so the
+            // Other rooms preselect the first tile. A MultiFunctionRoom starts with no selection, so the
             // first click on any tile goes straight to confirmation.
             if (CurrentTerminalInfo.RoomType != RoomTypeEnum.MultiFunctionRoom)
             {
@@ -146,7 +146,7 @@ namespace SYSAFEN.Forms
         private List<ClassCourse> GetClassCourseList()
         {
             List<ClassCourse> retList = new List<ClassCourse>();
-            // Shared rooms query the server first when it is reachable, then fall back to the
+            // A MultiFunctionRoom queries the server first when it is reachable, then falls back to the
             // local apply records.
             if (CurrentTerminalInfo.RoomType == RoomTypeEnum.MultiFunctionRoom)
             {
@@ -323,7 +323,7 @@ namespace SYSAFEN.Forms
         private void CourseItem_MouseClick(object sender, DuiMouseEventArgs e)
         {
             // Refuses the change when there is no course record ID, unless the class node status
-            // is BackClassEnd.
+            // is 下课.
             if (string.IsNullOrEmpty(CurrentTerminalInfo.AttendClassInfo.CourseRecordID) && CurrentTerminalInfo.AttendClassInfo.ClassNodeStatus != ClassNodeStatus.下课)
             {
                 Tools.StandardWarningMessage("上课信息已过期，请重新打开！", "提示");
@@ -332,7 +332,7 @@ namespace SYSAFEN.Forms
             DuiBaseControl clickedLabel = (DuiBaseControl)sender;
             try
             {
-                // oldIndex stays -1 when nothing has been selected yet, as in a shared room.
+                // oldIndex stays -1 when nothing has been selected yet, as in a MultiFunctionRoom.
                 int selNewIndex = Convert.ToInt32(clickedLabel.Tag.ToString());
                 int oldIndex = -1;
                 if (llboxCourse.Tag != null && !string.IsNullOrEmpty(llboxCourse.Tag.ToString()))
