@@ -29,6 +29,18 @@ namespace LayeredSkin.Controls
         public Image ItemBackgroundImageSelected { get; set; }
         public ContentAlignment TextAlign { get; set; } = ContentAlignment.MiddleCenter;
 
+        /// <summary>
+        /// Mono resizes the pages while the tab control scales, before their controls are scaled: anchored
+        /// controls of a page would grow by the page's growth and then be scaled again (a shown form whose
+        /// controls are built anew, as classForm after schoolForm). The pages' layout waits for the scaling.
+        /// </summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            foreach (TabPage page in TabPages) page.SuspendLayout();
+            base.ScaleControl(factor, specified);
+            foreach (TabPage page in TabPages) page.ResumeLayout(false);
+        }
+
         protected override void OnMouseMove(MouseEventArgs e)
         {
             int now = -1;
