@@ -50,8 +50,8 @@ namespace SchoolServer
 
         public static bool Same(string a, string b) { return string.Equals(a ?? "", b ?? "", StringComparison.OrdinalIgnoreCase); }
 
-        /// <summary>True when the id names this school (an empty id is taken as this school too).</summary>
-        public bool IsSchool(string id) { return id.Length == 0 || Same(id, ID); }
+        /// <summary>True when the id names this school (an empty id names none).</summary>
+        public bool IsSchool(string id) { return id.Length > 0 && Same(id, ID); }
 
         public JObject Find(string list, string id, string key = "ID")
         {
@@ -85,11 +85,11 @@ namespace SchoolServer
             return Terminals.OfType<JObject>().Count(t => Same(S(t, "employee_id"), employeeID) && employeeID.Length > 0 && S(t, "category") == "1");
         }
 
-        /// <summary>A terminal matching an install choice: category, and the room or the teacher.</summary>
+        /// <summary>A terminal of the school (none for an empty school id) matching an install choice: category, and the room or the teacher.</summary>
         public IEnumerable<JObject> TerminalsFor(string schoolID, string category, string roomID, string employeeID)
         {
             return Terminals.OfType<JObject>().Where(t =>
-                (schoolID.Length == 0 || Same(S(t, "school_id"), schoolID)) &&
+                schoolID.Length > 0 && Same(S(t, "school_id"), schoolID) &&
                 (category.Length == 0 || S(t, "category") == category) &&
                 (roomID.Length == 0 || Same(S(t, "class_room_id"), roomID)) &&
                 (employeeID.Length == 0 || Same(S(t, "employee_id"), employeeID)) &&
@@ -124,7 +124,7 @@ namespace SchoolServer
                 ["ClassRoomID"] = room,
                 ["ClassRoomName"] = S(Room(room), "Name"),
                 ["GradeID"] = S(cls, "GradeID"),
-                ["period_index"] = I(Annual, "period", 1),
+                ["period_index"] = I(row, "period_index", I(Annual, "period", 1)),
             };
         }
 
