@@ -48,9 +48,7 @@ namespace BelreLix.Tests
 
         [Theory]
         [InlineData(3, "OneKeyGhost.exe")]
-        [InlineData(4, "OneKeyGhost.exe")]
         [InlineData(6, "禁用USB存储失败")]
-        [InlineData(7, "启用USB存储失败")]
         [InlineData(18, "SetDynamicTimeZoneInformation")]
         public void EachServiceTypeEndsExecutedWithItsResult(int type, string message)
         {

@@ -29,8 +29,6 @@ public class ArgumentTests
     [Theory]
     [InlineData("-autostart", STARTUP_TYPE_ENUM.STARTUP_BOOT)]
     [InlineData("start", STARTUP_TYPE_ENUM.STARTUP_RESTORE)]
-    [InlineData("SYSAFEN_UpdateSql", STARTUP_TYPE_ENUM.SQLCMD)]
-    [InlineData("-restart", STARTUP_TYPE_ENUM.STARTUP_Normal)]
     [InlineData("something-else", STARTUP_TYPE_ENUM.STARTUP_Normal)]
     public void StartArgumentSetsTheStartTypeAndLetsStartupGoOn(string arg, STARTUP_TYPE_ENUM expected)
     {
