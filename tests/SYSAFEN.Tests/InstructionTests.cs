@@ -1,8 +1,9 @@
 /*
  * Server instructions: a heartbeat tick against the school server stand-in (started in this
  * process) stores, executes and reports a queued instruction; then InstructinManager.Run per
- * instruction type, checked in its cc_instruction row. frmHome is made as Startup makes it (here
- * with no Startup, which only its re-install uses) on a UI thread of its own. Needs Xvfb.
+ * instruction type, checked in its cc_instruction row or by what it did. frmHome is made as
+ * Startup makes it (here with no Startup, which only its re-install uses) on a UI thread of its
+ * own. Needs Xvfb.
  * IniFile.FileName is static and other classes point it elsewhere, so the assembly runs its tests
  * one at a time and each test points it (and the cached server token) back first.
  */
@@ -64,6 +65,14 @@ public class InstructionTests : IClassFixture<InstructionFixture>
             new InstructinManager(fx.Home).Run(service, helper, conn, type, args, id);
         }
         return service.GetInstruction(null, null, id);
+    }
+
+    /// <summary>Changes the stand-in's school.json, which it reads again on every request.</summary>
+    private void EditSchool(Action<JObject> edit)
+    {
+        JObject school = JObject.Parse(File.ReadAllText(Path.Combine(fx.Dir, "school.json")));
+        edit(school);
+        File.WriteAllText(Path.Combine(fx.Dir, "school.json"), school.ToString());
     }
 
     private cc_instruction WaitDone(string id, int seconds)
@@ -141,9 +150,7 @@ public class InstructionTests : IClassFixture<InstructionFixture>
         {
             foreach (int offset in new[] { 30, 0 })
             {
-                JObject school = JObject.Parse(File.ReadAllText(Path.Combine(fx.Dir, "school.json")));
-                school["clockOffsetMinutes"] = offset;
-                File.WriteAllText(Path.Combine(fx.Dir, "school.json"), school.ToString());
+                EditSchool(school => school["clockOffsetMinutes"] = offset);
                 fx.Home.Initialized(null);
                 Shared.Until(() => DateConvert.IsEnableSysTimer && Math.Abs((DateConvert.CurrentTime - DateTime.Now).TotalMinutes - offset) < 1);
             }
@@ -167,20 +174,34 @@ public class InstructionTests : IClassFixture<InstructionFixture>
         Assert.True(shown);
     }
 
-    [Theory]
-    [InlineData(INSTRUCTIN_CONFIG.INSTRUCTION_DATAUPDATE)]
-    [InlineData(INSTRUCTIN_CONFIG.INSTRUCTION_RELOAD)]
-    [InlineData(INSTRUCTIN_CONFIG.INSTRUCTION_CLEANCACHE)]
-    public void DataInstructionsStartTheSyncOrCleanTheSyncDates(INSTRUCTIN_CONFIG type)
+    [Fact]
+    public void DataUpdateSyncBringsAParameterChangedOnTheServer()
+    {
+        string contact = "400-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        EditSchool(school => school["clientParams"].Single(p => (string)p["ParameterName"] == "contact_us")["ParameterValue"] = contact);
+        Run((int)INSTRUCTIN_CONFIG.INSTRUCTION_DATAUPDATE, "");
+        Shared.Until(() => new ParamSetService().GetParamValueByName(null, null, "contact_us") == contact);
+    }
+
+    [Fact]
+    public void ReloadClearsTheSyncDatesAndItsSyncFillsThemAgain()
+    {
+        // Process lists synced today: a sync alone keeps them, only a cleared date lets it fetch them again.
+        new ParamSetService().Save(null, null, "ProcessList_UpdateDate", DateConvert.ShortDate());
+        Shared.Exec("delete from cc_process_whitelist");
+        Run((int)INSTRUCTIN_CONFIG.INSTRUCTION_RELOAD, "");
+        Shared.Until(() => Shared.Scalar("select count(*) from cc_process_whitelist") != "0"
+            && new ParamSetService().GetParamValueByName(null, null, "ProcessList_UpdateDate") == DateConvert.ShortDate());
+    }
+
+    [Fact]
+    public void CleanCacheClearsTheSyncDates()
     {
         var param = new ParamSetService();
         param.Save(null, null, "ClassTime_UpdateDate", "1");
-        cc_instruction row = Run((int)type, "");
-        Assert.Equal(1, row.result_status);
-        // The syncs that DATAUPDATE and RELOAD start (and the home form's own) may still be running and
-        // write a new date, so it is checked here only, and only that the marker "1" is gone.
-        if (type == INSTRUCTIN_CONFIG.INSTRUCTION_CLEANCACHE)
-            Assert.NotEqual("1", param.GetParamValueByName(null, null, "ClassTime_UpdateDate"));
+        Run((int)INSTRUCTIN_CONFIG.INSTRUCTION_CLEANCACHE, "");
+        // A sync still running (the other data instructions start one) may write a new date, so only the marker "1" is checked gone.
+        Assert.NotEqual("1", param.GetParamValueByName(null, null, "ClassTime_UpdateDate"));
     }
 
     [Fact]
