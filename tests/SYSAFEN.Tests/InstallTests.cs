@@ -11,6 +11,8 @@ using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -227,8 +229,14 @@ public class InstallTests : IDisposable
                 else f.Close();
         });
         ui.SetApartmentState(ApartmentState.STA);
-        ui.Start();
-        Assert.True(ui.Join(120000), "the screens were not answered");
+        // frmPosition and frmSet3 ask the LAN for the school (LANMonitor: a broadcast whose answer comes to port 8092);
+        // with that port held here they cannot ask, so nothing is sent off 127.0.0.1.
+        using (var lan = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp) { ExclusiveAddressUse = true })
+        {
+            lan.Bind(new IPEndPoint(IPAddress.Loopback, 8092));
+            ui.Start();
+            Assert.True(ui.Join(120000), "the screens were not answered");
+        }
         Assert.Null(error);
     }
 
