@@ -204,13 +204,19 @@ public class InstallTests : IDisposable
         var ui = new Thread(() =>
         {
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
+            DateTime deadline = DateTime.Now.AddSeconds(100);
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
-                {
-                    if (!seen.Contains(f.GetType().Name)) seen.Add(f.GetType().Name);
-                    answer(f);
-                }
+                List<Form> shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+                // Screens left open that long are closed, the last first (not the ball: that ends the process), so the thread ends.
+                if (DateTime.Now > deadline)
+                    foreach (Form f in Enumerable.Reverse(shown).Where(f => !(f is frmRetract))) f.Close();
+                else
+                    foreach (Form f in shown)
+                    {
+                        if (!seen.Contains(f.GetType().Name)) seen.Add(f.GetType().Name);
+                        answer(f);
+                    }
             };
             timer.Start();
             try { body(); }
