@@ -1,6 +1,7 @@
 /*
  * Install and re-install against the school server stand-in (in this process, a fresh folder and
- * local database per test): the company install through frmSet3, schoolForm and classForm; 重新设置
+ * local database per test): the first install without a company through frmPosition and frmSave,
+ * run as the program runs it (new Startup); the company install through frmSet3, schoolForm and classForm; 重新设置
  * from the home panel, binding anew; the take-over question frmConfirm; and the three outcomes of Startup's InstallStatus, run as the
  * program runs them (new Startup). The screens are answered by a timer on their own UI thread.
  * Needs Xvfb.
@@ -72,6 +73,53 @@ public class InstallTests : IDisposable
         Assert.Equal(Room101, (string)terminal["class_room_id"]);
         Assert.Equal((string)terminal["id"] + "|" + Room101 + "|0", Scalar("select id||'|'||class_room_id||'|'||room_type from cc_terminal_info"));
         Assert.Equal("CO1001", Scalar("select company_code from cc_terminal_company"));
+    }
+
+    [Fact]
+    public void FirstInstallRefusesAWrongSchoolCodeThenBindsTheChosenRoomOnTheStandInAndLocally()
+    {
+        Start();
+        string refused = null, zone = Environment.GetEnvironmentVariable("TZ");
+        // frmPosition takes only the Beijing time zone, the one the program is run in.
+        Environment.SetEnvironmentVariable("TZ", "Asia/Shanghai");
+        TimeZoneInfo.ClearCachedData();
+        try
+        {
+            RunUi(() => new Startup(new string[0]), f =>
+            {
+                if (f is frmPosition)
+                {
+                    Control search = Field<Control>(f, "txtSearch"), code = Field<Control>(f, "txtSchoolCode"), message = Field<Control>(f, "lblMessage");
+                    DuiBaseControl school = Field<LayeredListBox>(f, "llboxSchool").Items.FirstOrDefault(i => SchoolID.Equals(i.Tag));
+                    if (search.Text == "")
+                        search.Text = "2153009999";
+                    else if (Once(school) && done.Add(code))
+                    {
+                        code.Text = "2153000000";
+                        Later(f, () => Click(Field<Control>(f, "lbtnNext")));
+                    }
+                    else if (done.Contains(code) && refused == null && message.Text != "")
+                    {
+                        refused = message.Text;
+                        code.Text = "2153009999";
+                        Later(f, () => Click(Field<Control>(f, "lbtnNext")));
+                    }
+                }
+                if (f is frmSave && Once(Field<LayeredListBox>(f, "llboxClassRoom").Items.FirstOrDefault(i => Room101.Equals(i.Tag))))
+                    Once(Field<Control>(f, "btnSave"));
+                if (f is frmConfirm3) Once(f.Controls.Find("btnYes", true)[0]);
+            });
+            Settle();
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("TZ", zone);
+            TimeZoneInfo.ClearCachedData();
+        }
+        Assert.Equal("学校组织代码不正确，请检查！", refused);
+        JObject terminal = (JObject)server.WithState(st => st["terminals"].Single(), false);
+        Assert.Equal(Room101, (string)terminal["class_room_id"]);
+        Assert.Equal((string)terminal["id"] + "|" + Room101 + "|0", Scalar("select id||'|'||class_room_id||'|'||room_type from cc_terminal_info"));
     }
 
     [Fact]
