@@ -1,10 +1,10 @@
 /*
  * The home panel's jobs against the school server stand-in (started in this process): the admin
- * password that re-registering asks for, a repair report and one with no reason, the device
- * registration, and a custom menu item. Each screen is driven as a user would, by code on the home
- * form's UI thread: text is typed into its boxes, its click handlers are invoked, and the modal
- * prompts are answered from a timer. The admin is synced from the stand-in before frmHome is made;
- * the custom menu comes with frmHome's start-up sync. Needs Xvfb.
+ * password that re-registering asks for, a repair report and one with no reason, the device registration from its menu button, and a custom menu item.
+ * Each screen is driven as a user would, by code on the home form's UI thread: text is typed into
+ * its boxes, its click handlers are invoked, and the modal prompts are answered from a timer. The
+ * admin is synced from the stand-in before frmHome is made; the custom menu comes with frmHome's
+ * start-up sync. Needs Xvfb.
  */
 using System;
 using System.Collections.Generic;
@@ -143,9 +143,9 @@ public class HubTests : IClassFixture<HubFixture>
     }
 
     [Fact]
-    public void RegistrationIsSavedOnTheServerAndShownWhenTheScreenOpensAgain()
+    public void RegistrationFromTheMenuIsSavedOnTheServerAndShownWhenTheScreenOpensAgain()
     {
-        fx.Drive(() => new frmInfo().ShowDialog(), f => InfoReady(f) && Later(f, () =>
+        fx.Drive(() => ClickMenu("设备登记"), f => InfoReady(f) && Later(f, () =>
         {
             Func<string, DuiBaseControl> last = n => Field<LayeredListBox>(f, n).Items.Last();
             Call(f, "RoomItem_MouseClick", last("llboxCategory"), null);
