@@ -1,6 +1,7 @@
 /*
- * The home panel's jobs against the school server stand-in (started in this process): the admin
- * password that re-registering asks for, a repair report and one with no reason, the device registration from its menu button, and a custom menu item.
+ * The home panel's jobs against the school server stand-in (started in this process): the click on
+ * the floating ball that opens it, the admin password that re-registering asks for, a repair report
+ * and one with no reason, the device registration from its menu button, and a custom menu item.
  * Each screen is driven as a user would, by code on the home form's UI thread: text is typed into
  * its boxes, its click handlers are invoked, and the modal prompts are answered from a timer. The
  * admin is synced from the stand-in before frmHome is made; the custom menu comes with frmHome's
@@ -86,6 +87,23 @@ public class HubTests : IClassFixture<HubFixture>
         return fx.Server.WithState(st => st["repairs"].Count(), false);
     }
     #endregion
+
+    [Fact]
+    public void ClickOnTheBallOpensThePanel()
+    {
+        bool opened = (bool)fx.Home.Invoke(new Func<bool>(() =>
+        {
+            frmRetract ball = Field<frmRetract>(fx.Home, "fmRetract");
+            Control face = Field<Control>(ball, "llImg");
+            var press = new MouseEventArgs(MouseButtons.Left, 1, 26, 26, 0);
+            foreach (string step in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(face, new object[] { press });
+            bool shown = fx.Home.Visible;
+            ball.Show2(fx.Home.Right, fx.Home.Top);
+            return shown;
+        }));
+        Assert.True(opened);
+    }
 
     [Fact]
     public void ReRegisteringRefusesAWrongAdminPasswordAndOpensTheRegistrationWithTheRightOne()
