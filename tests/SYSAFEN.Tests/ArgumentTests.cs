@@ -1,18 +1,22 @@
 /*
  * The client's start arguments through ReceivieParam.AgrHandle. The ones that return run in this
  * process on a fresh data folder (IniFile.FileName points at a config.ini there); the ones that end
- * the process (Environment.Exit) run the built Avatar.exe under mono and read its exit code.
- * -uninstall needs the school server stand-in and a bound terminal, so it is run by hand, not here.
+ * the process (Environment.Exit) run the built Avatar.exe under mono and read its exit code;
+ * -uninstall runs a copy of it beside the config.ini of a bound terminal, against the stand-in
+ * started in this process.
  */
 using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Data.SQLite;
+using SchoolServer;
 using SYSAFEN;
 using VelnoRo;
 using VelnoRo.LocalDB;
 using VelnoRo.Model;
+using VelnoRo.ServerDB.Services;
 using Xunit;
 
 public class ArgumentTests
@@ -54,10 +58,10 @@ public class ArgumentTests
         Assert.Equal("没有找到备份工具", row["result_message"].ToString());
     }
 
-    private static int RunClient(string arg)
+    private static int RunClient(string arg, string dir = null)
     {
         ProcessStartInfo info = new ProcessStartInfo("mono", "Avatar.exe \"" + arg + "\"");
-        info.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
+        info.WorkingDirectory = dir ?? AppDomain.CurrentDomain.BaseDirectory;
         info.UseShellExecute = false;
         info.EnvironmentVariables["MONO_IOMAP"] = "all";
         using (Process p = Process.Start(info))
@@ -77,6 +81,31 @@ public class ArgumentTests
     public void ReadAccessArgumentExitsWithTheRegistryAnswer()
     {
         Assert.Equal(RegistryHelper.CheckReadAccess() ? 1 : 0, RunClient("SYSAFEN_ReadAccess"));
+    }
+
+    [Fact]
+    public void UninstallDeletesTheTerminalOnTheServerAndHereAndExitsWithZero()
+    {
+        string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sysafen-args-" + Guid.NewGuid().ToString("N"))).FullName;
+        Server server = Shared.StartStandIn(dir);
+        try
+        {
+            var t = new TerminalInfo { ID = Guid.NewGuid().ToString(), SchoolID = "10000000-0000-4000-8000-000000000001", Name = "PC-U", Mac = "00-11-22-33-44-77",
+                ClassRoomID = "40000000-0000-4000-8000-000000000001", EmployeeID = "", CreateDate = DateConvert.DateTimeNow };
+            new TerminalService(null).AddTerminalInfo(t);
+            new TerminalInfoService().AddTerminalInfo(null, null, t);
+            // The client reads the config.ini beside it, which StartStandIn wrote in dir.
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+            Assert.Equal(0, RunClient("-uninstall", dir));
+            Assert.Equal(0, server.WithState(st => st["terminals"].Count(), false));
+            Assert.Equal("0", Shared.Scalar("select count(*) from cc_terminal_info"));
+        }
+        finally
+        {
+            server.Stop();
+            Directory.Delete(dir, true);
+        }
     }
 
     [Fact]
