@@ -18,6 +18,7 @@ using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using SchoolServer;
 using SYSAFEN;
+using SYSAFEN.Business;
 using SYSAFEN.Forms;
 using SYSAFEN.Times;
 using VelnoRo;
@@ -160,6 +161,9 @@ public class InstructionTests : IClassFixture<InstructionFixture>
         finally
         {
             DateConvert.IsEnableSysTimer = false;
+            // The home's clock timer, started with a second's interval, outlives the home; left on, it would add the
+            // default 60 s each second to the clock of the next class that turns it on.
+            Shared.Field<SystemTimer>(Shared.Field<ApplicationInit>(fx.Home, "applicationInit"), "systempTimer").Stop();
             new ParamSetService().Save(null, null, BasicParam.SysTimerInterval_Field_Name, "");
         }
     }
