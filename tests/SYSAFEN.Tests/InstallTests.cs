@@ -79,6 +79,7 @@ public class InstallTests : IDisposable
     public void FirstInstallRefusesAWrongSchoolCodeThenBindsTheChosenRoomOnTheStandInAndLocally()
     {
         Start();
+        Directory.Delete(Path.Combine(dir, "data"), true);
         string refused = null, zone = Environment.GetEnvironmentVariable("TZ");
         // frmPosition takes only the Beijing time zone, the one the program is run in.
         Environment.SetEnvironmentVariable("TZ", "Asia/Shanghai");
