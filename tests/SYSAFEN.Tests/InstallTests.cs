@@ -1,6 +1,7 @@
 /*
  * Install and re-install against the school server stand-in (in this process, a fresh folder and
- * local database per test): the company install through frmSet3, schoolForm and classForm; 重新设置
+ * local database per test): the first install without a company through frmPosition and frmSave,
+ * run as the program runs it (new Startup); the company install through frmSet3, schoolForm and classForm; 重新设置
  * from the home panel, binding anew; the take-over question frmConfirm; and the three outcomes of Startup's InstallStatus, run as the
  * program runs them (new Startup). The screens are answered by a timer on their own UI thread.
  * Needs Xvfb.
@@ -11,6 +12,8 @@ using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -70,6 +73,54 @@ public class InstallTests : IDisposable
         Assert.Equal(Room101, (string)terminal["class_room_id"]);
         Assert.Equal((string)terminal["id"] + "|" + Room101 + "|0", Scalar("select id||'|'||class_room_id||'|'||room_type from cc_terminal_info"));
         Assert.Equal("CO1001", Scalar("select company_code from cc_terminal_company"));
+    }
+
+    [Fact]
+    public void FirstInstallRefusesAWrongSchoolCodeThenBindsTheChosenRoomOnTheStandInAndLocally()
+    {
+        Start();
+        Directory.Delete(Path.Combine(dir, "data"), true);
+        string refused = null, zone = Environment.GetEnvironmentVariable("TZ");
+        // frmPosition takes only the Beijing time zone, the one the program is run in.
+        Environment.SetEnvironmentVariable("TZ", "Asia/Shanghai");
+        TimeZoneInfo.ClearCachedData();
+        try
+        {
+            RunUi(() => new Startup(new string[0]), f =>
+            {
+                if (f is frmPosition)
+                {
+                    Control search = Field<Control>(f, "txtSearch"), code = Field<Control>(f, "txtSchoolCode"), message = Field<Control>(f, "lblMessage");
+                    DuiBaseControl school = Field<LayeredListBox>(f, "llboxSchool").Items.FirstOrDefault(i => SchoolID.Equals(i.Tag));
+                    if (search.Text == "")
+                        search.Text = "2153009999";
+                    else if (Once(school) && done.Add(code))
+                    {
+                        code.Text = "2153000000";
+                        Later(f, () => Click(Field<Control>(f, "lbtnNext")));
+                    }
+                    else if (done.Contains(code) && refused == null && message.Text != "")
+                    {
+                        refused = message.Text;
+                        code.Text = "2153009999";
+                        Later(f, () => Click(Field<Control>(f, "lbtnNext")));
+                    }
+                }
+                if (f is frmSave && Once(Field<LayeredListBox>(f, "llboxClassRoom").Items.FirstOrDefault(i => Room101.Equals(i.Tag))))
+                    Once(Field<Control>(f, "btnSave"));
+                if (f is frmConfirm3) Once(f.Controls.Find("btnYes", true)[0]);
+            });
+            Settle();
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("TZ", zone);
+            TimeZoneInfo.ClearCachedData();
+        }
+        Assert.Equal("学校组织代码不正确，请检查！", refused);
+        JObject terminal = (JObject)server.WithState(st => st["terminals"].Single(), false);
+        Assert.Equal(Room101, (string)terminal["class_room_id"]);
+        Assert.Equal((string)terminal["id"] + "|" + Room101 + "|0", Scalar("select id||'|'||class_room_id||'|'||room_type from cc_terminal_info"));
     }
 
     [Fact]
@@ -202,13 +253,19 @@ public class InstallTests : IDisposable
         var ui = new Thread(() =>
         {
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
+            DateTime deadline = DateTime.Now.AddSeconds(100);
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
-                {
-                    if (!seen.Contains(f.GetType().Name)) seen.Add(f.GetType().Name);
-                    answer(f);
-                }
+                List<Form> shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+                // Screens left open that long are closed, the last first (not the ball: that ends the process), so the thread ends.
+                if (DateTime.Now > deadline)
+                    foreach (Form f in Enumerable.Reverse(shown).Where(f => !(f is frmRetract))) f.Close();
+                else
+                    foreach (Form f in shown)
+                    {
+                        if (!seen.Contains(f.GetType().Name)) seen.Add(f.GetType().Name);
+                        answer(f);
+                    }
             };
             timer.Start();
             try { body(); }
@@ -227,8 +284,14 @@ public class InstallTests : IDisposable
                 else f.Close();
         });
         ui.SetApartmentState(ApartmentState.STA);
-        ui.Start();
-        Assert.True(ui.Join(120000), "the screens were not answered");
+        // frmPosition and frmSet3 ask the LAN for the school (LANMonitor: a broadcast whose answer comes to port 8092);
+        // with that port held here they cannot ask, so nothing is sent off 127.0.0.1.
+        using (var lan = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp) { ExclusiveAddressUse = true })
+        {
+            lan.Bind(new IPEndPoint(IPAddress.Loopback, 8092));
+            ui.Start();
+            Assert.True(ui.Join(120000), "the screens were not answered");
+        }
         Assert.Null(error);
     }
 
