@@ -1,7 +1,8 @@
 /*
  * The lesson part of the home form. StartLessons (called once from the constructor) makes the
- * lesson timer on cc_class_time, which the constructor starts after the start-up sync; its events run on timer threads. Load (once a day) reads the class
- * times and works out the term week and rotation period. A lesson start finds the slot's course(s)
+ * lesson timer on cc_class_time, which the constructor starts after the start-up sync; its events
+ * run on timer threads. Load (once a day) reads the class times and works out the term week and
+ * rotation period. A lesson start finds the slot's course(s)
  * through CourseInfoManager, writes or reuses the slot's cc_course_record row, sets
  * CurrentTerminalInfo.AttendClassInfo and opens frmSelTeacher when the slot has more than one
  * course. A lesson's end closes its record (is_current 0, which UploadRecord sends). Each tick the

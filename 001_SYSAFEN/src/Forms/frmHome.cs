@@ -6,7 +6,8 @@
  * device registration, resetting the binding, the timetable page, swapping a lesson, a substitute
  * teacher and the school's custom menu items. It runs the start-up sync (Initialized, which the
  * heartbeat queues again on reconnect and ReInitSet after a new binding; the menu and the panel are
- * read again after it) before the lesson timer's first tick, starts the heartbeat, keeps the machine-load timers going and takes the course record changes of frmSelTeacher (-1),
+ * read again after it) before the lesson timer's first tick, starts the heartbeat, keeps the
+ * machine-load timers going and takes the course record changes of frmSelTeacher (-1),
  * frmExchange (0) and frmReplace (1) in AdjustCourseRecord.
  */
 using LayeredSkin.Controls;
