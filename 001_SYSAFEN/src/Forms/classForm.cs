@@ -65,7 +65,7 @@ namespace SYSAFEN.Forms
         private string SelClass = "";
         /// <summary>
         /// Employee ID of the current teacher binding. BindTeacher marks the teacher whose
-        /// EmployeeID this string contains.
+        /// EmployeeID equals this string.
         /// </summary>
         private string SelEmployeeID = "";
         /// <summary>
@@ -1535,6 +1535,7 @@ namespace SYSAFEN.Forms
             // list with the grade name and SelClass to produce vClassFull rows, each carrying
             // display Text, ClassName, ClassRoomID and TCount.
             llboxClass.Items.Clear();
+            llboxClass.Tag = null;
             List<vClassList> lsClass = new ClassAdjustService(null).GetClassList(SelSchool.ID);
             DuiLabel datalabel = null;
             List<vClassFull> lsClassAll = new LearningSectionService().GetClassList(grade.name, SelClass, lsClass);
@@ -1577,7 +1578,7 @@ namespace SYSAFEN.Forms
             if (datalabel != null)
             {
                 // Stores the current class in llboxClass.Tag through the same path as a user
-                // click. When no class matches, the Tag is left as it was.
+                // click. When no class matches, the Tag stays empty.
                 ClassItem_MouseClick(datalabel, null);
             }
         }
@@ -1630,7 +1631,7 @@ namespace SYSAFEN.Forms
         private void BindRoom()
         {
             // Rebuilds the room list from the cached rooms. The search box text is trimmed and
-            // lowercased, then matched with Contains against classRoomName as stored. A blank
+            // lowercased, then matched with Contains against the lowercased classRoomName. A blank
             // search shows every room.
             llboxRoom.Items.Clear();
             if (LsClassRoom == null)
@@ -1651,7 +1652,7 @@ namespace SYSAFEN.Forms
                 string title = "";
                 foreach (vClassRoom model in LsClassRoom)
                 {
-                    if (search.Length <= 0 || model.classRoomName.Contains(search))
+                    if (search.Length <= 0 || model.classRoomName.ToLower().Contains(search))
                     {
                         title = model.classRoomName;
                         listItem = new DuiBaseControl();
@@ -1786,7 +1787,7 @@ namespace SYSAFEN.Forms
                 string search = txtSearRoom.Text.Trim().ToLower();
                 foreach (vEmpInstall model in LsEmployee)
                 {
-                    if (search.Length <= 0 || model.Name.Contains(search))
+                    if (search.Length <= 0 || model.Name.ToLower().Contains(search))
                     {
                         listItem = new DuiBaseControl();
                         listItem.Size = llboxTeacher.ItemSize;
@@ -1799,9 +1800,9 @@ namespace SYSAFEN.Forms
                         lab.TextRenderMode = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                         lab.BackgroundImage = global::SYSAFEN.Properties.Resources.classDef;
                         lab.MouseClick += new EventHandler<DuiMouseEventArgs>(TeacherItem_MouseClick);
-                        // The teacher whose EmployeeID SelEmployeeID contains becomes the
+                        // The teacher whose EmployeeID equals SelEmployeeID becomes the
                         // preselected teacher, with TCount -1 and the "(当前)" suffix.
-                        if (SelEmployeeID.Contains(model.EmployeeID))
+                        if (SelEmployeeID == model.EmployeeID)
                         {
                             model.TCount = -1;
                             lab.BackgroundImage = global::SYSAFEN.Properties.Resources.classBg;
