@@ -65,9 +65,9 @@ namespace SYSAFEN.Forms
                     }
                   else
                     {
-                        // The year comes from the freshly fetched extension, while the
-                        // class-adjust and employee IDs come from the cached terminal info.
-                        dtClassCourse = courseViewService.GetCourseList(schoolId, extend.AnnualID, CurrentTerminalInfo.TerminalInfoExtend.ClassAdjustID, CurrentTerminalInfo.EmployeeID);
+                        // The year and class-adjust ID come from the freshly fetched extension,
+                        // while the employee ID comes from the cached terminal info.
+                        dtClassCourse = courseViewService.GetCourseList(schoolId, extend.AnnualID, extend.ClassAdjustID, CurrentTerminalInfo.EmployeeID);
                     }
 
                     SaveClassCourse(sqliteHelper, conn, dtClassCourse);
