@@ -253,23 +253,34 @@ namespace SYSAFEN.Forms
 			// normally returns the cached list, so the query is not repeated.
 			string classAdjustID = GetClassAdjustID();
 			List<ClassCourse> lst = GetClassCourseList(classAdjustID);
+			if (this.IsDisposed)
+			{
+				return;
+			}
 			if (this.llboxCourse.InvokeRequired)
 			{
 				// Re-runs this same method on the UI thread with the same argument; the worker
 				// pass ends here.
-				this.BeginInvoke(new BindListBoxDelegate(BindCourseView), new object[] { param });
+				try
+				{
+					this.BeginInvoke(new BindListBoxDelegate(BindCourseView), new object[] { param });
+				}
+				catch (InvalidOperationException)
+				{
+					// The form was closed while the query ran.
+				}
 				return;
 			}
 			llboxCourse.Items.Clear();
-			// An empty list, including the empty list returned after a failed query, gets a
-			// placeholder label, and loading is hidden.
-			if (lst.Count < 1)
+			// An empty list gets a placeholder label, a failed query (null) gets an error label,
+			// and loading is hidden.
+			if (lst == null || lst.Count < 1)
 			{
 				llboxCourse.Items.Clear();
 				DuiLabel label = null;
 				label = new DuiLabel();
 				label.Size = this.llboxCourse.Size;
-				label.Text = "没有导入班级课程表";
+				label.Text = lst == null ? "课程加载失败" : "没有导入班级课程表";
 				label.TextAlign = ContentAlignment.MiddleCenter;
 				label.ForeColor = Color.LightGray;
 				label.Font = new Font("华文仿宋", 28F, FontStyle.Regular, GraphicsUnit.Point, ((byte)134));
@@ -465,12 +476,13 @@ namespace SYSAFEN.Forms
             catch (Exception ex)
             {
                 CommonMethod.WriteLogErr(ex.Message);
+                allClassCourse = AllClassCourse;
             }
 			finally
 			{
 				conn.Close();
 			}
-			// Returns an empty list if the query threw.
+			// Returns null if the query threw.
 			return allClassCourse;
 		}
 
@@ -584,8 +596,8 @@ namespace SYSAFEN.Forms
 				{
 					return;
 				}
-				// The selection highlight moves to the new tile before the save is attempted.
-				this.llboxCourse.Tag = selectIndex;
+				// The tile images move to the new tile before the save is attempted; the list box
+				// Tag moves only once the save succeeds.
 				dItem.BackgroundImage = Resources.n_b8;
 				if (oldIndex > -1)
 				{
@@ -596,10 +608,16 @@ namespace SYSAFEN.Forms
 				// record ID; the dialog closes only when that call returns true.
 				if (this.FrmMenu.AdjustCourseRecord(0, selCourse, CurrentTerminalInfo.AttendClassInfo.CourseRecordID))
 				{
+					this.llboxCourse.Tag = selectIndex;
 					this.Close();
 				}
 				else
 				{
+					dItem.BackgroundImage = Resources.n_b1;
+					if (oldIndex > -1)
+					{
+						llboxCourse.Items[oldIndex].BackgroundImage = Resources.n_b8;
+					}
 					Tools.StandardErrorMessage("保存失败，本次操作无效！", "错误");
 				}
 			}
