@@ -34,9 +34,9 @@ namespace SYSAFEN.Forms
             this.Url = url;
             InitializeComponent();
             // This runs after InitializeComponent so that Width and Height hold the designer size
-            // of 416x394. For example, a 1920x1040 working area gives a location of (1504, 646).
+            // of 416x394. For example, a 1920x1040 working area at (0, 0) gives a location of (1504, 646).
             Rectangle frame = Screen.GetWorkingArea(this);
-            this.Location = new Point(frame.Width - this.Width, frame.Height - this.Height);
+            this.Location = new Point(frame.Right - this.Width, frame.Bottom - this.Height);
         }
 
         private void frmNotice_Load(object sender, EventArgs e)
