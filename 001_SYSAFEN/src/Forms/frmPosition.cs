@@ -1,12 +1,12 @@
 /*
  * Lets the user pick a school from a server list, type its organization code, and pass clock
  * checks before the save step opens. School lists are fetched on thread-pool threads by
- * LoadControlData or LoadControlDataDemo, stored in listOnit, and marshalled back to the UI by
- * BindComBoboxData, which rebuilds the list through LoadSchool. The chosen school's ID lives in
- * lblSchooName.Tag, while SelSchoolID holds the last confirmed or preloaded ID. lbtnNext_Click
- * runs CheckSchoolCode, CheckHook and CheckTimeZone in that order before hiding this form and
- * showing frmSave modally. Warnings always go through StandardWarningMessage, which updates
- * lblMessage from a worker thread.
+ * LoadControlData or LoadControlDataDemo, marshalled back to the UI and stored in listOnit by
+ * ApplySchoolList, and shown by BindComBoboxData, which rebuilds the list through LoadSchool.
+ * The chosen school's ID lives in lblSchooName.Tag, while SelSchoolID holds the last confirmed
+ * or preloaded ID. lbtnNext_Click runs CheckSchoolCode, CheckHook and CheckTimeZone in that
+ * order before hiding this form and showing frmSave modally. Warnings always go through
+ * StandardWarningMessage, which updates lblMessage from a worker thread.
  */
 using System;
 using System.Collections.Generic;
@@ -37,10 +37,11 @@ namespace SYSAFEN.Forms
         /// </summary>
         private frmSave FrmSave;
         /// <summary>
-        /// Last fetched school list, written on pool threads and read on the UI thread; null means
+        /// Last fetched school list, written and read on the UI thread; null means
         /// no list has arrived or the service returned none.
         /// </summary>
         private List<vSchoolInfo> listOnit = null;
+        private int fetchVersion = 0;
         private bool classAdjustMsgDisplay = false;
         /// <summary>
         /// School ID loaded from CurrentTerminalInfo or last passed to frmSave; LoadSchool and
@@ -60,25 +61,22 @@ namespace SYSAFEN.Forms
         /// </summary>
         private void LoadControlData(Object param)
         {
-            // Reset first so that an exception from the service leaves listOnit null, which
-            // lbtnNext_Click then reports as a connection problem.
-            listOnit = null;
+            // Only the most recently started fetch is applied; an exception from the service
+            // leaves listOnit null, which lbtnNext_Click then reports as a connection problem.
+            int version = Interlocked.Increment(ref fetchVersion);
             ISchoolInfoService mService = new SchoolInfoService(new MainHttpClient());
-            StringBuilder sBuilder = new StringBuilder();
             string classcode = param != null ? param.ToString() : "";
+            List<vSchoolInfo> list = null;
             try
             {
                 string code = txtSearch.Text.Trim();
-                listOnit = mService.GetSchoolListByCode(classcode.Length > 0 ? classcode : code);
-
-                // The string argument is always empty here; BindComBoboxData only looks at
-                // listOnit.
-                BindComBoboxData(sBuilder.ToString());
+                list = mService.GetSchoolListByCode(classcode.Length > 0 ? classcode : code);
             }
             catch (Exception ex)
             {
                 CommonMethod.WriteLogErr(ex.Message + " 1");
             }
+            ApplySchoolList(version, list);
         }
 
         /// <summary>
@@ -87,18 +85,44 @@ namespace SYSAFEN.Forms
         /// </summary>
         private void LoadControlDataDemo(Object param)
         {
-            listOnit = null;
+            int version = Interlocked.Increment(ref fetchVersion);
             ISchoolInfoService mService = new SchoolInfoService(new MainHttpClient());
-            StringBuilder sBuilder = new StringBuilder();
+            List<vSchoolInfo> list = null;
             try
             {
-                listOnit = mService.GetSchoolDemoList();
-                BindComBoboxData(sBuilder.ToString());
+                list = mService.GetSchoolDemoList();
             }
             catch (Exception ex)
             {
                 CommonMethod.WriteLogErr(ex.Message + " 1");
             }
+            ApplySchoolList(version, list);
+        }
+
+        /// <summary>
+        /// Stores a fetched list on the UI thread unless a later fetch has started; a failed
+        /// fetch (null) also clears the rows shown.
+        /// </summary>
+        private void ApplySchoolList(int version, List<vSchoolInfo> list)
+        {
+            if (this.InvokeRequired)
+            {
+                try
+                {
+                    this.BeginInvoke(new Action(() => ApplySchoolList(version, list)));
+                }
+                catch (InvalidOperationException) { }
+                return;
+            }
+            if (version != Thread.VolatileRead(ref fetchVersion))
+                return;
+            listOnit = list;
+            if (list == null)
+            {
+                llboxSchool.Items.Clear();
+                llboxSchool.RefreshList();
+            }
+            BindComBoboxData("");
         }
 
         private delegate void LoadControlDataCallBack(Object param);
@@ -541,16 +565,20 @@ namespace SYSAFEN.Forms
         private void ShowMsg(object msg)
         {
           
-            this.Invoke(new Action(() =>
+            try
             {
-                lblMessage.Text = "";
-            }));
-            Thread.Sleep(400);
-            this.Invoke(new Action(() =>
-            {
-                lblMessage.Text = msg.ToString();
-                lblMessage.Visible = true;
-            }));
+                this.Invoke(new Action(() =>
+                {
+                    lblMessage.Text = "";
+                }));
+                Thread.Sleep(400);
+                this.Invoke(new Action(() =>
+                {
+                    lblMessage.Text = msg.ToString();
+                    lblMessage.Visible = true;
+                }));
+            }
+            catch (InvalidOperationException) { }
             
         }
     }
