@@ -27,9 +27,9 @@ namespace SYSAFEN.Forms
     public partial class frmRepair : LayeredSkin.Forms.LayeredForm
     {
         /// <summary>
-        /// Overlay with a loading label and spinner, built by CreateLoading on each location click
-        /// and hidden by BindRepairType; it stays null until the first click, so the hide is
-        /// guarded.
+        /// Overlay with a loading label and spinner, built by CreateLoading on the first location
+        /// click and shown again on later ones, and hidden by BindRepairType; it stays null until
+        /// the first click, so the hide is guarded.
         /// </summary>
         private LayeredSkin.Controls.LayeredBaseControl lbcLoading;
         /// <summary>
@@ -38,6 +38,11 @@ namespace SYSAFEN.Forms
         /// is set.
         /// </summary>
         private bool _Click = false;
+        /// <summary>
+        /// Number of the latest fault-type load; only a result carrying this number is bound.
+        /// Read and written on the UI thread only.
+        /// </summary>
+        private int _LoadSeq = 0;
 
         public frmRepair()
         {
@@ -93,9 +98,10 @@ namespace SYSAFEN.Forms
             // with employee ID g sends "1,g".
             int type = CurrentTerminalInfo.Categroy == ComputerTypeEnum.Move?1:0;
             string storageID = CurrentTerminalInfo.Categroy == ComputerTypeEnum.Move ? CurrentTerminalInfo.EmployeeID : CurrentTerminalInfo.ClassRoomID;
-            // QueueUserWorkItem passes a single object, so category and ID are joined with a comma
-            // and GetRepairType splits them again.
-            System.Threading.ThreadPool.QueueUserWorkItem(GetRepairType, type.ToString() + "," + storageID);
+            // QueueUserWorkItem passes a single object, so category, ID and load number are joined
+            // with commas and GetRepairType splits them again.
+            _LoadSeq++;
+            System.Threading.ThreadPool.QueueUserWorkItem(GetRepairType, type.ToString() + "," + storageID + "," + _LoadSeq);
         }
 
         /// <summary>
@@ -105,6 +111,11 @@ namespace SYSAFEN.Forms
         public void CreateLoading()
         {
             llboxRepairType.Items.Clear();
+            if (lbcLoading != null)
+            {
+                lbcLoading.Visible = true;
+                return;
+            }
             lbcLoading = new LayeredSkin.Controls.LayeredBaseControl();
             lbcLoading.Size = new Size(160, 32);
             lbcLoading.Location = new Point(280, 230);
@@ -204,7 +215,8 @@ namespace SYSAFEN.Forms
             int type = SelText.IndexOf("个人设备") > -1 ? 1 : 0;
             // Shows the overlay and clears the old types before the new load starts.
             CreateLoading();
-            System.Threading.ThreadPool.QueueUserWorkItem(GetRepairType, type.ToString() + "," + lbcRoom.Tag.ToString());
+            _LoadSeq++;
+            System.Threading.ThreadPool.QueueUserWorkItem(GetRepairType, type.ToString() + "," + lbcRoom.Tag.ToString() + "," + _LoadSeq);
         }
         /// <summary>
         /// 获取报修范围的班级及教师列表
@@ -271,12 +283,19 @@ namespace SYSAFEN.Forms
         private void GetRepairType(object param)
         {
             string paramStr = param.ToString();
-            // Index 0 of the split is the storage category and index 1 the storage ID.
+            // Index 0 of the split is the storage category, index 1 the storage ID and index 2 the
+            // load number.
             List<vRepairItem> dt = GetRepirTypeList(paramStr.Split(',')[0], paramStr.Split(',')[1]);
-            // Cleared before binding, so another location click is accepted while the list is
-            // still being drawn.
-            _Click = false;
-            BindRepairType(dt);
+            int seq = Convert.ToInt32(paramStr.Split(',')[2]);
+            this.BeginInvoke((MethodInvoker)delegate
+            {
+                if (seq != _LoadSeq)
+                    return;
+                // Cleared before binding, so another location click is accepted while the list is
+                // still being drawn.
+                _Click = false;
+                BindRepairType(dt);
+            });
         }
         /// <summary>
         /// 绑定报修类型及描述
@@ -433,12 +452,13 @@ namespace SYSAFEN.Forms
             if (llboxReson.InvokeRequired)
             {
                 // Unlike the other binders this uses Invoke, so the worker waits until the phrases
-                // are bound; the service call below then runs on the UI thread.
-                this.Invoke(new BindListBoxDelegate(BindRepairDesc), new object[] { typeID });
+                // are bound; the service call runs here on the worker and the list is passed on.
+                List<ComboBoxItem> fetched = GetDescListByTypeID(typeID.ToString());
+                this.Invoke(new BindListBoxDelegate(BindRepairDesc), new object[] { fetched });
                 return;
             }
             llboxReson.Items.Clear();
-            List<ComboBoxItem> descList = GetDescListByTypeID(typeID.ToString());
+            List<ComboBoxItem> descList = typeID as List<ComboBoxItem> ?? GetDescListByTypeID(typeID.ToString());
             DuiBaseControl item = null;
             DuiLabel rResourceValue = null;
             foreach (ComboBoxItem descEntity in descList)
