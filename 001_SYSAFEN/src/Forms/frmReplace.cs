@@ -731,6 +731,7 @@ namespace SYSAFEN.Forms
             System.Data.SQLite.SQLiteConnection conn = helper.GetSQLiteConnection();
             try
             {
+                conn.Open();
                 returnValue = service.GetAllList(helper, conn);
                 //指定课程
                 if (!string.IsNullOrEmpty(courseID))
