@@ -569,7 +569,7 @@ namespace SYSAFEN.Forms
         {
             if (AllTeacherList == null)
             {
-                AllTeacherList = GetTeacherList();
+                Interlocked.CompareExchange(ref AllTeacherList, GetTeacherList(), null);
             }
         }
         #region 窗体事件
@@ -1393,12 +1393,13 @@ namespace SYSAFEN.Forms
             string srcPath = AppConfigHelper.Location;
 
             DirectoryInfo folder = new DirectoryInfo(destPath);
-            // A new folder is created and filled. An existing folder is normalised with a trailing
-            // backslash and, if it matches the current location case-insensitively, nothing is
-            // copied.
+            // A new folder is created and filled. The destination is normalised with a trailing
+            // backslash and, if an existing folder matches the current location case-insensitively,
+            // nothing is copied.
             if (!folder.Exists)
             {
                 Directory.CreateDirectory(folder.FullName);
+                destPath = folder.FullName.EndsWith("\\") ? folder.FullName : folder.FullName.TrimEnd('/') + "\\";
             }
             else
             {
