@@ -77,9 +77,9 @@ namespace SYSAFEN.Forms
             {
                 if (maintainHttp.IsConn())
                 {
-                    // Created only after the connection check, which is what separates the null
-                    // case from the empty case.
-                    listOnit = new List<vSchoolInfo>();
+                    // Built locally and assigned to listOnit only after the connection check,
+                    // which is what separates the null case from the empty case.
+                    List<vSchoolInfo> listLoaded = new List<vSchoolInfo>();
 
                     //加载 当前单位的学校列表
                     List<vSchoolInfo> listSchool = companyService.CompanySchoolList(CompanyCode);
@@ -93,23 +93,25 @@ namespace SYSAFEN.Forms
                             // B, C.
                             if (item.ID == strSchoolID)
                             {
-                                listOnit.Insert(0, item);
+                                listLoaded.Insert(0, item);
                             }
                             else
                             {
-                                listOnit.Add(item);
+                                listLoaded.Add(item);
                             }
                         }
                     }
+                    listOnit = listLoaded;
                 }
                 // 加载下拉列表数据，绑定到界面
                 BindComBoboxData(sbErrorMsg.ToString());
             }
             catch (Exception ex)
             {
-                // An exception from the service call skips BindComBoboxData, so listOnit stays an
-                // empty list and the list box is not rebuilt.
+                // An exception from the service call leaves listOnit null, so BindComBoboxData
+                // shows the connection warning.
                 CommonMethod.WriteLogErr(ex.Message + " 1");
+                BindComBoboxData(ex.Message);
             }
         }
 
