@@ -58,6 +58,8 @@ namespace SYSAFEN.Forms
         {
             ((LayeredBaseControl)lbtnMin).Cursor = Cursors.Hand;
             ((LayeredBaseControl)lbtnClose).Cursor = Cursors.Hand;
+            // Applies the search-box state of the tab shown on open.
+            ltabControl_SelectedIndexChanged(ltabControl, EventArgs.Empty);
 
             // The four Bind calls do not depend on one another; each creates its own
             // LearningSectionService and rebuilds one list from scratch.
