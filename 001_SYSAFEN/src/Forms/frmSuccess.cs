@@ -55,7 +55,14 @@ namespace SYSAFEN.Forms
             catch (Exception ex)
             {
                 CommonMethod.WriteLogErr(ex.Message);
-                this.Close();
+                try
+                {
+                    if (!this.IsDisposed && this.IsHandleCreated)
+                        this.BeginInvoke(new Action(this.Close));
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
     }
