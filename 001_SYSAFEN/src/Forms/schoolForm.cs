@@ -116,7 +116,7 @@ namespace SYSAFEN.Forms
                 // it.
                 if (m.IsConn())
                 {
-                    listOnit= new List<vSchoolInfo>();
+                    List<vSchoolInfo> listNew = new List<vSchoolInfo>();
                     List<vSchoolInfo> listSR = CompanyService.CompanySchoolList(CompanyCode);
                     // Example: the server returns [A, B, C] and SelSchoolID is B's ID, so listOnit
                     // becomes [B, A, C]; every other school keeps its server order.
@@ -125,13 +125,14 @@ namespace SYSAFEN.Forms
                         foreach (var item in listSR) {
                             if (item.ID == SelSchID)
                             {
-                                listOnit.Insert(0,item);
+                                listNew.Insert(0,item);
                             }
                             else {
-                                listOnit.Add(item);
+                                listNew.Add(item);
                             }
                         }
                     }
+                    listOnit = listNew;
                 }
 
                 // 绑定学校数据
@@ -140,9 +141,10 @@ namespace SYSAFEN.Forms
             }
             catch (Exception ex)
             {
-                // If the fetch throws, the error is only logged and BindComBoboxData is never
-                // reached, so the list stays unfilled.
+                // If the fetch throws, the error is logged and the no-connection notice is shown
+                // on the form's thread.
                 CommonMethod.WriteLogErr(ex.Message + " 1");
+                this.form.BeginInvoke(new MethodInvoker(delegate { lblNoConnect.Visible = true; }));
             }
         }
         /// <summary>
