@@ -129,10 +129,13 @@ namespace SYSAFEN
         /// <param name="e"></param>
         private void ClassTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            // Elapsed is raised without a null check, so a handler must be attached before Start.
+            // Elapsed is raised only when a handler is attached.
             TimeElapsed();
             //上下课触发事件
-            Elapsed(sender, e);
+            if (Elapsed != null)
+            {
+                Elapsed(sender, e);
+            }
         }
 
 
@@ -232,14 +235,16 @@ namespace SYSAFEN
             bool isLoad = (DateConvert.ShortDate(_loadDateTime) != DateConvert.ShortDate(dtCurrent));
             // Reaching here means the held lesson has ended, its whole window passed between
             // ticks, or no slot is held. Load fires synchronously first so its handler can reload
-            // the schedule before the lookup below. It is raised without a null check, so a
-            // handler must be attached.
+            // the schedule before the lookup below. It is raised only when a handler is attached.
             if (isLoad)
             {
 
                 //记录当前时间
                 _loadDateTime = DateConvert.CurrentTime;
-                Load.Invoke();
+                if (Load != null)
+                {
+                    Load.Invoke();
+                }
 
             }
 
