@@ -27,14 +27,18 @@ namespace SYSAFEN
                 foreach (var n in lsInfo)
                 {
                     //通过鼠标位置判断截取屏幕
-                    if (p.X >= n.X && p.X <= n.Width + n.X && p.Y >= n.Y && p.Y <= n.Height + n.Y)
+                    if (p.X >= n.X && p.X < n.Width + n.X && p.Y >= n.Y && p.Y < n.Height + n.Y)
                     {
-                        // Bounds are inclusive on both edges. With displays at X 0 and X 1920,
-                        // each 1920 wide, a cursor at X 2500 selects the second display, while one
-                        // at exactly X 1920 matches the first.
+                        // Bounds include the left and top edges only. With displays at X 0 and X 1920,
+                        // each 1920 wide, a cursor at X 2500 selects the second display, and one
+                        // at exactly X 1920 also selects the second.
                         break;
                     }
                     i++;
+                }
+                if (i >= lsInfo.Count)
+                {
+                    i = 0;
                 }
                 return CaptureWindow(User32.GetDesktopWindow(), lsInfo[i].Width, lsInfo[i].Height, lsInfo[i].X, lsInfo[i].Y);
 
