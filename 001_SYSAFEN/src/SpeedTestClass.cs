@@ -44,7 +44,8 @@ namespace SYSAFEN
         };
 
         /// <summary>
-        /// Index of the address in use. It moves on only when a download throws, so a working
+        /// Index of the address in use. It moves on only when a download throws or returns an
+        /// empty body, so a working
         /// address supplies all five samples.
         /// </summary>
         private int Array_Index = 0;
@@ -171,8 +172,14 @@ namespace SYSAFEN
                     // Only the request and the body read are timed, and the body length in bytes
                     // is the sample size. Blocking on Result makes the download synchronous on
                     // this thread.
-                    len = hClient.GetAsync(new Uri(url)).Result.Content.ReadAsByteArrayAsync().Result.Length;
+                    var response = hClient.GetAsync(new Uri(url)).Result;
+                    response.EnsureSuccessStatusCode();
+                    len = response.Content.ReadAsByteArrayAsync().Result.Length;
                     st.Stop();
+                    if (len == 0)
+                    {
+                        Array_Index++;
+                    }
                 }
             }
             catch (Exception ex)
