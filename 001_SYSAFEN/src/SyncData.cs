@@ -753,7 +753,7 @@ namespace SYSAFEN
                 string ip_address = CommonMethod.GetAddressIP();
                 string ip_subnetmask = CommonMethod.GetSubnetMaskByDos();
                 string mac = CommonMethod.GetMacAddressBySendARP();
-                if (ip_address.Length > 0 && ip_address.Length > 0)
+                if (ip_address.Length > 0 && ip_subnetmask.Length > 0 && mac.Length > 0)
                 {
                     new VelnoRo.ServerDB.Services.TerminalNetService(api).SaveTerminalNetWork(termID, ip_address, ip_subnetmask, mac);
                     // The stamp follows the server save, so a save that throws leaves the stamp
@@ -1188,7 +1188,7 @@ namespace SYSAFEN
                             err.TerminalId = terminal.ID;
                             err.SchoolId = terminal.SchoolID;
                             err.SchoolName = schoolName;
-                            err.ClassRoomId = CurrentTerminalInfo.ClassRoomID;
+                            err.ClassRoomId = roomId;
                             err.ClassRoomName = roomOrUserName;
                             err.UploadDate = uploadDate;
                         }
