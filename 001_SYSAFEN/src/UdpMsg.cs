@@ -1,8 +1,8 @@
 /*
  * Sends and receives single UDP datagrams with short timeouts. Every public method creates its own
  * UdpClient, connects it to the target, and closes it in finally. Exceptions are logged and turned
- * into a null array or a zero count. sendMsg and receiveMsg swallow their own errors, so a failure
- * or timeout shows up only as 0 or null.
+ * into a null array or a zero count. sendMsg and receiveMsg log their own errors, so a failure
+ * or timeout shows up to the caller only as 0 or null.
  */
 using System;
 using System.Net;
@@ -105,9 +105,9 @@ namespace SYSAFEN
                 // Returns the number of bytes sent, or 0 when sending throws.
                 result = c.Send(bytes, bytes.Length);
             }
-            catch
+            catch (Exception e)
             {
-
+                VelnoRo.CommonMethod.WriteLogErr(e.Message);
             }
             return result;
         }
@@ -122,9 +122,9 @@ namespace SYSAFEN
                 // passed back to the caller.
                 result = c.Receive(ref endpoint);
             }
-            catch (Exception)
+            catch (Exception e)
             {
-
+                VelnoRo.CommonMethod.WriteLogErr(e.Message);
             }
             return result;
         }
