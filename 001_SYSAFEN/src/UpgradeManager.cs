@@ -139,6 +139,7 @@ namespace SYSAFEN
             catch (Exception ex)
             {
                 CommonMethod.WriteLogErr("获取新版本：" + ex.Message);
+                return null;
             }
 
             SQLiteHelper sqLiteHelper = new SQLiteHelper();
@@ -506,7 +507,7 @@ namespace SYSAFEN
             {
                 string file = SysDefault.UpdateApp;
                 //先杀掉进程
-                Process[] p = Process.GetProcessesByName(file);
+                Process[] p = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(file));
                 if (p.Length > 0)
                 {
                     p[0].Kill();
