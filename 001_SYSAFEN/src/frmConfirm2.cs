@@ -106,9 +106,9 @@ namespace SYSAFEN
                 try
                 {
                     psd = VelnoRo.CommonMethod.Decrypt(AdminInfo.PassWord);
-                }catch
+                }catch (Exception ex)
                 {
-
+                    VelnoRo.CommonMethod.WriteLogErr(ex.Message);
                 }
                 if (psd != txtPassWord.Text.Trim())
                 {
