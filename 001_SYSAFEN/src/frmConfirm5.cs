@@ -139,7 +139,10 @@ namespace SYSAFEN
             {
                 pwd = VelnoRo.CommonMethod.Decrypt(AdminInfo.PassWord);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                VelnoRo.CommonMethod.WriteLogErr(ex.Message);
+            }
 
             // The typed text is trimmed but the decrypted value is not, and the match is
             // case-sensitive.
