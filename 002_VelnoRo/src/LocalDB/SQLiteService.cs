@@ -67,7 +67,7 @@ namespace VelnoRo.LocalDB
                 sbSql.Append("create table [cc_course_record]([id] nvarchar(100) not null,[school_id] nvarchar(100),[annual_id] nvarchar(100),[computer_id] nvarchar(100),[class_adjust_id] nvarchar(100),[class_name] nvarchar(50),[public_course_id] nvarchar(100),[employee_id] nvarchar(100),[week_index] nvarchar(50),[course_index] nvarchar(50),[use_date] nvarchar(50),[create_date] nvarchar(50),[modify_date] nvarchar(50),[status] int,[course_name] nvarchar(50),[employee_name] nvarchar(50),[class_room_id] nvarchar(100),[is_current] int);");
                 if (TableExists(sqliteHelper, conn, "CourseRecord") == true)
                 {
-                    sbSql.Append("insert into cc_course_record(id,school_id,annual_id,computer_id,class_adjust_id,public_course_id,employee_id,week_index,course_index,use_date,logout_time,login_time,status) select ID,EDUnitID,AnnualID,ComputerID,ClassAdjustID,PublicCourseID,EmployeeID,WeekIndex,CourseIndex,UseDate,LogoutTime,LoginTime,Status from CourseRecord;drop table CourseRecord;");
+                    sbSql.Append("insert into cc_course_record(id,school_id,annual_id,computer_id,class_adjust_id,public_course_id,employee_id,week_index,course_index,use_date,status) select ID,EDUnitID,AnnualID,ComputerID,ClassAdjustID,PublicCourseID,EmployeeID,WeekIndex,CourseIndex,UseDate,Status from CourseRecord;drop table CourseRecord;");
                 }
             }
             else
@@ -204,6 +204,8 @@ namespace VelnoRo.LocalDB
                 if (FieldExists(sqliteHelper, conn, "cc_process_record", "use_hours") == false)
                 {
                     sbSql.Append("create table cc_process_record_new([id] nvarchar(100),[school_id] nvarchar(100),[course_record_id] nvarchar(100),[whitelist_id] nvarchar(100),[use_date] nvarchar(50),[start_date] nvarchar(50),[end_date] nvarchar(50),[process_name] nvarchar(100),[use_hours] nvarchar(50), Primary Key(id) ON CONFLICT Abort);");
+                    string processFields = string.Join(",", new[] { "id", "school_id", "course_record_id", "whitelist_id", "use_date", "start_date", "end_date", "process_name" }.Where(f => FieldExists(sqliteHelper, conn, "cc_process_record", f)));
+                    sbSql.Append("insert into cc_process_record_new(" + processFields + ") select " + processFields + " from cc_process_record;");
                     sbSql.Append("drop table cc_process_record;alter table cc_process_record_new rename to cc_process_record;");
                 }
             }
@@ -391,7 +393,7 @@ namespace VelnoRo.LocalDB
             if (this.TableExists(sqliteHelper, conn, "cc_param_set") == true)
             {
                 IParamSetService paramSetService = new ParamSetService();
-                string paramValue = paramSetService.GetParamIDByName(sqliteHelper, conn, "SYSAFEN_Install");
+                string paramValue = paramSetService.GetParamValueByName(sqliteHelper, conn, "SYSAFEN_Install");
                 if (paramValue.Equals(install_version))
                 {
                     result = false;
@@ -635,6 +637,8 @@ namespace VelnoRo.LocalDB
                 if (dr[0]["sql"].ToString().IndexOf("[use_hours]") == -1)
                 {
                     sb.Append("create table cc_process_record_new([id] nvarchar(100),[school_id] nvarchar(100),[course_record_id] nvarchar(100),[whitelist_id] nvarchar(100),[use_date] nvarchar(50),[start_date] nvarchar(50),[end_date] nvarchar(50),[process_name] nvarchar(100),[use_hours] nvarchar(50), Primary Key(id) ON CONFLICT Abort);");
+                    string processFields = string.Join(",", new[] { "id", "school_id", "course_record_id", "whitelist_id", "use_date", "start_date", "end_date", "process_name" }.Where(f => dr[0]["sql"].ToString().IndexOf("[" + f + "]") > -1));
+                    sb.Append("insert into cc_process_record_new(" + processFields + ") select " + processFields + " from cc_process_record;");
                     sb.Append("drop table cc_process_record;alter table cc_process_record_new rename to cc_process_record;");
                 }
             }
@@ -670,6 +674,7 @@ namespace VelnoRo.LocalDB
             {
                 CommonMethod.WriteLogErr(ex.Message);
                 CommonMethod.WriteExecLog(sb.ToString());
+                throw;
             }
         }
 
