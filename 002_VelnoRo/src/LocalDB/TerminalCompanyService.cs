@@ -20,7 +20,7 @@ namespace VelnoRo.LocalDB
         public bool checkExists(SQLiteHelper sqliteHelper, SQLiteConnection conn, string code)
         {
             if (sqliteHelper == null) sqliteHelper = new SQLiteHelper();          
-            DataSet ds = sqliteHelper.ExecDataSet(conn, "select * from  cc_terminal_company; ");
+            DataSet ds = sqliteHelper.ExecDataSet(conn, "select * from  cc_terminal_company where company_code=@code; ", new SQLiteParameter("@code", code));
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 return true;
