@@ -278,7 +278,7 @@ namespace BelreLix
                                      btn = User32.FindWindowEx(ghostForm, zeroPtr, "Button", null);
                                      // Queued before the posted click, in the same order as in
                                      // OneKeyBackUp.
-                                     ThreadPool.QueueUserWorkItem(OneKeyGhostSuccess, 0);
+                                     ThreadPool.QueueUserWorkItem(OneKeyGhostSuccess, 1);
                                      User32.PostMessage(btn, User32.BM_CLICK, 0, 0);
                                      Thread.Sleep(5000);//等待重启
                                  }
