@@ -4,7 +4,7 @@
  * tool, poll for its main window, select a radio option, type a backup file path into a combo box
  * and step through the confirmation dialogs. Before that, SetBackFile or GetBackFile picks the
  * file, using the fixed-drive list from GetDiskListInfo. Every failure path ends in
- * OneKeyGhostFail, and a finished backup ends in OneKeyGhostSuccess. Both update the instruction
+ * OneKeyGhostFail, and a finished backup or restore ends in OneKeyGhostSuccess. Both update the instruction
  * row whose key is the ID passed to the constructor.
  */
 using System;
@@ -119,7 +119,7 @@ namespace BelreLix
                 // backup option.
                 while (sb.ToString().IndexOf("备份系统(&B)") == -1)
                 {
-                    hwndChild2 = User32.FindWindowEx(hwnd, hwndChild2, "TRadioButton", null);
+                    hwndChild2 = User32.FindWindowEx(hwndChild, hwndChild2, "TRadioButton", null);
                     User32.GetWindowText(hwndChild2, sb, sb.Capacity);
                 }
                 // Clicks the radio button with SendMessage, which returns only after the click is
@@ -177,16 +177,17 @@ namespace BelreLix
                 #endregion
 
                 //等窗口 备份完成
+                IntPtr hwndMain = hwnd;
                 for (int i = 0; i < 10; i++)
                 {
                     // Polls once a second for up to 10 seconds for a window with the tool's title.
                     // That window is taken as the dialog that follows the OK click.
                     System.Threading.Thread.Sleep(1000);
                     hwnd = User32.FindWindow(null, ApplicationName);
-                    if (hwnd != hwndNull)
+                    if (hwnd != hwndNull && hwnd != hwndMain)
                         break;
                 }
-                if (hwnd == hwndNull)
+                if (hwnd == hwndNull || hwnd == hwndMain)
                 {
                     this.OneKeyGhostFail("没有找到确认窗口");
                     return;
@@ -480,13 +481,10 @@ namespace BelreLix
                             User32.GetWindowText(hwndChild, sb, sb.Capacity);
                             if (sb.ToString().IndexOf("马上重启") > -1)
                             {
+                                this.OneKeyGhostSuccess(1);// 成功提示
                                 User32.PostMessage(hwndChild, CommonMethod.BM_CLICK, 0, 0);//窗口：进度提示窗口 按钮：马上重启
                                 isRe = true;
                                 break;
-                            }
-                            else
-                            {
-                                this.OneKeyGhostFail(sb.ToString());
                             }
                         }
                     }
@@ -667,7 +665,7 @@ namespace BelreLix
                     file = filepath + "\\SYSAFENGhost\\Bak.GHO";
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { CommonMethod.WriteLogErr(ex.Message); }
             return file;
         }
 
