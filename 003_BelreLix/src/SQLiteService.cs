@@ -54,7 +54,7 @@ namespace BelreLix
                 exec_sql.Append("create table [cc_course_record]([id] nvarchar(100) not null,[school_id] nvarchar(100),[annual_id] nvarchar(100),[computer_id] nvarchar(100),[class_adjust_id] nvarchar(100),[class_name] nvarchar(50),[public_course_id] nvarchar(100),[employee_id] nvarchar(100),[week_index] nvarchar(50),[course_index] nvarchar(50),[use_date] nvarchar(50),[create_date] nvarchar(50),[modify_date] nvarchar(50),[status] int,[course_name] nvarchar(50),[employee_name] nvarchar(50),[class_room_id] nvarchar(100),[is_current] int);");
                 if (TableExists(sqliteHelper, conn, "CourseRecord"))//存在旧表
                 {
-                    exec_sql.Append("insert into cc_course_record(id,school_id,annual_id,computer_id,class_adjust_id,public_course_id,employee_id,week_index,course_index,use_date,logout_time,login_time,status) select ID,EDUnitID,AnnualID,ComputerID,ClassAdjustID,PublicCourseID,EmployeeID,WeekIndex,CourseIndex,UseDate,LogoutTime,LoginTime,Status from CourseRecord;drop table CourseRecord;");
+                    exec_sql.Append("insert into cc_course_record(id,school_id,annual_id,computer_id,class_adjust_id,public_course_id,employee_id,week_index,course_index,use_date,status) select ID,EDUnitID,AnnualID,ComputerID,ClassAdjustID,PublicCourseID,EmployeeID,WeekIndex,CourseIndex,UseDate,Status from CourseRecord;drop table CourseRecord;");
                 }
             }
             else
@@ -193,6 +193,7 @@ namespace BelreLix
                 if (!FieldExists(sqliteHelper, conn, "cc_process_record", "process_name"))//如果不存在字段
                 {
                     exec_sql.Append("create table cc_process_record_new([id] nvarchar(100),[school_id] nvarchar(100),[course_record_id] nvarchar(100),[whitelist_id] nvarchar(100),[use_date] nvarchar(50),[start_date] nvarchar(50),[end_date] nvarchar(50),[process_name] nvarchar(100), Primary Key(id) ON CONFLICT Abort);");
+                    exec_sql.Append("insert into cc_process_record_new(id,school_id,course_record_id,whitelist_id,use_date,start_date,end_date) select id,school_id,course_record_id,whitelist_id,use_date,start_date,end_date from cc_process_record;");
                     exec_sql.Append("drop table cc_process_record;alter table cc_process_record_new rename to cc_process_record;");
                 }
             }
@@ -369,7 +370,7 @@ namespace BelreLix
             if (TableExists(sqliteHelper, conn, "cc_param_set"))
             {
                 IParamSetService ParamSetService = new ParamSetService();
-                string sqlite_setup_url = ParamSetService.GetParamIDByName(sqliteHelper, conn, "SYSAFEN_Install");
+                string sqlite_setup_url = ParamSetService.GetParamValueByName(sqliteHelper, conn, "SYSAFEN_Install");
                 if (sqlite_setup_url.Equals(install_version))
                 {
                     value_flag = false;//相同
