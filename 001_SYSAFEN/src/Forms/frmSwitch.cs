@@ -104,7 +104,7 @@ namespace SYSAFEN.Forms
 
             string pwd = string.Empty;
             try { pwd = VelnoRo.CommonMethod.Decrypt(this.AdminInfo.PassWord); }
-            catch { ; }
+            catch (Exception ex) { VelnoRo.CommonMethod.WriteLogErr(ex.Message); }
 
             if (pwd != this.txtPassWord.Text.Trim())
             {
