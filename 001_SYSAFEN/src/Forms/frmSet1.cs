@@ -193,8 +193,8 @@ namespace SYSAFEN.Forms
 
                     // Without search text every school is shown. Otherwise a school is shown if
                     // its full name contains the text, its shortname starts with it, or its
-                    // schoolcode equals it exactly.
-                    if (!IsSearch || (school.FullName.Contains(searchName)|| school.shortname.StartsWith(searchName) || school.schoolcode.Equals(searchName)))
+                    // schoolcode equals it, each compared lowercased.
+                    if (!IsSearch || (school.FullName.ToLower().Contains(searchName)|| school.shortname.ToLower().StartsWith(searchName) || school.schoolcode.ToLower().Equals(searchName)))
                     {
                         schoolBg = new DirectUI.DuiBaseControl();
                         schoolBg.Size = new Size(this.llboxSchool.Width, 36);

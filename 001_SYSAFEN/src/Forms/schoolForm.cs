@@ -519,10 +519,10 @@ namespace SYSAFEN.Forms
                     }
                     // With no search text every school is shown; otherwise a school is kept if its
                     // full name contains the text, its shortname starts with it, or its schoolcode
-                    // equals it.
-                    if (!isSeacrch || on.FullName.Contains(SeacrhStr)
-                        || (on.shortname != null && on.shortname.StartsWith(SeacrhStr))
-                        || (on.schoolcode != null && on.schoolcode.Equals(SeacrhStr)))
+                    // equals it, each compared lowercased.
+                    if (!isSeacrch || on.FullName.ToLower().Contains(SeacrhStr)
+                        || (on.shortname != null && on.shortname.ToLower().StartsWith(SeacrhStr))
+                        || (on.schoolcode != null && on.schoolcode.ToLower().Equals(SeacrhStr)))
                     {
                         BaseCon = new DuiBaseControl();
                         // Each row spans the whole width of the list and is 36 pixels tall.
