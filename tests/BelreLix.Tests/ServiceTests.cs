@@ -14,12 +14,14 @@ namespace BelreLix.Tests
     /// </summary>
     public class ServiceTests
     {
-        private static SQLiteHelper FreshDatabase()
+        private static SQLiteHelper FreshDatabase(string oldTables = null)
         {
             string dir = Path.Combine(Path.GetTempPath(), "belrelix-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             IniFile.FileName = Path.Combine(dir, "config.ini");
             IniFile.WriteIniData("APPLICATION", "location", Path.Combine(dir, "data"));
+            if (oldTables != null)
+                new SQLiteHelper().ExecuteSql(null, oldTables);
             SYSAFENService service = new SYSAFENService();
             service.LoadData();
             service.Stop();
@@ -44,6 +46,18 @@ namespace BelreLix.Tests
             Assert.Contains("[category]", sql);
             Assert.Equal(1, sh.ExecValue(null, "select count(*) from sqlite_master where type='table' and name='cc_terminal_info'"));
             Assert.Equal(1, sh.ExecValue(null, "select count(*) from cc_param_set where param_name='SQLUpdateDate'"));
+        }
+
+        [Fact]
+        public void LoadDataUpgradesAnOlderDatabaseAndKeepsItsRows()
+        {
+            SQLiteHelper sh = FreshDatabase("create table CourseRecord(ID,EDUnitID,AnnualID,ComputerID,ClassAdjustID,PublicCourseID,EmployeeID,WeekIndex,CourseIndex,UseDate,LogoutTime,LoginTime,Status);"
+                + "insert into CourseRecord values('r1','s1','a1','c1','k1','p1','e1','1','2','2026-12-18','','',1);"
+                + "create table cc_process_record([id],[school_id],[course_record_id],[whitelist_id],[use_date],[start_date],[end_date]);"
+                + "insert into cc_process_record values('p1','s1','r1','w1','2026-12-18','08:00','08:45');");
+            Assert.Equal("r1|2", sh.ExecDataSet(null, "select id||'|'||course_index from cc_course_record").Tables[0].Rows[0][0]);
+            Assert.Equal("r1|", sh.ExecDataSet(null, "select course_record_id||'|'||ifnull(use_hours,'') from cc_process_record").Tables[0].Rows[0][0]);
+            Assert.Equal(1, sh.ExecValue(null, "select count(*) from sqlite_master where type='table' and name='cc_terminal_info'"));
         }
 
         [Theory]
