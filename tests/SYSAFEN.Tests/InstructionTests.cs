@@ -113,13 +113,18 @@ public class InstructionTests : IClassFixture<InstructionFixture>
         Assert.False(string.IsNullOrEmpty(row.result_message));
     }
 
-    [Fact]
-    public void SpeedTestOnTheStoredUrlsGivesTheSpeedAndSendsItToTheServer()
+    private void StoreSpeedTestUrl(int bytes)
     {
         var helper = new SQLiteHelper();
         new VelnoRo.LocalDB.Services.SpeedTestUrlService().Clear(helper, null);
         helper.ExecuteSql(null, "insert into cc_speed_test_url(id,name,url,create_date) values('s1','local',@url,'')",
-            new SQLiteParameter("@url", fx.Server.BaseUrl + "/speedtest/download?bytes=65536&r={0}"));
+            new SQLiteParameter("@url", fx.Server.BaseUrl + "/speedtest/download?bytes=" + bytes + "&r={0}"));
+    }
+
+    [Fact]
+    public void SpeedTestOnTheStoredUrlsGivesTheSpeedAndSendsItToTheServer()
+    {
+        StoreSpeedTestUrl(65536);
         string speedTestId = Guid.NewGuid().ToString();
         cc_instruction row = WaitDone(Run((int)INSTRUCTIN_CONFIG.INSTRUCTION_SPEEDTEST, speedTestId).id.ToString(), 60);
         Assert.Equal(1, row.result_status);
@@ -127,6 +132,16 @@ public class InstructionTests : IClassFixture<InstructionFixture>
         string log = File.ReadAllText(fx.Server.LogFile);
         Assert.Contains("SpeedTest/UpdateSpeedTestDetail", log);
         Assert.Contains("id=" + speedTestId + "&upload_speed=0&download_speed=" + row.result_message.Substring(2), log);
+    }
+
+    [Fact]
+    public void SpeedTestOnAnEmptyAnswerEndsAsAFailure()
+    {
+        StoreSpeedTestUrl(0);
+        cc_instruction row = WaitDone(Run((int)INSTRUCTIN_CONFIG.INSTRUCTION_SPEEDTEST, "").id.ToString(), 60);
+        Assert.Equal(1, row.is_exec);
+        Assert.Equal(2, row.result_status);
+        Assert.Equal("请求异常", row.result_message);
     }
 
     [Fact]
