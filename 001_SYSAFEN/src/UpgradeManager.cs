@@ -151,7 +151,7 @@ namespace SYSAFEN
                 sqliteCon.Open();
                 service2.ClearUpgrade(sqLiteHelper, sqliteCon);
                 service2.ClearUpgradeDetail(sqLiteHelper, sqliteCon);
-                if ((object)upgradeInfo != null && !string.IsNullOrEmpty(upgradeInfo.id))
+                if (upgradeInfo != null && !string.IsNullOrEmpty(upgradeInfo.id))
                 {
                     result = new Upgrade();
                     result.upgrade_id = upgradeInfo.id;
@@ -180,10 +180,10 @@ namespace SYSAFEN
                     sqLiteHelper.SaveDataTable(sqliteCon, dataTable, "cc_upgrade_detail");
                 }
             }
-            catch (Exception message)
+            catch (Exception ex)
             {
                 result = null;
-                CommonMethod.WriteLogErr(message.Message);
+                CommonMethod.WriteLogErr(ex.Message);
             }
             finally
             {
@@ -353,11 +353,11 @@ namespace SYSAFEN
             {
                 sqliteCon.Open();
                 UpgradeRecord newUpgradeRecord = service2.GetNewUpgradeRecord(sqLiteHelper, sqliteCon);
-                if ((object)newUpgradeRecord != null && newUpgradeRecord.status == 0)
+                if (newUpgradeRecord != null && newUpgradeRecord.status == 0)
                 {
                     num++;
                     Upgrade upgrade = service.GetUpgrade(sqLiteHelper, sqliteCon);
-                    if ((object)upgrade != null && upgrade.admin_run == 1)
+                    if (upgrade != null && upgrade.admin_run == 1)
                     {
                         num++;
                     }
@@ -366,7 +366,7 @@ namespace SYSAFEN
             catch { }
             finally
             {
-                if ((object)sqliteCon != null)
+                if (sqliteCon != null)
                 {
                     sqliteCon.Close();
                 }
@@ -382,7 +382,7 @@ namespace SYSAFEN
             try
             {
                 Upgrade currentUpgrade = GetCurrentUpgrade();
-                if ((object)currentUpgrade == null)
+                if (currentUpgrade == null)
                 {
                     return;
                 }
@@ -421,18 +421,18 @@ namespace SYSAFEN
             {
                 sqliteCon.Open();
                 upgrade = service.GetUpgrade(sqLiteHelper, sqliteCon);
-                if ((object)upgrade != null)
+                if (upgrade != null)
                 {
                     upgrade.lsDetail = service.GetUpgradeDetail(sqLiteHelper, sqliteCon);
                 }
             }
-            catch (Exception message)
+            catch (Exception ex)
             {
-                CommonMethod.WriteLogErr(message.Message);
+                CommonMethod.WriteLogErr(ex.Message);
             }
             finally
             {
-                if ((object)sqliteCon != null)
+                if (sqliteCon != null)
                 {
                     sqliteCon.Close();
                 }
@@ -454,7 +454,7 @@ namespace SYSAFEN
             {
                 // 解析升级序列化文件
                 Upgrade upgrade = UpgradeDeserialize(VersionDat);
-                if ((object)upgrade == null)
+                if (upgrade == null)
                 {
                     CommonMethod.WriteExecLog("没有找到升级信息，无法执行后续操作。");
                     return;
@@ -616,13 +616,13 @@ namespace SYSAFEN
                 newUpgradeRecord.modify_date = upgrade.modify_date;
                 service2.UpdateUpgradeRecord(sqLiteHelper, sqliteCon, newUpgradeRecord);
             }
-            catch (Exception message)
+            catch (Exception ex)
             {
-                CommonMethod.WriteLogErr(message.Message);
+                CommonMethod.WriteLogErr(ex.Message);
             }
             finally
             {
-                if ((object)sqliteCon != null)
+                if (sqliteCon != null)
                 {
                     sqliteCon.Close();
                 }
@@ -727,9 +727,9 @@ namespace SYSAFEN
                     flag = false;
                 }
             }
-            catch (Exception message)
+            catch (Exception ex)
             {
-                CommonMethod.WriteLogErr(message.Message);
+                CommonMethod.WriteLogErr(ex.Message);
             }
             finally
             {
