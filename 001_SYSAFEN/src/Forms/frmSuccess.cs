@@ -38,16 +38,16 @@ namespace SYSAFEN.Forms
                 for (int i = 0; i < 10; i++)
                 {
                     Thread.Sleep(250);
-                    double imagePath2 = this.Opacity - 0.25;
+                    double opacity = this.Opacity - 0.25;
                     if (this.InvokeRequired)
                     {
                         this.Invoke(new Action(
                                    delegate
                                    {
-                                       if (imagePath2 <= 0.1)
+                                       if (opacity <= 0.1)
                                            this.Close();
                                        else
-                                           this.Opacity = imagePath2;
+                                           this.Opacity = opacity;
                                    }));
                     }
                 }
