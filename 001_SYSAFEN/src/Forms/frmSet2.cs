@@ -56,8 +56,8 @@ namespace SYSAFEN.Forms
         /// </summary>
         private void frmSet1_Load(object sender, EventArgs e)
         {
-            ((LayeredBaseControl)lbtnMin).Cursor = Cursors.Hand;
-            ((LayeredBaseControl)lbtnClose).Cursor = Cursors.Hand;
+            lbtnMin.Cursor = Cursors.Hand;
+            lbtnClose.Cursor = Cursors.Hand;
             // Applies the search-box state of the tab shown on open.
             ltabControl_SelectedIndexChanged(ltabControl, EventArgs.Empty);
 
