@@ -72,7 +72,6 @@ namespace SYSAFEN.Forms
             //1、先判断是否能连接到服务器
             MainHttpClient maintainHttp = new MainHttpClient();
             ICcCompanyService companyService = new CcCompanyService(maintainHttp);
-            StringBuilder sbErrorMsg = new StringBuilder();
             try
             {
                 if (maintainHttp.IsConn())
@@ -104,7 +103,7 @@ namespace SYSAFEN.Forms
                     listOnit = listLoaded;
                 }
                 // 加载下拉列表数据，绑定到界面
-                BindComBoboxData(sbErrorMsg.ToString());
+                BindComBoboxData("");
             }
             catch (Exception ex)
             {

@@ -109,7 +109,6 @@ namespace SYSAFEN.Forms
             listOnit = null;
             MainHttpClient m = new MainHttpClient();
             ICcCompanyService CompanyService = new CcCompanyService(m);
-            StringBuilder ShowBody = new StringBuilder();
             try
             {
                 // The connection is checked again because it may have dropped since Load checked
@@ -136,7 +135,7 @@ namespace SYSAFEN.Forms
                 }
 
                 // 绑定学校数据
-                BindComBoboxData(ShowBody.ToString());
+                BindComBoboxData("");
 
             }
             catch (Exception ex)
