@@ -539,51 +539,51 @@ namespace SYSAFEN
         /// </summary>
         private void UpdateConfig()
         {
-            string text = Application.ExecutablePath + ".config";
-            if (File.Exists(text))
+            string configFile = Application.ExecutablePath + ".config";
+            if (File.Exists(configFile))
             {
                 try
                 {
-                    string text2 = "SaveDataPath".ToLower();
-                    string text3 = "ExecLog".ToLower();
-                    string text4 = "";
-                    string text5 = "";
+                    string dataPathKey = "SaveDataPath".ToLower();
+                    string execLogKey = "ExecLog".ToLower();
+                    string dataPath = "";
+                    string execLog = "";
                     XmlDocument xmlDocument = new XmlDocument();
-                    xmlDocument.Load(text);
+                    xmlDocument.Load(configFile);
                     XmlNode xmlNode = xmlDocument.SelectSingleNode("configuration");
                     if (xmlNode != null)
                     {
-                        XmlNode xmlNode2 = xmlNode.SelectSingleNode("appSettings");
-                        if (xmlNode2 != null)
+                        XmlNode appSettings = xmlNode.SelectSingleNode("appSettings");
+                        if (appSettings != null)
                         {
-                            foreach (XmlNode item in xmlNode2.SelectNodes("add"))
+                            foreach (XmlNode item in appSettings.SelectNodes("add"))
                             {
-                                if (item.Attributes["key"].Value.ToLower() == text2)
+                                if (item.Attributes["key"].Value.ToLower() == dataPathKey)
                                 {
-                                    text4 = item.Attributes["value"].Value;
+                                    dataPath = item.Attributes["value"].Value;
                                 }
-                                else if (item.Attributes["key"].Value.ToLower() == text3)
+                                else if (item.Attributes["key"].Value.ToLower() == execLogKey)
                                 {
-                                    text5 = item.Attributes["value"].Value;
+                                    execLog = item.Attributes["value"].Value;
                                 }
                             }
-                            xmlNode.RemoveChild(xmlNode2);
-                            xmlDocument.Save(text);
+                            xmlNode.RemoveChild(appSettings);
+                            xmlDocument.Save(configFile);
                         }
                     }
                     string value = IniFile.ReadIniData("APPLICATION", "location", "");
-                    if (string.IsNullOrEmpty(value) && !string.IsNullOrEmpty(text4) && text4.Trim().Length > 0)
+                    if (string.IsNullOrEmpty(value) && !string.IsNullOrEmpty(dataPath) && dataPath.Trim().Length > 0)
                     {
                         CommonMethod.WriteExecLog("更新location");
-                        IniFile.WriteIniData("APPLICATION", "location", text4);
+                        IniFile.WriteIniData("APPLICATION", "location", dataPath);
                     }
                     else
                     {
-                        CommonMethod.WriteExecLog("没有更新，location：" + value + " dataPath：" + text4);
+                        CommonMethod.WriteExecLog("没有更新，location：" + value + " dataPath：" + dataPath);
                     }
-                    if (text5 == "1")
+                    if (execLog == "1")
                     {
-                        IniFile.WriteIniData("CUSTOMPARAMETER", "ExecLog", text5);
+                        IniFile.WriteIniData("CUSTOMPARAMETER", "ExecLog", execLog);
                     }
                     return;
                 }
