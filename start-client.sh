@@ -5,7 +5,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build SYSAFEN.sln -nologo -v q >/dev/null
-bin=001_SYSAFEN/bin/Debug
+bin=SYSAFEN/bin/Debug
 if [ ! -f "$bin/config.ini" ]; then
   printf '[CONNECTION]\nserviceAddress=http://127.0.0.1\nservicePost=%s\n[APPLICATION]\nlocation=%s/data\n' \
     "${PORT:-5080}" "$(pwd)/$bin" > "$bin/config.ini"

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the enums of the LayeredSkin library, with the member names 001_SYSAFEN uses.
+ * Stand-in for the enums of the LayeredSkin library, with the member names SYSAFEN uses.
  * TextShowModes: how a control draws its text; Image draws no text, every other mode draws it
  * plainly (the halo, glow and outline effects of the library are not rebuilt).
  */

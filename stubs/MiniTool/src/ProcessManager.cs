@@ -1,6 +1,6 @@
 /*
  * Stand-in for jallevik.MiniTool.ProcessManager, the outside library's process helper: only the
- * members its callers use. ProcessStart(fileName) (003_BelreLix) starts the program and returns at
+ * members its callers use. ProcessStart(fileName) (BelreLix) starts the program and returns at
  * once; a missing file throws (Win32Exception), as Process.Start does. ServiceInstall (the client's
  * ReceivieParam) registers a program as a Windows service with the system's sc.exe and starts it.
  */

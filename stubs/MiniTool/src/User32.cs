@@ -1,6 +1,6 @@
 /*
  * Stand-in for jallevik.MiniTool.User32, the outside library's user32.dll declarations: only the
- * window search, caption and message calls that 003_BelreLix (OneKeyGhost, OneKeyGhost2) makes.
+ * window search, caption and message calls that BelreLix (OneKeyGhost, OneKeyGhost2) makes.
  * These are plain P/Invoke declarations, so on Windows they do the real work; under Mono there is
  * no user32, and every call throws DllNotFoundException or EntryPointNotFoundException.
  */

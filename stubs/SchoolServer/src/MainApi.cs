@@ -1,6 +1,6 @@
 /*
  * The main API (/api/<Controller>/<Action>) and the cloud lookup. Request names and answer shapes
- * follow the client's services in 002_VelnoRo/src/ServerDB and models in 002_VelnoRo/src/Model.
+ * follow the client's services in VelnoRo/src/ServerDB and models in VelnoRo/src/Model.
  */
 using System;
 using System.Collections.Generic;
