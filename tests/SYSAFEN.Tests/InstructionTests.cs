@@ -71,9 +71,21 @@ public class InstructionTests : IClassFixture<InstructionFixture>
     /// <summary>Changes the stand-in's school.json, which it reads again on every request.</summary>
     private void EditSchool(Action<JObject> edit)
     {
-        JObject school = JObject.Parse(File.ReadAllText(Path.Combine(fx.Dir, "school.json")));
-        edit(school);
-        File.WriteAllText(Path.Combine(fx.Dir, "school.json"), school.ToString());
+        // The stand-in reads the file on every request; Mono's share checks refuse a write that meets such a read.
+        for (int i = 0; ; i++)
+        {
+            try
+            {
+                JObject school = JObject.Parse(File.ReadAllText(Path.Combine(fx.Dir, "school.json")));
+                edit(school);
+                File.WriteAllText(Path.Combine(fx.Dir, "school.json"), school.ToString());
+                return;
+            }
+            catch (IOException) when (i < 50)
+            {
+                Thread.Sleep(100);
+            }
+        }
     }
 
     private cc_instruction WaitDone(string id, int seconds)
@@ -178,7 +190,7 @@ public class InstructionTests : IClassFixture<InstructionFixture>
             DateConvert.IsEnableSysTimer = false;
             // The home's clock timer, started with a second's interval, outlives the home; left on, it would add the
             // default 60 s each second to the clock of the next class that turns it on.
-            Shared.Field<SystemTimer>(Shared.Field<ApplicationInit>(fx.Home, "applicationInit"), "systempTimer").Stop();
+            Shared.Field<SystemTimer>(Shared.Field<ApplicationInit>(fx.Home, "applicationInit"), "systempTimer")?.Stop();
             new ParamSetService().Save(null, null, BasicParam.SysTimerInterval_Field_Name, "");
         }
     }
