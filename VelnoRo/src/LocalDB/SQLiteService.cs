@@ -204,8 +204,7 @@ namespace VelnoRo.LocalDB
                 if (FieldExists(sqliteHelper, conn, "cc_process_record", "use_hours") == false)
                 {
                     sbSql.Append("create table cc_process_record_new([id] nvarchar(100),[school_id] nvarchar(100),[course_record_id] nvarchar(100),[whitelist_id] nvarchar(100),[use_date] nvarchar(50),[start_date] nvarchar(50),[end_date] nvarchar(50),[process_name] nvarchar(100),[use_hours] nvarchar(50), Primary Key(id) ON CONFLICT Abort);");
-                    string processFields = string.Join(",", new[] { "id", "school_id", "course_record_id", "whitelist_id", "use_date", "start_date", "end_date", "process_name" }.Where(f => FieldExists(sqliteHelper, conn, "cc_process_record", f)));
-                    sbSql.Append("insert into cc_process_record_new(" + processFields + ") select " + processFields + " from cc_process_record;");
+                    sbSql.Append(CopyProcessRecord(f => FieldExists(sqliteHelper, conn, "cc_process_record", f)));
                     sbSql.Append("drop table cc_process_record;alter table cc_process_record_new rename to cc_process_record;");
                 }
             }
@@ -309,6 +308,16 @@ namespace VelnoRo.LocalDB
                     if (trans != null) trans.Dispose();
                 }
             }
+        }
+
+        /// <summary>
+        /// Copies the rows of cc_process_record into cc_process_record_new, over the columns of the old
+        /// table that hasField finds.
+        /// </summary>
+        private static string CopyProcessRecord(Func<string, bool> hasField)
+        {
+            string fields = string.Join(",", new[] { "id", "school_id", "course_record_id", "whitelist_id", "use_date", "start_date", "end_date", "process_name" }.Where(hasField));
+            return "insert into cc_process_record_new(" + fields + ") select " + fields + " from cc_process_record;";
         }
 
         /// <summary>
@@ -637,8 +646,7 @@ namespace VelnoRo.LocalDB
                 if (dr[0]["sql"].ToString().IndexOf("[use_hours]") == -1)
                 {
                     sb.Append("create table cc_process_record_new([id] nvarchar(100),[school_id] nvarchar(100),[course_record_id] nvarchar(100),[whitelist_id] nvarchar(100),[use_date] nvarchar(50),[start_date] nvarchar(50),[end_date] nvarchar(50),[process_name] nvarchar(100),[use_hours] nvarchar(50), Primary Key(id) ON CONFLICT Abort);");
-                    string processFields = string.Join(",", new[] { "id", "school_id", "course_record_id", "whitelist_id", "use_date", "start_date", "end_date", "process_name" }.Where(f => dr[0]["sql"].ToString().IndexOf("[" + f + "]") > -1));
-                    sb.Append("insert into cc_process_record_new(" + processFields + ") select " + processFields + " from cc_process_record;");
+                    sb.Append(CopyProcessRecord(f => dr[0]["sql"].ToString().IndexOf("[" + f + "]") > -1));
                     sb.Append("drop table cc_process_record;alter table cc_process_record_new rename to cc_process_record;");
                 }
             }
