@@ -39,14 +39,14 @@ public class LessonFixture : HomeFixture
         {
             school["classTimes"] = JArray.Parse("[{CourseIndex:1,StartTime:'08:00:00',EndTime:'08:40:00'},{CourseIndex:2,StartTime:'08:50:00',EndTime:'09:30:00'}]");
             // Class (1) of room 101: Monday two courses in slot 1 and one in slot 2, Tuesday and
-            // Wednesday one, Saturday music.
+            // Wednesday one, Saturday music in weeks 1 to 5 only (a week number of 6 finds none).
             string c = "ClassID:'30000000-0000-4000-8000-000000000001',StartWeek:1,EndWeek:30,RoomID:''";
             school["timetable"] = JArray.Parse("[{" + c + ",WeekIndex:1,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000002',EmployeeID:'50000000-0000-4000-8000-000000000002'},"
                 + "{" + c + ",WeekIndex:1,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000001',EmployeeID:'50000000-0000-4000-8000-000000000001'},"
                 + "{" + c + ",WeekIndex:1,CourseIndex:2,CourseID:'60000000-0000-4000-8000-000000000003',EmployeeID:'50000000-0000-4000-8000-000000000003'},"
                 + "{" + c + ",WeekIndex:2,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000001',EmployeeID:'50000000-0000-4000-8000-000000000001'},"
                 + "{" + c + ",WeekIndex:3,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000002',EmployeeID:'50000000-0000-4000-8000-000000000002'},"
-                + "{" + c + ",WeekIndex:6,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000004',EmployeeID:'50000000-0000-4000-8000-000000000004'}]");
+                + "{" + c.Replace("EndWeek:30", "EndWeek:5") + ",WeekIndex:6,CourseIndex:1,CourseID:'60000000-0000-4000-8000-000000000004',EmployeeID:'50000000-0000-4000-8000-000000000004'}]");
             // Week 3: Wednesday takes Saturday's timetable; week 4: Monday is a holiday, Tuesday's
             // slot 1 of the room is booked for English.
             school["semesters"] = JArray.Parse("[{gradeId:'',start:'{term-start+19}',start_half:3,end:'{term-start+19}',end_half:3,change_course:'1',change_date:'{term-start+16}',change_half:3,remark:'swap'},"
@@ -176,6 +176,23 @@ public class LessonTests : IClassFixture<LessonFixture>, IDisposable
         Assert.Equal(Chinese, Record("public_course_id", 1));
         Assert.Equal("王语文", CurrentTerminalInfo.AttendClassInfo.EmployeeName);
         Assert.Equal("0", Scalar("select count(*) from cc_course_change_record"));
+    }
+
+    [Fact]
+    public void ChoosingTheSameTileAgainAfterAFailedSaveSavesIt()
+    {
+        Tick(Day(14, 8, 5));
+        string recordID = CurrentTerminalInfo.AttendClassInfo.CourseRecordID;
+        Form sel = null;
+        fx.Home.Invoke(new Action(() => sel = Application.OpenForms.OfType<frmSelTeacher>().Single()));
+        Action choose = () => Call(sel, "CourseItem_MouseClick", Field<LayeredListBox>(sel, "llboxCourse").Items[Field<List<ClassCourse>>(sel, "AllClassCourse").FindIndex(c => c.PublicCourseID == Chinese)], null);
+        // A record that is not found fails the save: the question, then the error.
+        CurrentTerminalInfo.AttendClassInfo.CourseRecordID = "missing";
+        Assert.Equal(2, fx.Drive(choose, Answer, Answer).Count);
+        CurrentTerminalInfo.AttendClassInfo.CourseRecordID = recordID;
+        Assert.Single(fx.Drive(choose, Answer));
+        Assert.Equal(Chinese, Record("public_course_id", 1));
+        Assert.False(Open<frmSelTeacher>());
     }
 
     [Fact]

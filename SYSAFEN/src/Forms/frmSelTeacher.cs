@@ -355,19 +355,17 @@ namespace SYSAFEN.Forms
                 {
                     return;
                 }
-                // The selection and tile images change before the save. If AdjustCourseRecord
-                // fails, they still show the new choice.
-                llboxCourse.Tag = selNewIndex;
-
-                ((DuiBaseControl)sender).BackgroundImage = ((DuiBaseControl)sender).BackgroundImage = Resources.n_b2;
-                // Resets the previously selected tile to the normal image.
-                if (oldIndex > -1)
-                    this.llboxCourse.Items[oldIndex].BackgroundImage = Resources.n_b1;
-
                 // Closes only when AdjustCourseRecord returns true; on false the dialog stays open
-                // with an error.
+                // with an error, and the selection and tile images stay as they were, so clicking
+                // the same tile again asks and saves again.
                 if (this.FrmMenu.AdjustCourseRecord(-1, selClassCourse, CurrentTerminalInfo.AttendClassInfo.CourseRecordID))
                 {
+                    llboxCourse.Tag = selNewIndex;
+
+                    ((DuiBaseControl)sender).BackgroundImage = ((DuiBaseControl)sender).BackgroundImage = Resources.n_b2;
+                    // Resets the previously selected tile to the normal image.
+                    if (oldIndex > -1)
+                        this.llboxCourse.Items[oldIndex].BackgroundImage = Resources.n_b1;
                     this.Close();
                 }
                 else
