@@ -596,28 +596,23 @@ namespace SYSAFEN.Forms
 				{
 					return;
 				}
-				// The tile images move to the new tile before the save is attempted; the list box
-				// Tag moves only once the save succeeds.
-				dItem.BackgroundImage = Resources.n_b8;
-				if (oldIndex > -1)
-				{
-					// Resets the previously selected tile through its list position.
-					llboxCourse.Items[oldIndex].BackgroundImage = Resources.n_b1;
-				}
 				// The save is handed to the home form with 0, the chosen course and the current
-				// record ID; the dialog closes only when that call returns true.
+				// record ID; the dialog closes only when that call returns true. The list box Tag
+				// and the tile images move to the new tile only then, so after a failed save they
+				// still show the old choice.
 				if (this.FrmMenu.AdjustCourseRecord(0, selCourse, CurrentTerminalInfo.AttendClassInfo.CourseRecordID))
 				{
 					this.llboxCourse.Tag = selectIndex;
+					dItem.BackgroundImage = Resources.n_b8;
+					if (oldIndex > -1)
+					{
+						// Resets the previously selected tile through its list position.
+						llboxCourse.Items[oldIndex].BackgroundImage = Resources.n_b1;
+					}
 					this.Close();
 				}
 				else
 				{
-					dItem.BackgroundImage = Resources.n_b1;
-					if (oldIndex > -1)
-					{
-						llboxCourse.Items[oldIndex].BackgroundImage = Resources.n_b8;
-					}
 					Tools.StandardErrorMessage("保存失败，本次操作无效！", "错误");
 				}
 			}
